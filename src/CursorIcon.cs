@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps a cursor icon under the mouse each frame.
+/// </summary>
+public class CursorIcon : MonoBehaviour {
+	private float z;
+	// Use this for initialization
+	void Start () {
+		z = transform.position.z;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		Vector3 v3 = Input.mousePosition;
+		// The screen position has z 0, so the converted world point lies on the camera's near
+		// plane rather than at the z captured in Start.
+		transform.position = Camera.main.ScreenToWorldPoint(v3);
+	}
+}

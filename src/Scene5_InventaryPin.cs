@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Scene5_InventaryPin : MonoBehaviour {
+
+	GameClass GC;
+	InventaryClass IC;
+	public bool pinSpriteComp;
+	public GameObject CurrentGameObject;
+	// Use this for initialization
+	void Start () {
+		GC = Camera.main.GetComponent<GameClass>() as GameClass;
+		IC = Camera.main.GetComponent<InventaryClass>() as InventaryClass;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	/// <summary>
+	/// Remembers the last active sub-scene other than "Pin", so the back button can return to it.
+	/// </summary>
+	void OnMouseDown(){
+		IC.showSelectedInv(name);
+		for(int count = 0; count < GC.GameSubScenes.Count; count ++){
+			if(GC.GameSubScenes[count].activeSelf && GC.GameSubScenes[count].name != "Pin"){
+				CurrentGameObject = GC.GameSubScenes[count];
+			}
+		}
+		// Once the pin has been bent open, the close-up is no longer shown.
+		if(!pinSpriteComp) {
+			GC.HideAndShowObject("Pin");
+		}
+	}
+}

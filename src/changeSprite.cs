@@ -1,0 +1,97 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Clickable scene object that advances one step per successful click, swapping its sprite and/or
+/// revealing the matching visiblityGameObj entry; spriteCount is the shared step index into all
+/// three arrays.
+/// </summary>
+public class changeSprite : MonoBehaviour
+{
+	public Sprite[] ChangeSpriteOnClick;
+	public GameObject[] visiblityGameObj;
+	public string[] InventaryCondition;
+	public bool changeSpriteEnabled = true;
+	private InventaryClass IC;
+
+
+	public int spriteCount;
+	private int greaterCount;
+	private SoundClass Sc;
+	void Start()
+	{
+		if (changeSpriteEnabled) {
+			// With sprite swapping off, steps are counted by revealed objects instead of sprites.
+			greaterCount = ChangeSpriteOnClick.Length;
+		} else {
+			greaterCount=visiblityGameObj.Length;
+		}
+		IC = Camera.main.GetComponent<InventaryClass> ();
+		Sc = Camera.main.GetComponent<SoundClass>();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+	}
+
+	void OnMouseDown(){
+		if(changeSpriteEnabled){
+			bool flag=false;
+			// Past the last sprite, no swap or unconditional reveal happens, but an
+			// inventory-gated reveal below can still fire.
+			if(spriteCount<greaterCount){
+				if (ChangeSpriteOnClick [spriteCount] != null) {
+					gameObject.GetComponent<SpriteRenderer>().sprite = ChangeSpriteOnClick[spriteCount];
+					flag=true;
+				}
+
+				// Unconditional reveal only when no inventory conditions exist; it assumes
+				// visiblityGameObj is at least as long as the step count.
+				if(InventaryCondition.Length==0 && visiblityGameObj.Length > 0 && visiblityGameObj[spriteCount]!=null){
+					visiblityGameObj[spriteCount].SetActive(true);
+
+					if(visiblityGameObj[spriteCount].GetComponent<AudioSource>()!=null)
+					{
+						Sc.playSound(visiblityGameObj[spriteCount]);
+					}
+					Debug.Log("dddddddddddd");
+					flag=true;
+
+
+				}
+			}
+			// A gated reveal needs the selected inventory item to equal this step's condition; the
+			// item is then consumed, so the same click cannot satisfy the next step.
+			if(InventaryCondition.Length > 0 && spriteCount<InventaryCondition.Length && InventaryCondition [spriteCount] != null &&  IC.SelectedInventary==InventaryCondition[spriteCount] && visiblityGameObj[spriteCount]!=null){
+				visiblityGameObj[spriteCount].SetActive(true);
+			
+				if(visiblityGameObj[spriteCount].GetComponent<AudioSource>()!=null)
+				{
+					Sc.playSound(visiblityGameObj[spriteCount]);
+				}
+				IC.RemoveInventary(InventaryCondition [spriteCount]);
+				flag=true;
+			}
+			// The step only advances when something changed, so a click with the wrong item can be
+			// retried.
+			if(flag==true)
+			{
+				spriteCount=spriteCount + 1;
+			}
+		}else{
+			// Here there is no upper bound check, so clicking after the last object is revealed
+			// would index past the array; disabling the collider is what prevents further clicks.
+			if(visiblityGameObj[spriteCount]!=null){
+				visiblityGameObj[spriteCount].SetActive(true);
+				GetComponent<BoxCollider2D>().enabled=false;
+				if(visiblityGameObj[spriteCount].GetComponent<AudioSource>()!=null) {
+					Sc.playSound(visiblityGameObj[spriteCount]);
+				}
+			}
+			spriteCount=spriteCount + 1;
+		}
+	}
+}
