@@ -295,6 +295,19 @@ public class GameClass : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Same as the string form, for objects already found (inactive ones included); each is
+	/// registered under its own name.
+	/// </summary>
+	public void AddSubScenes(GameObject[] GameObjs)
+	{
+		for (int i = 0; i < GameObjs.Length; i++) 
+		{
+			GameSubScenes.Add(GameObjs[i]);
+			GameSubSceneName.Add(GameObjs[i].name);
+		}
+	}
+
 	public void HideAll()
 	{
 		for (int i = 0; i < GameSubScenes.Count; i++) {
@@ -302,7 +315,7 @@ public class GameClass : MonoBehaviour {
 		}
 	}
 
-	public void HideAndShowObject(string ShowObj, string HideObj)
+	public void HideAndShowObject(string ShowObj, string HideObj = null)
 	{
 
 		for (int i = 0; i < GameSubScenes.Count; i++) 

@@ -142,6 +142,9 @@ public class GameController : MonoBehaviour
 		Debug.Log ("------------------------------here");
 		sceneController.InitSceneController();
 		Load();
+		if (getDisplayIntro()) {
+			showIntro();
+		}
 	}
 
 	// Update is called once per frame
@@ -239,6 +242,15 @@ public class GameController : MonoBehaviour
 		gameLoadingBg.SetActive (true);
 	}
 
+	/// <summary>
+	/// Applies a language chosen outside the settings menu (the intro) as the menu does: saved, and
+	/// the texts and dialogue column follow it.
+	/// </summary>
+	public void changeLanguage(int val)
+	{
+		settingScript.ChangeLanguage(val);
+	}
+
 	public void setLangSelVr(int val)
 	{
 		langSelVr=val;
@@ -295,6 +307,8 @@ public class GameController : MonoBehaviour
 	public void setCurrentLevel(int curLvl)
 	{
 		currentLevel=curLvl;	
+		// ProgressLevel loads the level after the stored one: the level being entered.
+		PlayerPrefs.SetInt("CurrentLevel", curLvl - 1);
 		// completedLevel must keep the "Level" prefix of five characters; "Level4" parses to 4.
 		int previousLvl =int.Parse(completedLevel.Substring(5));
 
@@ -319,8 +333,8 @@ public class GameController : MonoBehaviour
 		updatesSet=false;
 		print ("level: " + level);
 		
-			// Scene15 does not load; it shows the updates panel instead.
-			if (level == "Scene15") {
+			// Scene_15, after the last level, does not load; it shows the updates panel instead.
+			if (level == "Scene_15") {
 				updates.SetActive(true);
 				updatesSet = true;
 			} else {
@@ -367,6 +381,12 @@ public class GameController : MonoBehaviour
 		}	
 	}
 	
+	// Settings and Help show in a level but not on HomeScene or LevelScene.
+	void OnLevelWasLoaded(int level)
+	{
+		showHideSettings();
+	}
+
 	public void showHideSettings()
 	{
 		print ("showSettings: ");

@@ -66,7 +66,7 @@ public class IntroSettingLang : MonoBehaviour
                 IntroSettingLanguage.SetActive(false);
                 // The index is saved before the text is set, so the stored choice is the one shown
                 // even if later steps fail.
-                GameController.controller.setLangSelVr(languageNo);
+                GameController.controller.changeLanguage(languageNo);
                 ChangeLanguage();
                 break;
             default:

@@ -134,7 +134,7 @@ public class NurseStation : MonoBehaviour {
         NurseWalk.SetActive(true);
         LeanTween.alpha(NurseWalk, 1f, 1.5f);
 
-        GameObject current = IC.GetCurrentGameObj();
+        IC.GetCurrentGameObj();
 
         // Walks off after a 2 s pause, then returns control to the room.
         LeanTween.moveLocalX(NurseWalk, -7f, 3f).setDelay(2f).setOnComplete(enableCollider);

@@ -8,7 +8,7 @@ namespace EscapeGame
 	/// </summary>
 	public class S11_AllGameObj:MonoBehaviour
 	{
-		public GameClasser GC;
+		public GameClass GC;
 		GameObject MRIRoom;
 		GameObject MRIInside;
 		GameObject RedButtonBg;
@@ -28,8 +28,8 @@ namespace EscapeGame
 		// Use this for initialization
 		void Start ()
 		{	
-			// A new GameClasser is created here, replacing any instance assigned in the inspector.
-			GC = new GameClasser ();
+			// The level's GameClass on the camera, replacing any instance assigned in the inspector.
+			GC = Camera.main.GetComponent<GameClass> ();
 			MRIRoom = transform.Search ("MRIRoom").gameObject;
 			MRIInside = transform.Search ("MRIInside").gameObject;
 			RedButtonBg = transform.Search ("RedButtonBg").gameObject;
@@ -47,7 +47,7 @@ namespace EscapeGame
 		
 
 			// Every scene in this array is registered as a sub-scene, so one left out of the list
-			// is never managed by GameClasser.
+			// is never managed by GameClass.
 			AllGameObjArray = new GameObject[] {	MRIRoom, MRIInside, RedButtonBg, SmallRoom, SmallRoomDoor, DoctorConsultation, BandageTray, Drawer2, Cupboard, LockerZoom,	Drawer, XRay, BP, Door };
 			GC.AddSubScenes (AllGameObjArray);
 			// ParentSceneName must be set before showParent, which shows the scene named by it.
