@@ -108,9 +108,10 @@ public static class Scenes
 
 	static void Hints()
 	{
-		GameObject help = Make("HelpBtn", null, 4.3f, 1.6f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Help));
-		help.transform.localPosition = new Vector3(4.3f, 1.6f, -1);
-		GameObject hints = Make("HintAll", help, -4.3f, -1.6f, typeof(SpriteRenderer));
+		// Beside the settings button, clear of the menu that opens below it.
+		GameObject help = Make("HelpBtn", null, 3.1f, 2.8f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Help));
+		help.transform.localPosition = new Vector3(3.1f, 2.8f, -1);
+		GameObject hints = Make("HintAll", help, -3.1f, -2.8f, typeof(SpriteRenderer));
 		Make("HintButton", hints, 0, 0.5f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HelpScript));
 		Make("HelpText", hints, 0, 0, typeof(Text));
 		Button("CloseBtn", hints, 2.5f, 1.5f, help, "Help");
