@@ -254,6 +254,7 @@ public class GameController : MonoBehaviour
 	public void setLangSelVr(int val)
 	{
 		langSelVr=val;
+		helpScript.ChangeLanguageHint(val);
 		saveData();
 	}
 
