@@ -439,8 +439,12 @@ public class GameController : MonoBehaviour
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new ConfigBinder ();
 			FileStream file = File.Open (Application.persistentDataPath + "/inventory.dat", FileMode.Open);
-			data = (Config)bf.Deserialize (file);
-			file.Close ();
+			try {
+				data = (Config)bf.Deserialize (file);
+			} finally {
+				// Closed even when the file is refused, so the next save can replace it.
+				file.Close ();
+			}
 			// Null strings from an older or partial save keep the in-memory defaults instead of
 			// overwriting them.
 			if (data.completedLevel != null) {
