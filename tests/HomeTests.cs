@@ -14,7 +14,6 @@ public class HomeTests
 	/// <summary>Level 1 with a room whose door opens a zoom view that plays a sound; Back returns.</summary>
 	static void Ward()
 	{
-		Play.Boot(); // Play.Level boots only when no controller lives, and a previous test's still does
 		Play.Level("Scene_01", 1, (cam, all) =>
 		{
 			GameObject room = Play.Obj("Room", all, 0, 0);
