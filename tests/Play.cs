@@ -15,7 +15,6 @@ using Xunit;
 public static class Play
 {
 	public static string SaveFolder;
-	static int bootFrame = -1;
 
 	/// <summary>Boots the home screen with the save folder given, else a new empty one.</summary>
 	public static void Boot(string folder = null)
@@ -29,17 +28,16 @@ public static class Play
 		Scenes.Register();
 		Engine.LoadScene("HomeScene");
 		Engine.Run(0.2f);
-		bootFrame = Time.frameCount;
 	}
 
 	/// <summary>
-	/// Boots (unless Boot was just called, with no frame since), then enters the level as level select does. The scene holds the level's Main Camera
+	/// Boots anew, then enters the level as level select does. The scene holds the level's Main Camera
 	/// (GameClass, InventaryClass, SoundClass and the given registration scripts, set up by build),
 	/// the inventory bar and found panel, and AllGameObject, which build fills.
 	/// </summary>
 	public static GameObject Level(string scene, int level, Action<GameObject, GameObject> build, params Type[] cameraScripts)
 	{
-		if (Time.frameCount != bootFrame) Boot();
+		Boot();
 		Engine.RegisterScene(scene, () =>
 		{
 			GameObject cam = Scenes.Camera(new[] { typeof(GameClass), typeof(InventaryClass), typeof(SoundClass) }.Concat(cameraScripts).ToArray());
