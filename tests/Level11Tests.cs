@@ -69,7 +69,7 @@ public class Level11Tests
 	}
 
 	[Fact]
-	public void I3_S11_AllGameObj_registers_the_rooms_with_GameClass_and_shows_MRIRoom()
+	public void L11_S11_AllGameObj_registers_the_rooms_with_GameClass_and_shows_MRIRoom()
 	{
 		Build11();
 		GameClass gc = Get<GameClass>("Main Camera");
