@@ -11,7 +11,7 @@ public class Scene4_StaffRoomDoorAwake : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		CorStaffDoor = Extensions.Search(transform,"CorStaffDoor").gameObject;
-		AutoIncrementCounter = GameObject.Find ("AutoIncrementCounter");
+		AutoIncrementCounter = Extensions.Search(GameObject.Find ("AllGameObject").transform,"AutoIncrementCounter").gameObject;
 		CorridorStaffroomDoorZoomClose = Extensions.Search(transform,"CorridorStaffroomDoorZoomClose").gameObject;
 		StaffRoomDoorText = Extensions.Search(transform,"StaffRoomDoorText").gameObject;
 		// Door text comes from the localized column at index 7.
