@@ -23,7 +23,7 @@ public class Scene5_StaffRoomDoor : MonoBehaviour {
 		StaffAcessRoomZoomClose = Extensions.Search(transform,"StaffAcessRoomZoomClose").gameObject;
 		// The upper limit is 0.4 above the pin's base, scaled for the screen, and the lower limit
 		// is back at the base.
-		currentPosY = screenResolver.resolverY(UPinOnDoor.transform.position.x) + screenResolver.resolverY(0.4f);
+		currentPosY = screenResolver.resolverY(UPinOnDoor.transform.position.y) + screenResolver.resolverY(0.4f);
 		UPinOnDoor.SetActive(false);
 		maxPosY = currentPosY + screenResolver.resolverY(-0.4f);
 		GC = Camera.main.GetComponent<GameClass>();
