@@ -21,10 +21,11 @@ public class Level04Tests
 	internal static GameObject P(string n, GameObject p, float x = 0, float y = 0) { return Play.Obj(n, p, x, y, typeof(SpriteRenderer)); }
 	internal static T C<T>(GameObject g) where T : Component { return g.GetComponent<T>(); }
 	internal static GameObject Off(GameObject g) { g.SetActive(false); return g; }
-	internal static void Go(string n, GameObject p, float x, float y, string to) { C<NetxSubLevel>(S(n, p, x, y, typeof(NetxSubLevel))).NextSubLevelName = to; }
+	internal static GameObject Go(string n, GameObject p, float x, float y, string to, params Type[] t) { GameObject g = S(n, p, x, y, t.Append(typeof(NetxSubLevel)).ToArray()); C<NetxSubLevel>(g).NextSubLevelName = to; return g; }
 	internal static GameObject Pick(string n, GameObject p, float x, float y, string item) { GameObject g = S(n, p, x, y, typeof(AddingInventary)); C<AddingInventary>(g).InventaryObj = item; return g; }
 	internal static void Pad(GameObject pad, Type key) { for (int i = 0; i < 10; i++) S("" + i, pad, -3.2f + 0.7f * i, -2.5f, key); }
 	internal static void Press(string code) { foreach (char c in code) Play.Click("" + c, 0.1f); }
+	/// <summary>The camera's registration and the inventory; slots already built keep their own scripts.</summary>
 	internal static void Camera(GameObject cam, string parent, string[] names, string[] items, string[] found, params int[] hints)
 	{
 		Scene3Camera c = C<Scene3Camera>(cam);
@@ -34,7 +35,7 @@ public class Level04Tests
 		c.InventaryFoundName = found;
 		c.InventaryFoundGameObj = items.Select(i => i + "Found").ToArray();
 		C<InventaryClass>(cam).HintIndex = hints.ToList();
-		Play.Items(items, c.InventaryFoundGameObj);
+		Play.Items(items.Where(i => Play.Find(i) == null).ToArray(), c.InventaryFoundGameObj);
 	}
 	internal static bool Has(string item) { return Play.Get<InventaryClass>("Main Camera").DisplayInventary.Contains(item); }
 	internal static int Hint() { return GameController.controller.getHintVr(); }
@@ -66,8 +67,7 @@ public class Level04Tests
 			O("ConversationText", O("SecurityConversationCanvas", talk), 0, -2.5f, typeof(UnityEngine.UI.Text));
 
 			GameObject front = O("CorridorFronVIew", all);
-			Go("ControlRoomDoorOpen", front, 0, 0, "ControlRoom");
-			Off(Play.Find("ControlRoomDoorOpen"));
+			Off(Go("ControlRoomDoorOpen", front, 0, 0, "ControlRoom"));
 			Go("FrontBack", front, 3, 0, "Corridor");
 
 			GameObject room = O("ControlRoom", all);
