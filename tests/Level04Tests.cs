@@ -42,6 +42,7 @@ public class Level04Tests
 
 	static void Scene()
 	{
+		Play.Boot();
 		Play.Level("Scene_04", 4, (cam, all) =>
 		{
 			all.AddComponent<Scene4_All>();

@@ -19,6 +19,7 @@ public class Level05Tests
 
 	static void Scene()
 	{
+		Play.Boot();
 		Play.Level("Scene_05", 5, (cam, all) =>
 		{
 			Scene5_All s5 = all.AddComponent<Scene5_All>();

@@ -28,6 +28,7 @@ public class Level06Tests
 
 	static void Scene()
 	{
+		Play.Boot();
 		Play.Level("Scene_06", 6, (cam, all) =>
 		{
 			GameObject room = O("Room", all);
