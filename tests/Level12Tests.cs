@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+/// <summary>
+/// Level 12, the pharmacy, in the hint table's order: move the man, open the reception drawer, count the
+/// stocks, open the marker drawer, fill the syringe, free the capsule, sort the capsules, grind, leave.
+/// Assumed where the code leaves it open: each zoom is reached from the room by a NetxSubLevel spot; the
+/// code locks are CheckingClickChange dials showing the digit sprites "0".."9"; the reception top view
+/// opens RDrawerOpen (HideShowInsideSubLevel); the flap gives the injection (hint 4), the freed capsule
+/// is picked up (hint 6); the room's exit door is a NextLevel of level 12.
+/// </summary>
+public class Level12Tests
+{
+	static readonly string[] Zooms = { "ReceptionZoom", "TabZoom", "DrawerCodeZoom", "PharmacyDrawerTopOpen", "SyringeZoom", "CrossMarkZoom", "CrossBg", "ContainerBg", "MortarZoom" };
+	static readonly string[] Digits = Enumerable.Range(0, 10).Select(i => "" + i).ToArray();
+	static readonly string[] Colours = { "W", "R", "C", "Y" };
+
+	static GameObject Level()
+	{
+		return Play.Level("Scene_12", 12, (cam, all) =>
+		{
+			Scene3Camera reg = cam.GetComponent<Scene3Camera>();
+			reg.parentSceneName = "Room";
+			reg.names = new[] { "Room" }.Concat(Zooms).ToArray();
+			reg.InventaryNames = new[] { "12Inventory_Injection", "12Inventory_Capsule" };
+			reg.InventaryFoundGameObj = new[] { "12Found_Injection", "12Found_Capsule" };
+			reg.InventaryFoundName = new[] { "Injection", "Capsule" };
+			cam.GetComponent<InventaryClass>().HintIndex = new List<int> { 4, 6 };
+			Play.Items(reg.InventaryNames, reg.InventaryFoundGameObj);
+			GameObject room = Play.Obj("Room", all, 0, 0);
+			for (int i = 0; i < Zooms.Length; i++) Play.Spot("To" + Zooms[i], room, -3.2f + i * 0.8f, -2.8f, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = Zooms[i];
+			Play.Spot("DoorNextLevel", room, 4f, -2.8f, typeof(NextLevel)).GetComponent<NextLevel>().CurrentLevel = 12;
+			GameObject nonCollider = Play.Spot("CrossNonCollider", room, 0, 0);
+
+			GameObject z = Play.Obj("ReceptionZoom", all, 0, 0, typeof(ReceptionZoom));
+			Btn("RManSleeping", z, -2, 0, "ReceptionZoom", null);
+			Play.Obj("RManWokeUp", z, -2, 0, typeof(SpriteRenderer));
+			// Books on the line between the man and the sensor hide him; the pen stand sits above it.
+			Btn("RMoveObjectBooks", z, 1.3f, 0, "ReceptionZoom", null).GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 1);
+			Btn("RMoveObjectPenStand", z, 1.3f, 1.5f, "ReceptionZoom", null);
+			Play.Obj("ManSensor", z, 2f, 0, typeof(ManCollided));
+			GameObject drawer = Play.Obj("RDrawerOpen", z, -3, -2, typeof(SpriteRenderer));
+			Play.Spot("RPharmacyRepationTopView", z, -3, 2, typeof(HideShowInsideSubLevel)).GetComponent<HideShowInsideSubLevel>().ShowGo = drawer;
+			GameObject caught = Play.Obj("CaughtAnimation", z, 0, 0);
+			Play.Obj("RedBg", caught, 0, 0, typeof(SpriteRenderer));
+			Play.Obj("Text", Play.Obj("CaughtGO", caught, 0, 1), 0, 0, typeof(UnityEngine.UI.Text));
+			Play.Obj("ReplayLevelText", caught, 0, -1, typeof(UnityEngine.UI.Text));
+			Play.Obj("ReplayBtn", caught, 3.5f, -2, typeof(SpriteRenderer));
+
+			z = Play.Obj("TabZoom", all, 0, 0, typeof(TabScript));
+			Play.Obj("DrawerCodeText", z, 0, 2.5f, typeof(UnityEngine.UI.Text));
+			foreach (string g in new[] { "PainOintment", "TripleOintment", "IVbottle", "Mask" })
+			{
+				GameObject shelf = Play.Obj(g == "IVbottle" ? "IVBottleZoom" : g + "Zoom", z, 0, 0);
+				for (int i = 1; i < 7; i++) Play.Obj(g + i, shelf, 0, 0, typeof(SpriteRenderer));
+			}
+			Play.Obj("MaskBg 1", Play.Find("MaskZoom"), 0, 0, typeof(SpriteRenderer));
+			GameObject tab = Play.Obj("Tab", z, 0, 0);
+			for (int i = 0; i < 4; i++) Play.Spot("Pin" + i, tab, -2 + i, -1, typeof(Change_Pin_Sprite));
+
+			GameObject pharmacyDrawer = Lock(Play.Obj("DrawerCodeZoom", all, 0, 0), "DrawerCode", "DrawerDial", 5, "PharmacyDrawerTop");
+			z.GetComponent<TabScript>().DrawerCode = pharmacyDrawer;
+
+			z = Play.Obj("PharmacyDrawerTopOpen", all, 0, 0, typeof(DrawerOpen));
+			foreach (string c in "YGROPB".Select(c => "" + c))
+				for (int i = 0; i < 6; i++) Play.Obj("PharmacyDrawerTopOpenM" + c + i, z, 0, 2, typeof(SpriteRenderer));
+			for (int i = 0; i < 4; i++) Play.Spot("PinFrefab" + i, z, -2 + i, -1, typeof(Change_Pin_Sprite));
+			Play.Spot("PharmacyDrawerTopOpenFlap", z, 2, 1, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Injection";
+
+			z = Play.Obj("SyringeZoom", all, 0, 0, typeof(Syrige));
+			Play.Obj("SyringeText", z, 0, 2.5f, typeof(UnityEngine.UI.Text));
+			Btn("SyringyZoom", z, -2, 1, "Syrige", null);
+			// The press records where the pull starts, so the collider also reports its press.
+			Btn("SyringeCollider", z, 1, 0, "Syrige", "ObjectClick");
+			foreach (string n in new[] { "SyringyBottle", "SyringyFill1", "SyringyFill2", "SyringyFill3", "SyringyBottleLiquid1", "SyringyBottleLiquid2", "SyringyBottleLiquid3" })
+				Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
+			z.GetComponent<Syrige>().CrossMark = Lock(Play.Obj("CrossMarkZoom", all, 0, 0), "CrossMark", "CrossDial", 4, "CrossMarkOpen");
+
+			z = Play.Obj("CrossBg", all, 0, 0, typeof(Scene12_CrossBg));
+			z.GetComponent<Scene12_CrossBg>().NonCollider = nonCollider;
+			Btn("CrossRight", z, 1, 0, "Scene12_CrossBg", "ObjectRelease");
+			Btn("CrossLeft", z, -1, 0, "Scene12_CrossBg", "ObjectRelease");
+			Btn("CrossUp", z, 0, 1, "Scene12_CrossBg", "ObjectRelease");
+			Btn("CrossDown", z, 0, -1, "Scene12_CrossBg", "ObjectRelease");
+			foreach (string n in new[] { "CrossDown1", "CrossRight1", "CrossUp1", "CrossLeft1" }) Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
+			Play.Spot("CrossCapsuleFound", z, 3, -2.5f, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Capsule";
+
+			// Capsules in four columns between the bottles' rays; bottle n's ray rises at x = -3 + 1.5(n-1).
+			z = Play.Obj("ContainerBg", all, 0, 0, typeof(ContainerBgZoom));
+			Play.Obj("4ContainerRDrawerOpen", z, 3.5f, 2, typeof(SpriteRenderer));
+			Play.Obj("4ContainerLDrawerOpen", z, 3.5f, 1, typeof(SpriteRenderer));
+			for (int n = 1; n < 5; n++)
+			{
+				Play.Obj("Bottle" + n, z, -3 + 1.5f * (n - 1), -2, typeof(SpriteRenderer));
+				BottleCollider ray = Play.Obj("BottleCollider" + n, z, -3 + 1.5f * (n - 1), -2.5f, typeof(BottleCollider)).GetComponent<BottleCollider>();
+				ray.AllGo = z; ray.ClassName = "ContainerBgZoom"; ray.MethodName = "BottleCollider";
+				for (int c = 0; c < 4; c++)
+				{
+					if (n < 4 || Colours[c] == "C") Btn("4ContainerLDrawerCap" + Colours[c] + n, z, -2.25f + 1.5f * c, 2 - 0.8f * (n - 1), "ContainerBgZoom", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+					if (n < 4 || Colours[c] == "C") Play.Obj("4ContainerLDrawerCapB" + Colours[c] + n, z, 0, -2, typeof(SpriteRenderer));
+				}
+			}
+
+			z = Play.Obj("MortarZoom", all, 0, 0, typeof(Mortar));
+			Btn("Pestle", z, 0, 1.31f, "Mortar", "ObjectRelease");
+			Play.Obj("MortarPartOpen", z, 0, -1, typeof(SpriteRenderer));
+		}, typeof(Scene3Camera), typeof(Scene12Script));
+	}
+
+	/// <summary>A clickable, draggable object whose events CallingParentClass forwards to the zoom's script.</summary>
+	static GameObject Btn(string name, GameObject parent, float x, float y, string cls, string release)
+	{
+		GameObject go = Play.Button(name, parent, x, y, parent, cls);
+		CallingParentClass call = go.GetComponent<CallingParentClass>();
+		call.MouseDragMethod = "ObjectDrag";
+		call.MouseReleaseMethod = release ?? "";
+		return go;
+	}
+
+	/// <summary>A dial lock: CheckingClickChange over digit dials, opening a sprite named open.</summary>
+	static GameObject Lock(GameObject zoom, string name, string dial, int count, string open)
+	{
+		CheckingClickChange check = Play.Obj(name, zoom, 0, 0, typeof(CheckingClickChange)).GetComponent<CheckingClickChange>();
+		check.ChangeSpriteGO = Enumerable.Range(0, count).Select(i => Play.Spot(dial + i, zoom, -2 + i, 0, typeof(ClickChangeCode))).ToArray();
+		foreach (GameObject d in check.ChangeSpriteGO) { d.GetComponent<ClickChangeCode>().spriteMethod = 2; d.GetComponent<ClickChangeCode>().spriteNameArr = Digits; }
+		check.OpenGameObj = Play.Obj(open, zoom, 0, -2, typeof(SpriteRenderer));
+		return check.gameObject;
+	}
+
+	static void Open(string zoom) { Play.Get<GameClass>("Main Camera").showParent(); Play.Click("To" + zoom, 0.2f); }
+
+	static void Clicks(string name, int times) { for (int i = 0; i < times; i++) Engine.Click(Play.Find(name)); }
+
+	static void Enter(string dial, string code) { for (int i = 0; i < code.Length; i++) Clicks(dial + i, code[i] - '0'); Play.Wait(0.2f); }
+
+	static int ShownCount(string prefix, int from) { return Enumerable.Range(from, 6).Count(i => Play.Shown(prefix + i)); }
+
+	static InventaryClass IC { get { return Play.Get<InventaryClass>("Main Camera"); } }
+
+	[Fact]
+	public void L12_moving_the_man_lets_the_reception_top_view_open_its_drawer()
+	{
+		Level();
+		Open("ReceptionZoom");
+		Engine.Drag(Play.Find("RManSleeping"), new Vector3(2, 0), 10);
+		Play.Click("RPharmacyRepationTopView");
+		Assert.True(Play.Shown("RDrawerOpen"));
+		Assert.False(Play.Shown("CaughtAnimation"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_moving_the_books_off_the_sleeping_man_gets_him_caught_and_leaves_only_replay()
+	{
+		Level();
+		Open("ReceptionZoom");
+		Engine.Drag(Play.Find("RMoveObjectBooks"), new Vector3(3, 0), 10);
+		Play.Wait(3);
+		Assert.True(Play.Shown("RManWokeUp") && Play.Shown("CaughtGO") && !Play.Shown("RManSleeping"));
+		Assert.Null(Play.Find("RPharmacyRepationTopView").GetComponent<BoxCollider2D>());
+		Assert.Equal("ReplayBtn", Play.Click("ReplayBtn"));
+		Assert.False(Play.Shown("SettingBtn"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_tablet_pins_set_to_the_stock_counts_show_the_code_that_opens_the_drawer()
+	{
+		Level();
+		Open("TabZoom");
+		int[] counts = { ShownCount("PainOintment", 1), ShownCount("Mask", 1), ShownCount("TripleOintment", 1), ShownCount("IVbottle", 1) };
+		for (int i = 0; i < 4; i++) Clicks("Pin" + i, counts[i]);
+		Play.Wait(0.2f);
+		Assert.True(Play.Shown("DrawerCodeText"));
+		Assert.Equal(3, GameController.controller.getHintVr());
+		Open("DrawerCodeZoom");
+		Enter("DrawerDial", Play.Text("DrawerCodeText"));
+		Assert.True(Play.Shown("PharmacyDrawerTop"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_marker_pins_set_to_the_yellow_green_rose_orange_counts_open_the_flap_with_the_injection()
+	{
+		Level();
+		Open("PharmacyDrawerTopOpen");
+		string[] c = { "Y", "G", "R", "O" };
+		for (int i = 0; i < 4; i++) Clicks("PinFrefab" + i, ShownCount("PharmacyDrawerTopOpenM" + c[i], 0));
+		Play.Wait(0.2f);
+		Assert.False(Play.Shown("PinFrefab0"));
+		Play.Click("PharmacyDrawerTopOpenFlap");
+		Assert.Contains("12Inventory_Injection", IC.DisplayInventary);
+		Assert.Equal(4, GameController.controller.getHintVr());
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_injection_fills_the_syringe_whose_code_opens_the_cross_mark()
+	{
+		Level();
+		IC.AddInventary("12Inventory_Injection");
+		Play.Wait(3);
+		Open("SyringeZoom");
+		Play.Click("12Inventory_Injection", 0.2f);
+		Play.Click("SyringyZoom", 0.2f);
+		Assert.True(Play.Shown("SyringyFill1") && !Play.Shown("SyringyZoom"));
+		Assert.DoesNotContain("12Inventory_Injection", IC.DisplayInventary);
+		Engine.Drag(Play.Find("SyringeCollider"), new Vector3(1, -0.5f), 10);
+		Assert.True(Play.Shown("SyringyFill3") && Play.Shown("SyringyBottleLiquid3") && !Play.Shown("SyringyFill1"));
+		Open("CrossMarkZoom");
+		Enter("CrossDial", Play.Text("SyringeText"));
+		Assert.True(Play.Shown("CrossMarkOpen"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_cross_arms_pulled_out_free_the_capsule()
+	{
+		Level();
+		Open("CrossBg");
+		Engine.Drag(Play.Find("CrossRight"), new Vector3(2.5f, 0));
+		Engine.Drag(Play.Find("CrossLeft"), new Vector3(-3.5f, 0));
+		Engine.Drag(Play.Find("CrossUp"), new Vector3(0, 2.5f));
+		Assert.False(Play.Find("CrossCapsuleFound").GetComponent<BoxCollider2D>().enabled);
+		Engine.Drag(Play.Find("CrossDown"), new Vector3(0, -2.5f));
+		Play.Click("CrossCapsuleFound");
+		Assert.Contains("12Inventory_Capsule", IC.DisplayInventary);
+		Assert.Equal(6, GameController.controller.getHintVr());
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_capsules_dropped_on_their_bottles_open_the_right_drawer()
+	{
+		Level();
+		Open("ContainerBg");
+		// White to bottle 4, rose to 3, "C" to 2, yellow to 1, as the bottles take them.
+		for (int c = 0; c < 4; c++)
+			for (int n = 1; n < (Colours[c] == "C" ? 5 : 4); n++)
+			{
+				Assert.False(Play.Shown("4ContainerRDrawerOpen"));
+				Engine.Drag(Play.Find("4ContainerLDrawerCap" + Colours[c] + n), new Vector3(-3 + 1.5f * (3 - c), -1.2f));
+				Play.Wait(0.1f);
+				Assert.Null(Play.Find("4ContainerLDrawerCap" + Colours[c] + n));
+			}
+		Assert.True(Play.Shown("4ContainerRDrawerOpen") && Play.Shown("4ContainerLDrawerCapBC4"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L12_pestle_lifted_four_times_opens_the_mortar_and_the_door_leads_to_level_13()
+	{
+		Level();
+		Open("MortarZoom");
+		for (int i = 0; i < 4; i++)
+		{
+			Assert.False(Play.Shown("MortarPartOpen"));
+			Engine.Drag(Play.Find("Pestle"), new Vector3(0, 3));
+			Play.Wait(1);
+		}
+		Assert.True(Play.Shown("MortarPartOpen"));
+		Assert.Equal(1.31f, Play.Find("Pestle").transform.position.y, 3);
+		Play.Get<GameClass>("Main Camera").showParent();
+		Play.Click("DoorNextLevel");
+		Assert.Equal("Scene_13", Application.loadedLevelName);
+		Assert.Equal(13, GameController.controller.getCurrentLevel());
+		Play.NoErrors();
+	}
+}
