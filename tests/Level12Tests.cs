@@ -23,16 +23,7 @@ public class Level12Tests
 	{
 		return Play.Level("Scene_12", 12, (cam, all) =>
 		{
-			Scene3Camera reg = cam.GetComponent<Scene3Camera>();
-			reg.parentSceneName = "Room";
-			reg.names = new[] { "Room" }.Concat(Zooms).ToArray();
-			reg.InventaryNames = new[] { "12Inventory_Injection", "12Inventory_Capsule" };
-			reg.InventaryFoundGameObj = new[] { "12Found_Injection", "12Found_Capsule" };
-			reg.InventaryFoundName = new[] { "Injection", "Capsule" };
-			cam.GetComponent<InventaryClass>().HintIndex = new List<int> { 4, 6 };
-			Play.Items(reg.InventaryNames, reg.InventaryFoundGameObj);
-			GameObject room = Play.Obj("Room", all, 0, 0);
-			for (int i = 0; i < Zooms.Length; i++) Play.Spot("To" + Zooms[i], room, -3.2f + i * 0.8f, -2.8f, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = Zooms[i];
+			GameObject room = Room(cam, all, Zooms, new[] { "12Inventory_Injection", "12Inventory_Capsule" }, new[] { "Injection", "Capsule" }, 4, 6);
 			Play.Spot("DoorNextLevel", room, 4f, -2.8f, typeof(NextLevel)).GetComponent<NextLevel>().CurrentLevel = 12;
 			GameObject nonCollider = Play.Spot("CrossNonCollider", room, 0, 0);
 
@@ -89,21 +80,7 @@ public class Level12Tests
 			foreach (string n in new[] { "CrossDown1", "CrossRight1", "CrossUp1", "CrossLeft1" }) Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
 			Play.Spot("CrossCapsuleFound", z, 3, -2.5f, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Capsule";
 
-			// Capsules in four columns between the bottles' rays; bottle n's ray rises at x = -3 + 1.5(n-1).
-			z = Play.Obj("ContainerBg", all, 0, 0, typeof(ContainerBgZoom));
-			Play.Obj("4ContainerRDrawerOpen", z, 3.5f, 2, typeof(SpriteRenderer));
-			Play.Obj("4ContainerLDrawerOpen", z, 3.5f, 1, typeof(SpriteRenderer));
-			for (int n = 1; n < 5; n++)
-			{
-				Play.Obj("Bottle" + n, z, -3 + 1.5f * (n - 1), -2, typeof(SpriteRenderer));
-				BottleCollider ray = Play.Obj("BottleCollider" + n, z, -3 + 1.5f * (n - 1), -2.5f, typeof(BottleCollider)).GetComponent<BottleCollider>();
-				ray.AllGo = z; ray.ClassName = "ContainerBgZoom"; ray.MethodName = "BottleCollider";
-				for (int c = 0; c < 4; c++)
-				{
-					if (n < 4 || Colours[c] == "C") Btn("4ContainerLDrawerCap" + Colours[c] + n, z, -2.25f + 1.5f * c, 2 - 0.8f * (n - 1), "ContainerBgZoom", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
-					if (n < 4 || Colours[c] == "C") Play.Obj("4ContainerLDrawerCapB" + Colours[c] + n, z, 0, -2, typeof(SpriteRenderer));
-				}
-			}
+			Container(all, false);
 
 			z = Play.Obj("MortarZoom", all, 0, 0, typeof(Mortar));
 			Btn("Pestle", z, 0, 1.31f, "Mortar", "ObjectRelease");
@@ -111,8 +88,76 @@ public class Level12Tests
 		}, typeof(Scene3Camera), typeof(Scene12Script));
 	}
 
+	/// <summary>
+	/// The capsule board: capsules in four columns between the bottles; bottle n (yellow, "C", rose, white)
+	/// at x = -3 + 1.5(n-1) reports what comes above it, by a ray upward (level 12's BottleCollider), or,
+	/// with triggers, by a trigger under the capsules' drop point (Scene13_BottleCollider).
+	/// </summary>
+	internal static void Container(GameObject all, bool triggers)
+	{
+		GameObject z = Play.Obj("ContainerBg", all, 0, 0, typeof(ContainerBgZoom));
+		Play.Obj("4ContainerRDrawerOpen", z, 3.5f, 2, typeof(SpriteRenderer));
+		Play.Obj("4ContainerLDrawerOpen", z, 3.5f, 1, typeof(SpriteRenderer));
+		for (int n = 1; n < 5; n++)
+		{
+			Play.Obj("Bottle" + n, z, -3 + 1.5f * (n - 1), -2, typeof(SpriteRenderer));
+			if (triggers)
+			{
+				GameObject t = Play.Spot("BottleCollider" + n, z, -3 + 1.5f * (n - 1), -1.5f, typeof(Rigidbody2D), typeof(Scene13_BottleCollider));
+				t.GetComponent<BoxCollider2D>().isTrigger = true;
+				t.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+				Scene13_BottleCollider s = t.GetComponent<Scene13_BottleCollider>();
+				s.AllGo = z; s.ClassName = "ContainerBgZoom"; s.MethodName = "BottleCollider";
+			}
+			else
+			{
+				BottleCollider ray = Play.Obj("BottleCollider" + n, z, -3 + 1.5f * (n - 1), -2.5f, typeof(BottleCollider)).GetComponent<BottleCollider>();
+				ray.AllGo = z; ray.ClassName = "ContainerBgZoom"; ray.MethodName = "BottleCollider";
+			}
+			for (int c = 0; c < 4; c++)
+				if (n < 4 || Colours[c] == "C")
+				{
+					Btn("4ContainerLDrawerCap" + Colours[c] + n, z, -2.25f + 1.5f * c, 2 - 0.8f * (n - 1), "ContainerBgZoom", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+					Play.Obj("4ContainerLDrawerCapB" + Colours[c] + n, z, 0, -2, typeof(SpriteRenderer));
+				}
+		}
+	}
+
+	/// <summary>Drops every capsule on its bottle: white on 4, rose on 3, "C" on 2, yellow on 1.</summary>
+	internal static void SortCapsules()
+	{
+		for (int c = 0; c < 4; c++)
+			for (int n = 1; n < (Colours[c] == "C" ? 5 : 4); n++)
+			{
+				Assert.False(Play.Shown("4ContainerRDrawerOpen"));
+				Engine.Drag(Play.Find("4ContainerLDrawerCap" + Colours[c] + n), new Vector3(-3 + 1.5f * (3 - c), -1.2f));
+				Play.Wait(0.1f);
+				Assert.Null(Play.Find("4ContainerLDrawerCap" + Colours[c] + n));
+			}
+		Assert.True(Play.Shown("4ContainerRDrawerOpen") && Play.Shown("4ContainerLDrawerCapBC4"));
+	}
+
+	/// <summary>
+	/// Registers the room and zooms (Scene3Camera) and the items with their found names and hint steps, and
+	/// makes the room with a NetxSubLevel spot "To" + zoom for each zoom.
+	/// </summary>
+	internal static GameObject Room(GameObject cam, GameObject all, string[] zooms, string[] items, string[] found, params int[] hints)
+	{
+		Scene3Camera reg = cam.GetComponent<Scene3Camera>();
+		reg.parentSceneName = "Room";
+		reg.names = new[] { "Room" }.Concat(zooms).ToArray();
+		reg.InventaryNames = items;
+		reg.InventaryFoundGameObj = items.Select(i => i + "Found").ToArray();
+		reg.InventaryFoundName = found;
+		cam.GetComponent<InventaryClass>().HintIndex = hints.ToList();
+		Play.Items(reg.InventaryNames, reg.InventaryFoundGameObj);
+		GameObject room = Play.Obj("Room", all, 0, 0);
+		for (int i = 0; i < zooms.Length; i++) Play.Spot("To" + zooms[i], room, -3.6f + i * 0.6f, -2.8f, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = zooms[i];
+		return room;
+	}
+
 	/// <summary>A clickable, draggable object whose events CallingParentClass forwards to the zoom's script.</summary>
-	static GameObject Btn(string name, GameObject parent, float x, float y, string cls, string release)
+	internal static GameObject Btn(string name, GameObject parent, float x, float y, string cls, string release)
 	{
 		GameObject go = Play.Button(name, parent, x, y, parent, cls);
 		CallingParentClass call = go.GetComponent<CallingParentClass>();
@@ -122,7 +167,7 @@ public class Level12Tests
 	}
 
 	/// <summary>A dial lock: CheckingClickChange over digit dials, opening a sprite named open.</summary>
-	static GameObject Lock(GameObject zoom, string name, string dial, int count, string open)
+	internal static GameObject Lock(GameObject zoom, string name, string dial, int count, string open)
 	{
 		CheckingClickChange check = Play.Obj(name, zoom, 0, 0, typeof(CheckingClickChange)).GetComponent<CheckingClickChange>();
 		check.ChangeSpriteGO = Enumerable.Range(0, count).Select(i => Play.Spot(dial + i, zoom, -2 + i, 0, typeof(ClickChangeCode))).ToArray();
@@ -131,15 +176,15 @@ public class Level12Tests
 		return check.gameObject;
 	}
 
-	static void Open(string zoom) { Play.Get<GameClass>("Main Camera").showParent(); Play.Click("To" + zoom, 0.2f); }
+	internal static void Open(string zoom) { Play.Get<GameClass>("Main Camera").showParent(); Play.Click("To" + zoom, 0.2f); }
 
-	static void Clicks(string name, int times) { for (int i = 0; i < times; i++) Engine.Click(Play.Find(name)); }
+	internal static void Clicks(string name, int times) { for (int i = 0; i < times; i++) Engine.Click(Play.Find(name)); }
 
-	static void Enter(string dial, string code) { for (int i = 0; i < code.Length; i++) Clicks(dial + i, code[i] - '0'); Play.Wait(0.2f); }
+	internal static void Enter(string dial, string code) { for (int i = 0; i < code.Length; i++) Clicks(dial + i, code[i] - '0'); Play.Wait(0.2f); }
 
 	static int ShownCount(string prefix, int from) { return Enumerable.Range(from, 6).Count(i => Play.Shown(prefix + i)); }
 
-	static InventaryClass IC { get { return Play.Get<InventaryClass>("Main Camera"); } }
+	internal static InventaryClass IC { get { return Play.Get<InventaryClass>("Main Camera"); } }
 
 	[Fact]
 	public void L12_moving_the_man_lets_the_reception_top_view_open_its_drawer()
@@ -238,16 +283,7 @@ public class Level12Tests
 	{
 		Level();
 		Open("ContainerBg");
-		// White to bottle 4, rose to 3, "C" to 2, yellow to 1, as the bottles take them.
-		for (int c = 0; c < 4; c++)
-			for (int n = 1; n < (Colours[c] == "C" ? 5 : 4); n++)
-			{
-				Assert.False(Play.Shown("4ContainerRDrawerOpen"));
-				Engine.Drag(Play.Find("4ContainerLDrawerCap" + Colours[c] + n), new Vector3(-3 + 1.5f * (3 - c), -1.2f));
-				Play.Wait(0.1f);
-				Assert.Null(Play.Find("4ContainerLDrawerCap" + Colours[c] + n));
-			}
-		Assert.True(Play.Shown("4ContainerRDrawerOpen") && Play.Shown("4ContainerLDrawerCapBC4"));
+		SortCapsules();
 		Play.NoErrors();
 	}
 

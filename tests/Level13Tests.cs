@@ -1,0 +1,281 @@
+using System.Linq;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+using static Level12Tests;
+
+/// <summary>
+/// Level 13, the head nurse's rooms, in the order of its chain (its hint rows repeat level 12's, so they
+/// order nothing here): vent, mat, paper halves, locker rods, box and monitor, bands, pads, powder, bottles,
+/// trolley, then Scene_13_A. Assumed where the code leaves it open: each zoom is reached from the room;
+/// the papers' zoom reads the halves' inventory slots; the box keypad is a PadKeyLocker with pins "1".."9"
+/// opening SmallBoxOpen; the powder drawer is a dial lock; the bottles are level 12's capsule board with
+/// Scene13_BottleCollider triggers sending to ContainerBgZoom.BottleCollider (the one receiver of that
+/// message); items move no hint (-1), as the level has no hint row of its own.
+/// </summary>
+public class Level13Tests
+{
+	static readonly string[] Zooms = { "VentZoom", "MatZoom", "PaperZoom", "LockerZoom", "BoxZoom", "MonitorBg", "BandZoom", "SinkZoom", "DryerZoom", "PowderZoom", "PowderDrawerZoom", "ContainerBg", "TrolleyZoom" };
+	static readonly string[] Items = { "Clip", "PaperP1", "PaperP2", "Cloth", "Scanner", "Tape", "PadsStuck", "PadWater", "Pad", "Powder", "Rope" };
+
+	static void Level()
+	{
+		Play.Boot();
+		// The paper's code must be drawn before the locker reads it, both before the room hides their zooms.
+		Engine.SetExecutionOrder(typeof(Scene13_PaperZoom), -30);
+		Engine.SetExecutionOrder(typeof(Scene13_lockerZoom), -29);
+		Play.Level("Scene_13", 13, (cam, all) =>
+		{
+			string[] items = Items.Select(i => "13Inventory" + i).ToArray();
+			GameObject room = Room(cam, all, Zooms, items, items, Items.Select(i => -1).ToArray());
+			GameObject door = Play.Spot("DoorOpen", room, 2, 1, typeof(S13_NextLevel));
+			door.SetActive(false);
+
+			GameObject z = Play.Obj("VentZoom", all, 0, 0, typeof(Ventilator));
+			Btn("VentilatorZoom1", z, 0, 0, "Ventilator", null);
+			Btn("VentClip1", z, 1.5f, 0, "Ventilator", null);
+			Btn("PaperFlapStuck", z, -1.5f, 0, "Ventilator", null);
+			foreach (string n in new[] { "VentClip2", "VentilatorFlap1", "VentilatorFlap2" }) Play.Obj(n, z, 0, 1, typeof(SpriteRenderer));
+
+			z = Play.Obj("MatZoom", all, 0, 0);
+			GameObject paper = Play.Spot("PaperUnderMat", z, 0.88f, 0, typeof(AddingInventary));
+			paper.GetComponent<AddingInventary>().InventaryObj = "13InventoryPaperP2";
+			Play.Spot("Mat", z, 0.88f, 0, typeof(Scene13_DraggingMat)).GetComponent<Scene13_DraggingMat>().PaperUnderMat = paper;
+
+			z = Play.Obj("PaperZoom", all, 0, 0, typeof(Scene13_PaperZoom));
+			z.GetComponent<Scene13_PaperZoom>().InventoryPaper1 = Play.Find("13InventoryPaperP1");
+			z.GetComponent<Scene13_PaperZoom>().InventoryPaper2 = Play.Find("13InventoryPaperP2");
+			Btn("PaperZoom1", z, -1, 0, "Scene13_PaperZoom", null);
+			Btn("PaperZoom2", z, 1, 0, "Scene13_PaperZoom", null);
+			GameObject canvas = Play.Obj("PaperCanvas", z, 0, 0);
+			foreach (string n in new[] { "RedText", "GreenText", "YellowText" }) Play.Obj(n, canvas, 0, 0, typeof(UnityEngine.UI.Text));
+
+			// The rods turn about the world origin; each sits just below the negative x axis.
+			z = Play.Obj("LockerZoom", all, 0, 0, typeof(Scene13_lockerZoom));
+			string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
+			for (int i = 0; i < 3; i++) Btn(rods[i], z, -0.5f - i, -0.001f, "Scene13_lockerZoom", "ObjectRelease");
+			Play.Obj("HNLockerOpen", z, 0, 2, typeof(SpriteRenderer));
+			Play.Obj("HNLockerClose", z, 0, 2, typeof(SpriteRenderer));
+
+			z = Play.Obj("BoxZoom", all, 0, 0, typeof(Scene13_BoxOpen));
+			Btn("DustOnBox", z, 0, 0, "Scene13_BoxOpen", null);
+			foreach (string n in new[] { "SmallBoxOpen", "ClothOnBus", "ScannerOnBox" }) Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
+			PadKeyLocker pad = Play.Spot("NumberPinDisplay", z, 3, 2, typeof(PadKeyLocker)).GetComponent<PadKeyLocker>();
+			pad.NumberPanelGO = Play.Obj("NumberPanel", pad.gameObject, 0, 0, typeof(SpriteRenderer));
+			pad.NumberPin = Enumerable.Range(1, 9).Select(i => Play.Spot("" + i, pad.NumberPanelGO, -5 + i, -2, typeof(PadKeyPin))).ToArray();
+			pad.OpenGO = Play.Find("SmallBoxOpen");
+
+			GameObject monitor = Play.Obj("MonitorBg", all, 0, 0, typeof(Scene13_MonitorBg));
+			Play.Obj("MonitorText", monitor, 0, 2, typeof(UnityEngine.UI.Text));
+			Play.Obj("MonitorWireTaped", monitor, 0, 0, typeof(SpriteRenderer));
+			Btn("MonitorWireCut", monitor, 0, 0, "Scene13_MonitorBg", null);
+			monitor.GetComponent<Scene13_MonitorBg>().BoxOpen = z;
+			z.GetComponent<Scene13_BoxOpen>().MonitorBg = monitor;
+
+			z = Play.Obj("BandZoom", all, 0, 0, typeof(Scene13_BandZoom));
+			string[] bands = { "BandGreen", "BandLightBlue", "BandOrange", "BandDarkBlue" };
+			for (int i = 0; i < 4; i++) Btn(bands[i], z, -1.5f + i, 0, "Scene13_BandZoom", null);
+			Play.Obj("BandsDrawerOpen", z, 0, 2, typeof(SpriteRenderer));
+
+			z = Play.Obj("SinkZoom", all, 0, 0, typeof(SinkZoom));
+			Btn("SinkUltrasoundPadB", z, -1, 0, "SinkZoom", null);
+			Btn("SinkUltrasoundPadS", z, 1, 0, "SinkZoom", null);
+			Btn("SinkCollider", z, 0, 2, "SinkZoom", null);
+			Play.Obj("SinkWater", z, 0, 1, typeof(SpriteRenderer));
+
+			z = Play.Obj("DryerZoom", all, 0, 0, typeof(Dryer));
+			Btn("DryerCollider", z, 0, 2, "Dryer", null);
+			Btn("DryerUltrasoundPad", z, 0, 0, "Dryer", null);
+			foreach (string n in new[] { "DryerAir", "WaterOnPad" }) Play.Obj(n, z, 0, 1, typeof(SpriteRenderer));
+
+			z = Play.Obj("PowderZoom", all, 0, 0, typeof(Powder));
+			Btn("PadZoom", z, -1, 0, "Powder", null);
+			Btn("PowderSprinkle", z, 1, 0.5f, "Powder", null);
+			Play.Obj("PowderOnPad", z, -1, 0, typeof(SpriteRenderer));
+			Play.Obj("PowderText", Play.Obj("PowderCanvas", z, 0, 2), 0, 0, typeof(UnityEngine.UI.Text));
+			z.GetComponent<Powder>().Drawer = Lock(Play.Obj("PowderDrawerZoom", all, 0, 0), "PowderDrawer", "PowderDial", 4, "PowderDrawerOpen");
+
+			Container(all, true);
+
+			z = Play.Obj("TrolleyZoom", all, 0, 0, typeof(Scene13_TrolleyFall));
+			Btn("TrolleyCollider", z, 0, 0, "Scene13_TrolleyFall", null);
+			foreach (string n in new[] { "SmallTrolley", "TrolleyBig1", "TrolleyFallCupboardHandle1", "TrolleyFallCupboardHandle2", "TrolleyFallCupboardHandle3", "RopeStraight", "TrolleyRopeKnot" })
+				Play.Obj(n, z, 2.48f, 1, typeof(SpriteRenderer)).SetActive(!n.StartsWith("Rope") && !n.EndsWith("Knot"));
+			z.GetComponent<Scene13_TrolleyFall>().DoorOpen = door;
+		}, typeof(Scene3Camera));
+	}
+
+	/// <summary>Gives the items as their pick-ups do, one found animation each.</summary>
+	static void Give(params string[] items) { foreach (string i in items) { IC.AddInventary("13Inventory" + i); Play.Wait(3); } }
+
+	/// <summary>Selects the item in the inventory bar, then clicks the object with it.</summary>
+	static void Use(string item, string target) { Play.Click("13Inventory" + item, 0.1f); Play.Click(target, 0.2f); }
+
+	static bool Has(string item) { return IC.DisplayInventary.Contains("13Inventory" + item); }
+
+	[Fact]
+	public void L13_clip_on_the_vent_opens_the_flap_and_frees_the_first_paper_half()
+	{
+		Level();
+		Give("Clip");
+		Open("VentZoom");
+		Assert.False(Play.Find("PaperFlapStuck").GetComponent<BoxCollider2D>().enabled);
+		Use("Clip", "VentilatorZoom1");
+		Assert.True(Play.Shown("VentClip1") && !Has("Clip"));
+		Play.Click("VentClip1", 0.2f);
+		Assert.True(Play.Shown("VentClip2") && !Play.Shown("VentilatorFlap1"));
+		Play.Click("PaperFlapStuck");
+		Assert.True(Has("PaperP1") && Play.Find("PaperFlapStuck") == null);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_mat_slid_to_the_left_end_uncovers_the_second_paper_half()
+	{
+		Level();
+		Open("MatZoom");
+		Assert.Equal("Mat", Play.Click("PaperUnderMat", 0.2f));
+		Engine.Drag(Play.Find("Mat"), new Vector3(-2, 0));
+		Assert.Equal(-0.42f, Play.Find("Mat").transform.position.x, 3);
+		Play.Click("PaperUnderMat");
+		Assert.True(Has("PaperP2"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_paper_halves_joined_show_the_locker_digits_that_the_rods_turned_to_open_it()
+	{
+		Level();
+		Give("PaperP1", "PaperP2");
+		Open("PaperZoom");
+		Assert.True(Play.Shown("PaperZoom1") && !Play.Shown("PaperZoom2") && !Play.Shown("PaperCanvas"));
+		Use("PaperP2", "PaperZoom1");
+		Assert.True(Play.Shown("PaperZoom2") && Play.Shown("PaperCanvas") && !Has("PaperP2"));
+		string[] code = { Play.Text("RedText"), Play.Text("GreenText"), Play.Text("YellowText") };
+		Open("LockerZoom");
+		// A rod turned to 36(10 - d) degrees reads d; the pointer is taken round the origin to that angle.
+		string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.False(Play.Shown("HNLockerOpen"));
+			float a = (36 * (10 - int.Parse(code[i])) - 180) * Mathf.Deg2Rad;
+			Engine.Drag(Play.Find(rods[i]), new Vector3(2 * Mathf.Cos(a), 2 * Mathf.Sin(a)));
+		}
+		Play.Wait(0.1f);
+		Assert.True(Play.Shown("HNLockerOpen") && !Play.Shown("HNLockerClose"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_dust_wiped_scanner_placed_and_wire_taped_show_the_code_that_opens_the_small_box()
+	{
+		Level();
+		Give("Cloth", "Scanner", "Tape");
+		Open("BoxZoom");
+		Use("Cloth", "DustOnBox");
+		Assert.True(Play.Shown("ClothOnBus") && !Has("Cloth"));
+		Engine.Drag(Play.Find("DustOnBox"), new Vector3(1, 0));
+		for (int i = 0; i < 5; i++) { Engine.Drag(Play.Find("DustOnBox"), new Vector3(-1, 0)); Engine.Drag(Play.Find("DustOnBox"), new Vector3(1, 0)); }
+		Play.Wait(1);
+		Assert.False(Play.Shown("ClothOnBus"));
+		Use("Scanner", "DustOnBox");
+		Assert.True(Play.Shown("ScannerOnBox") && !Play.Shown("DustOnBox"));
+		Open("MonitorBg");
+		Use("Tape", "MonitorWireCut");
+		Assert.True(Play.Shown("MonitorWireTaped"));
+		Play.Wait(3);
+		string code = Play.Text("MonitorText");
+		Assert.Equal(6, code.Length);
+		Open("BoxZoom");
+		Assert.True(Play.Shown("NumberPinDisplay"));
+		Play.Click("NumberPinDisplay", 0.1f);
+		foreach (char d in code) Play.Click("" + d, 0.1f);
+		Assert.True(Play.Shown("SmallBoxOpen"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_bands_swapped_into_orange_green_dark_blue_light_blue_open_the_drawer()
+	{
+		Level();
+		Open("BandZoom");
+		foreach (string[] swap in new[] { new[] { "BandGreen", "BandOrange" }, new[] { "BandLightBlue", "BandGreen" } })
+		{ Play.Click(swap[0], 0.1f); Play.Click(swap[1], 0.1f); }
+		Play.Click("BandLightBlue", 0.1f);
+		Assert.False(Play.Shown("BandsDrawerOpen"));
+		Play.Click("BandDarkBlue", 0.1f);
+		Assert.True(Play.Shown("BandsDrawerOpen"));
+		Assert.Equal(new[] { -1.5f, -0.5f, 0.5f, 1.5f }, new[] { "BandOrange", "BandGreen", "BandDarkBlue", "BandLightBlue" }.Select(b => Play.Find(b).transform.position.x));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_stuck_pads_soaked_in_the_running_sink_and_dried_give_the_pad()
+	{
+		Level();
+		Give("PadsStuck");
+		Open("SinkZoom");
+		Use("PadsStuck", "SinkUltrasoundPadS");
+		Assert.True(Play.Shown("SinkUltrasoundPadB") && !Play.Find("SinkUltrasoundPadB").GetComponent<BoxCollider2D>().enabled);
+		Play.Click("SinkCollider", 0.1f);
+		Assert.True(Play.Shown("SinkWater"));
+		Play.Click("SinkUltrasoundPadB");
+		Assert.True(Has("PadWater") && !Has("PadsStuck"));
+		Open("DryerZoom");
+		Use("PadWater", "DryerCollider");
+		Assert.True(Play.Shown("DryerAir") && !Play.Find("DryerUltrasoundPad").GetComponent<BoxCollider2D>().enabled);
+		Play.Wait(1);
+		Play.Click("DryerUltrasoundPad");
+		Assert.True(Has("Pad") && !Has("PadWater"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_powder_sprinkled_six_times_shows_the_code_that_opens_the_drawer()
+	{
+		Level();
+		Give("Powder");
+		Open("PowderZoom");
+		Use("Powder", "PadZoom");
+		Assert.True(Play.Shown("PowderSprinkle") && !Has("Powder"));
+		for (int i = 0; i < 6; i++)
+		{
+			Assert.False(Play.Shown("PowderCanvas"));
+			Engine.Drag(Play.Find("PowderSprinkle"), new Vector3(1, 3.5f));
+			Engine.Drag(Play.Find("PowderSprinkle"), new Vector3(1, -1));
+		}
+		Assert.True(Play.Shown("PowderCanvas"));
+		Open("PowderDrawerZoom");
+		Enter("PowderDial", Play.Text("PowderText"));
+		Assert.True(Play.Shown("PowderDrawerOpen"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_capsules_dropped_in_the_bottle_triggers_open_the_right_drawer()
+	{
+		Level();
+		Open("ContainerBg");
+		SortCapsules();
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_rope_tied_and_trolley_pulled_seven_times_opens_the_door_to_scene_13_A()
+	{
+		Level();
+		Give("Rope");
+		Open("TrolleyZoom");
+		Use("Rope", "TrolleyCollider");
+		Assert.True(Play.Shown("RopeStraight") && Play.Shown("TrolleyRopeKnot"));
+		for (int i = 0; i < 6; i++) Play.Click("TrolleyCollider", 0.1f);
+		Assert.Equal(0.45f, Play.Find("TrolleyBig1").transform.position.x, 3);
+		Assert.False(Play.Shown("DoorOpen"));
+		Play.Click("TrolleyCollider", 0.1f);
+		Assert.True(Play.Shown("DoorOpen") && Play.Shown("Room"));
+		Assert.Equal("DoorOpen", Play.Click("DoorOpen"));
+		Assert.Equal("Scene_13_A", Application.loadedLevelName);
+		Assert.Equal(13, GameController.controller.getCurrentLevel());
+		Play.NoErrors();
+	}
+}
