@@ -1,7 +1,6 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
 
@@ -29,46 +28,44 @@ public class Level12Tests
 
 			GameObject z = Play.Obj("ReceptionZoom", all, 0, 0, typeof(ReceptionZoom));
 			Btn("RManSleeping", z, -2, 0, "ReceptionZoom", null);
-			Play.Obj("RManWokeUp", z, -2, 0, typeof(SpriteRenderer));
+			Art(z, -2, 0, "RManWokeUp");
 			// Books on the line between the man and the sensor hide him; the pen stand sits above it.
 			Btn("RMoveObjectBooks", z, 1.3f, 0, "ReceptionZoom", null).GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 1);
 			Btn("RMoveObjectPenStand", z, 1.3f, 1.5f, "ReceptionZoom", null);
 			Play.Obj("ManSensor", z, 2f, 0, typeof(ManCollided));
-			GameObject drawer = Play.Obj("RDrawerOpen", z, -3, -2, typeof(SpriteRenderer));
+			GameObject drawer = Art(z, -3, -2, "RDrawerOpen");
 			Play.Spot("RPharmacyRepationTopView", z, -3, 2, typeof(HideShowInsideSubLevel)).GetComponent<HideShowInsideSubLevel>().ShowGo = drawer;
 			GameObject caught = Play.Obj("CaughtAnimation", z, 0, 0);
-			Play.Obj("RedBg", caught, 0, 0, typeof(SpriteRenderer));
-			Play.Obj("Text", Play.Obj("CaughtGO", caught, 0, 1), 0, 0, typeof(UnityEngine.UI.Text));
-			Play.Obj("ReplayLevelText", caught, 0, -1, typeof(UnityEngine.UI.Text));
-			Play.Obj("ReplayBtn", caught, 3.5f, -2, typeof(SpriteRenderer));
+			Art(caught, 0, 0, "RedBg");
+			Play.Obj("Text", Play.Obj("CaughtGO", caught, 0, 1), 0, 0, typeof(Text));
+			Play.Obj("ReplayLevelText", caught, 0, -1, typeof(Text));
+			Art(caught, 3.5f, -2, "ReplayBtn");
 
 			z = Play.Obj("TabZoom", all, 0, 0, typeof(TabScript));
-			Play.Obj("DrawerCodeText", z, 0, 2.5f, typeof(UnityEngine.UI.Text));
+			Play.Obj("DrawerCodeText", z, 0, 2.5f, typeof(Text));
 			foreach (string g in new[] { "PainOintment", "TripleOintment", "IVbottle", "Mask" })
 			{
 				GameObject shelf = Play.Obj(g == "IVbottle" ? "IVBottleZoom" : g + "Zoom", z, 0, 0);
-				for (int i = 1; i < 7; i++) Play.Obj(g + i, shelf, 0, 0, typeof(SpriteRenderer));
+				Art(shelf, 0, 0, Enumerable.Range(1, 6).Select(i => g + i).ToArray());
 			}
-			Play.Obj("MaskBg 1", Play.Find("MaskZoom"), 0, 0, typeof(SpriteRenderer));
+			Art(Play.Find("MaskZoom"), 0, 0, "MaskBg 1");
 			GameObject tab = Play.Obj("Tab", z, 0, 0);
 			for (int i = 0; i < 4; i++) Play.Spot("Pin" + i, tab, -2 + i, -1, typeof(Change_Pin_Sprite));
 
-			GameObject pharmacyDrawer = Lock(Play.Obj("DrawerCodeZoom", all, 0, 0), "DrawerCode", "DrawerDial", 5, "PharmacyDrawerTop");
-			z.GetComponent<TabScript>().DrawerCode = pharmacyDrawer;
+			z.GetComponent<TabScript>().DrawerCode = Lock(Play.Obj("DrawerCodeZoom", all, 0, 0), "DrawerCode", "DrawerDial", 5, "PharmacyDrawerTop");
 
 			z = Play.Obj("PharmacyDrawerTopOpen", all, 0, 0, typeof(DrawerOpen));
 			foreach (string c in "YGROPB".Select(c => "" + c))
-				for (int i = 0; i < 6; i++) Play.Obj("PharmacyDrawerTopOpenM" + c + i, z, 0, 2, typeof(SpriteRenderer));
+				Art(z, 0, 2, Enumerable.Range(0, 6).Select(i => "PharmacyDrawerTopOpenM" + c + i).ToArray());
 			for (int i = 0; i < 4; i++) Play.Spot("PinFrefab" + i, z, -2 + i, -1, typeof(Change_Pin_Sprite));
 			Play.Spot("PharmacyDrawerTopOpenFlap", z, 2, 1, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Injection";
 
 			z = Play.Obj("SyringeZoom", all, 0, 0, typeof(Syrige));
-			Play.Obj("SyringeText", z, 0, 2.5f, typeof(UnityEngine.UI.Text));
+			Play.Obj("SyringeText", z, 0, 2.5f, typeof(Text));
 			Btn("SyringyZoom", z, -2, 1, "Syrige", null);
 			// The press records where the pull starts, so the collider also reports its press.
 			Btn("SyringeCollider", z, 1, 0, "Syrige", "ObjectClick");
-			foreach (string n in new[] { "SyringyBottle", "SyringyFill1", "SyringyFill2", "SyringyFill3", "SyringyBottleLiquid1", "SyringyBottleLiquid2", "SyringyBottleLiquid3" })
-				Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
+			Art(z, 0, 0, "SyringyBottle", "SyringyFill1", "SyringyFill2", "SyringyFill3", "SyringyBottleLiquid1", "SyringyBottleLiquid2", "SyringyBottleLiquid3");
 			z.GetComponent<Syrige>().CrossMark = Lock(Play.Obj("CrossMarkZoom", all, 0, 0), "CrossMark", "CrossDial", 4, "CrossMarkOpen");
 
 			z = Play.Obj("CrossBg", all, 0, 0, typeof(Scene12_CrossBg));
@@ -77,14 +74,14 @@ public class Level12Tests
 			Btn("CrossLeft", z, -1, 0, "Scene12_CrossBg", "ObjectRelease");
 			Btn("CrossUp", z, 0, 1, "Scene12_CrossBg", "ObjectRelease");
 			Btn("CrossDown", z, 0, -1, "Scene12_CrossBg", "ObjectRelease");
-			foreach (string n in new[] { "CrossDown1", "CrossRight1", "CrossUp1", "CrossLeft1" }) Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
+			Art(z, 0, 0, "CrossDown1", "CrossRight1", "CrossUp1", "CrossLeft1");
 			Play.Spot("CrossCapsuleFound", z, 3, -2.5f, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Capsule";
 
 			Container(all, false);
 
 			z = Play.Obj("MortarZoom", all, 0, 0, typeof(Mortar));
 			Btn("Pestle", z, 0, 1.31f, "Mortar", "ObjectRelease");
-			Play.Obj("MortarPartOpen", z, 0, -1, typeof(SpriteRenderer));
+			Art(z, 0, -1, "MortarPartOpen");
 		}, typeof(Scene3Camera), typeof(Scene12Script));
 	}
 
@@ -96,11 +93,11 @@ public class Level12Tests
 	internal static void Container(GameObject all, bool triggers)
 	{
 		GameObject z = Play.Obj("ContainerBg", all, 0, 0, typeof(ContainerBgZoom));
-		Play.Obj("4ContainerRDrawerOpen", z, 3.5f, 2, typeof(SpriteRenderer));
-		Play.Obj("4ContainerLDrawerOpen", z, 3.5f, 1, typeof(SpriteRenderer));
+		Art(z, 3.5f, 2, "4ContainerRDrawerOpen");
+		Art(z, 3.5f, 1, "4ContainerLDrawerOpen");
 		for (int n = 1; n < 5; n++)
 		{
-			Play.Obj("Bottle" + n, z, -3 + 1.5f * (n - 1), -2, typeof(SpriteRenderer));
+			Art(z, -3 + 1.5f * (n - 1), -2, "Bottle" + n);
 			if (triggers)
 			{
 				GameObject t = Play.Spot("BottleCollider" + n, z, -3 + 1.5f * (n - 1), -1.5f, typeof(Rigidbody2D), typeof(Scene13_BottleCollider));
@@ -118,7 +115,7 @@ public class Level12Tests
 				if (n < 4 || Colours[c] == "C")
 				{
 					Btn("4ContainerLDrawerCap" + Colours[c] + n, z, -2.25f + 1.5f * c, 2 - 0.8f * (n - 1), "ContainerBgZoom", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
-					Play.Obj("4ContainerLDrawerCapB" + Colours[c] + n, z, 0, -2, typeof(SpriteRenderer));
+					Art(z, 0, -2, "4ContainerLDrawerCapB" + Colours[c] + n);
 				}
 		}
 	}
@@ -156,6 +153,12 @@ public class Level12Tests
 		return room;
 	}
 
+	/// <summary>Sprites (no collider) at one place; returns the last.</summary>
+	internal static GameObject Art(GameObject parent, float x, float y, params string[] names)
+	{
+		return names.Select(n => Play.Obj(n, parent, x, y, typeof(SpriteRenderer))).ToArray().Last();
+	}
+
 	/// <summary>A clickable, draggable object whose events CallingParentClass forwards to the zoom's script.</summary>
 	internal static GameObject Btn(string name, GameObject parent, float x, float y, string cls, string release)
 	{
@@ -172,7 +175,7 @@ public class Level12Tests
 		CheckingClickChange check = Play.Obj(name, zoom, 0, 0, typeof(CheckingClickChange)).GetComponent<CheckingClickChange>();
 		check.ChangeSpriteGO = Enumerable.Range(0, count).Select(i => Play.Spot(dial + i, zoom, -2 + i, 0, typeof(ClickChangeCode))).ToArray();
 		foreach (GameObject d in check.ChangeSpriteGO) { d.GetComponent<ClickChangeCode>().spriteMethod = 2; d.GetComponent<ClickChangeCode>().spriteNameArr = Digits; }
-		check.OpenGameObj = Play.Obj(open, zoom, 0, -2, typeof(SpriteRenderer));
+		check.OpenGameObj = Art(zoom, 0, -2, open);
 		return check.gameObject;
 	}
 
@@ -191,7 +194,7 @@ public class Level12Tests
 	{
 		Level();
 		Open("ReceptionZoom");
-		Engine.Drag(Play.Find("RManSleeping"), new Vector3(2, 0), 10);
+		Engine.Drag(Play.Find("RManSleeping"), new Vector3(2, 0));
 		Play.Click("RPharmacyRepationTopView");
 		Assert.True(Play.Shown("RDrawerOpen"));
 		Assert.False(Play.Shown("CaughtAnimation"));
@@ -203,7 +206,7 @@ public class Level12Tests
 	{
 		Level();
 		Open("ReceptionZoom");
-		Engine.Drag(Play.Find("RMoveObjectBooks"), new Vector3(3, 0), 10);
+		Engine.Drag(Play.Find("RMoveObjectBooks"), new Vector3(3, 0));
 		Play.Wait(3);
 		Assert.True(Play.Shown("RManWokeUp") && Play.Shown("CaughtGO") && !Play.Shown("RManSleeping"));
 		Assert.Null(Play.Find("RPharmacyRepationTopView").GetComponent<BoxCollider2D>());
@@ -254,7 +257,7 @@ public class Level12Tests
 		Play.Click("SyringyZoom", 0.2f);
 		Assert.True(Play.Shown("SyringyFill1") && !Play.Shown("SyringyZoom"));
 		Assert.DoesNotContain("12Inventory_Injection", IC.DisplayInventary);
-		Engine.Drag(Play.Find("SyringeCollider"), new Vector3(1, -0.5f), 10);
+		Engine.Drag(Play.Find("SyringeCollider"), new Vector3(1, -0.5f));
 		Assert.True(Play.Shown("SyringyFill3") && Play.Shown("SyringyBottleLiquid3") && !Play.Shown("SyringyFill1"));
 		Open("CrossMarkZoom");
 		Enter("CrossDial", Play.Text("SyringeText"));

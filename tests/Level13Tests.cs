@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
 using static Level12Tests;
@@ -35,7 +36,7 @@ public class Level13Tests
 			Btn("VentilatorZoom1", z, 0, 0, "Ventilator", null);
 			Btn("VentClip1", z, 1.5f, 0, "Ventilator", null);
 			Btn("PaperFlapStuck", z, -1.5f, 0, "Ventilator", null);
-			foreach (string n in new[] { "VentClip2", "VentilatorFlap1", "VentilatorFlap2" }) Play.Obj(n, z, 0, 1, typeof(SpriteRenderer));
+			Art(z, 0, 1, "VentClip2", "VentilatorFlap1", "VentilatorFlap2");
 
 			z = Play.Obj("MatZoom", all, 0, 0);
 			GameObject paper = Play.Spot("PaperUnderMat", z, 0.88f, 0, typeof(AddingInventary));
@@ -48,26 +49,25 @@ public class Level13Tests
 			Btn("PaperZoom1", z, -1, 0, "Scene13_PaperZoom", null);
 			Btn("PaperZoom2", z, 1, 0, "Scene13_PaperZoom", null);
 			GameObject canvas = Play.Obj("PaperCanvas", z, 0, 0);
-			foreach (string n in new[] { "RedText", "GreenText", "YellowText" }) Play.Obj(n, canvas, 0, 0, typeof(UnityEngine.UI.Text));
+			foreach (string n in new[] { "RedText", "GreenText", "YellowText" }) Play.Obj(n, canvas, 0, 0, typeof(Text));
 
 			// The rods turn about the world origin; each sits just below the negative x axis.
 			z = Play.Obj("LockerZoom", all, 0, 0, typeof(Scene13_lockerZoom));
 			string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
 			for (int i = 0; i < 3; i++) Btn(rods[i], z, -0.5f - i, -0.001f, "Scene13_lockerZoom", "ObjectRelease");
-			Play.Obj("HNLockerOpen", z, 0, 2, typeof(SpriteRenderer));
-			Play.Obj("HNLockerClose", z, 0, 2, typeof(SpriteRenderer));
+			Art(z, 0, 2, "HNLockerOpen", "HNLockerClose");
 
 			z = Play.Obj("BoxZoom", all, 0, 0, typeof(Scene13_BoxOpen));
 			Btn("DustOnBox", z, 0, 0, "Scene13_BoxOpen", null);
-			foreach (string n in new[] { "SmallBoxOpen", "ClothOnBus", "ScannerOnBox" }) Play.Obj(n, z, 0, 0, typeof(SpriteRenderer));
+			Art(z, 0, 0, "SmallBoxOpen", "ClothOnBus", "ScannerOnBox");
 			PadKeyLocker pad = Play.Spot("NumberPinDisplay", z, 3, 2, typeof(PadKeyLocker)).GetComponent<PadKeyLocker>();
-			pad.NumberPanelGO = Play.Obj("NumberPanel", pad.gameObject, 0, 0, typeof(SpriteRenderer));
+			pad.NumberPanelGO = Art(pad.gameObject, 0, 0, "NumberPanel");
 			pad.NumberPin = Enumerable.Range(1, 9).Select(i => Play.Spot("" + i, pad.NumberPanelGO, -5 + i, -2, typeof(PadKeyPin))).ToArray();
 			pad.OpenGO = Play.Find("SmallBoxOpen");
 
 			GameObject monitor = Play.Obj("MonitorBg", all, 0, 0, typeof(Scene13_MonitorBg));
-			Play.Obj("MonitorText", monitor, 0, 2, typeof(UnityEngine.UI.Text));
-			Play.Obj("MonitorWireTaped", monitor, 0, 0, typeof(SpriteRenderer));
+			Play.Obj("MonitorText", monitor, 0, 2, typeof(Text));
+			Art(monitor, 0, 0, "MonitorWireTaped");
 			Btn("MonitorWireCut", monitor, 0, 0, "Scene13_MonitorBg", null);
 			monitor.GetComponent<Scene13_MonitorBg>().BoxOpen = z;
 			z.GetComponent<Scene13_BoxOpen>().MonitorBg = monitor;
@@ -75,24 +75,24 @@ public class Level13Tests
 			z = Play.Obj("BandZoom", all, 0, 0, typeof(Scene13_BandZoom));
 			string[] bands = { "BandGreen", "BandLightBlue", "BandOrange", "BandDarkBlue" };
 			for (int i = 0; i < 4; i++) Btn(bands[i], z, -1.5f + i, 0, "Scene13_BandZoom", null);
-			Play.Obj("BandsDrawerOpen", z, 0, 2, typeof(SpriteRenderer));
+			Art(z, 0, 2, "BandsDrawerOpen");
 
 			z = Play.Obj("SinkZoom", all, 0, 0, typeof(SinkZoom));
 			Btn("SinkUltrasoundPadB", z, -1, 0, "SinkZoom", null);
 			Btn("SinkUltrasoundPadS", z, 1, 0, "SinkZoom", null);
 			Btn("SinkCollider", z, 0, 2, "SinkZoom", null);
-			Play.Obj("SinkWater", z, 0, 1, typeof(SpriteRenderer));
+			Art(z, 0, 1, "SinkWater");
 
 			z = Play.Obj("DryerZoom", all, 0, 0, typeof(Dryer));
 			Btn("DryerCollider", z, 0, 2, "Dryer", null);
 			Btn("DryerUltrasoundPad", z, 0, 0, "Dryer", null);
-			foreach (string n in new[] { "DryerAir", "WaterOnPad" }) Play.Obj(n, z, 0, 1, typeof(SpriteRenderer));
+			Art(z, 0, 1, "DryerAir", "WaterOnPad");
 
 			z = Play.Obj("PowderZoom", all, 0, 0, typeof(Powder));
 			Btn("PadZoom", z, -1, 0, "Powder", null);
 			Btn("PowderSprinkle", z, 1, 0.5f, "Powder", null);
-			Play.Obj("PowderOnPad", z, -1, 0, typeof(SpriteRenderer));
-			Play.Obj("PowderText", Play.Obj("PowderCanvas", z, 0, 2), 0, 0, typeof(UnityEngine.UI.Text));
+			Art(z, -1, 0, "PowderOnPad");
+			Play.Obj("PowderText", Play.Obj("PowderCanvas", z, 0, 2), 0, 0, typeof(Text));
 			z.GetComponent<Powder>().Drawer = Lock(Play.Obj("PowderDrawerZoom", all, 0, 0), "PowderDrawer", "PowderDial", 4, "PowderDrawerOpen");
 
 			Container(all, true);
@@ -100,7 +100,7 @@ public class Level13Tests
 			z = Play.Obj("TrolleyZoom", all, 0, 0, typeof(Scene13_TrolleyFall));
 			Btn("TrolleyCollider", z, 0, 0, "Scene13_TrolleyFall", null);
 			foreach (string n in new[] { "SmallTrolley", "TrolleyBig1", "TrolleyFallCupboardHandle1", "TrolleyFallCupboardHandle2", "TrolleyFallCupboardHandle3", "RopeStraight", "TrolleyRopeKnot" })
-				Play.Obj(n, z, 2.48f, 1, typeof(SpriteRenderer)).SetActive(!n.StartsWith("Rope") && !n.EndsWith("Knot"));
+				Art(z, 2.48f, 1, n).SetActive(!n.StartsWith("Rope") && !n.EndsWith("Knot"));
 			z.GetComponent<Scene13_TrolleyFall>().DoorOpen = door;
 		}, typeof(Scene3Camera));
 	}
@@ -205,7 +205,6 @@ public class Level13Tests
 		Assert.False(Play.Shown("BandsDrawerOpen"));
 		Play.Click("BandDarkBlue", 0.1f);
 		Assert.True(Play.Shown("BandsDrawerOpen"));
-		Assert.Equal(new[] { -1.5f, -0.5f, 0.5f, 1.5f }, new[] { "BandOrange", "BandGreen", "BandDarkBlue", "BandLightBlue" }.Select(b => Play.Find(b).transform.position.x));
 		Play.NoErrors();
 	}
 

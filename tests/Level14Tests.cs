@@ -29,12 +29,12 @@ public class Level14Tests
 
 			z = Play.Obj("WindowZoom", all, 0, 0, typeof(S14_WindowZoom));
 			Click("PWOpenWindowKnife", z, 2, 2);
-			foreach (string n in new[] { "PWWindowSlide", "InsideWindow", "jumpCollider" }) Play.Obj(n, z, 0, 2, typeof(SpriteRenderer));
+			Art(z, 0, 2, "PWWindowSlide", "InsideWindow", "jumpCollider");
 			Play.Find("InsideWindow").SetActive(false);
 			for (int i = 1; i < 5; i++) Click("PWObstacles" + i, z, 0, 2 - i);
 
 			z = Play.Obj("ComputerZoom", all, 0, 0, typeof(S14_Computer));
-			Play.Obj("MoleculeStructureClue", z, 0, 2, typeof(SpriteRenderer));
+			Art(z, 0, 2, "MoleculeStructureClue");
 			GameObject puzzle = Play.Obj("Puzzle", z, 0, 0);
 			for (int i = 1; i < 7; i++) Btn("ComputerPuzzle" + i, puzzle, -3.5f + i, 0, "S14_Computer", null).GetComponent<CallingParentClass>().ParentClass = z;
 
@@ -47,15 +47,15 @@ public class Level14Tests
 				hit.GetComponent<BoxCollider2D>().isTrigger = true;
 				hit.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
 			}
-			Play.Obj("BallStructureShelfOpen", z, 0, 2.5f, typeof(SpriteRenderer));
+			Art(z, 0, 2.5f, "BallStructureShelfOpen");
 
 			z = Play.Obj("CapsuleZoom", all, 0, 0, typeof(S14_Capsule));
 			Click("SCapsuleBoxCapsule", z, 0, 2.5f);
-			Play.Obj("SCapsuleBoxOpen", z, 0, 0, typeof(SpriteRenderer));
+			Art(z, 0, 0, "SCapsuleBoxOpen");
 
 			z = Play.Obj("DoorZoom", all, 0, 0, typeof(S14_NextLevel));
 			Click("DoorCard", z, -2, 1);
-			foreach (string n in new[] { "GreenBulb", "RedBulb" }) Play.Obj(n, z, -2, 2, typeof(SpriteRenderer));
+			Art(z, -2, 2, "GreenBulb", "RedBulb");
 			Play.Spot("DoorNextLevel", z, 1, 0, typeof(NextLevel)).GetComponent<NextLevel>().CurrentLevel = 14;
 			Play.Spot("DoorClose", z, 1, 0);
 		}, typeof(Scene3Camera));
