@@ -143,7 +143,7 @@ public class Level13Tests
 	}
 
 	[Fact]
-	public void L13_paper_halves_joined_show_the_locker_digits_that_the_rods_turned_to_open_it()
+	public void L13_paper_halves_joined_show_the_three_locker_digits()
 	{
 		Level();
 		Give("PaperP1", "PaperP2");
@@ -151,6 +151,14 @@ public class Level13Tests
 		Assert.True(Play.Shown("PaperZoom1") && !Play.Shown("PaperZoom2") && !Play.Shown("PaperCanvas"));
 		Use("PaperP2", "PaperZoom1");
 		Assert.True(Play.Shown("PaperZoom2") && Play.Shown("PaperCanvas") && !Has("PaperP2"));
+		Assert.All(new[] { "RedText", "GreenText", "YellowText" }, t => Assert.InRange(int.Parse(Play.Text(t)), 1, 8));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L13_locker_rods_turned_to_the_red_green_yellow_paper_digits_open_the_locker()
+	{
+		Level();
 		string[] code = { Play.Text("RedText"), Play.Text("GreenText"), Play.Text("YellowText") };
 		Open("LockerZoom");
 		// A rod turned to 36(10 - d) degrees reads d; the pointer is taken round the origin to that angle.
