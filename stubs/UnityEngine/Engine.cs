@@ -33,12 +33,13 @@ namespace UnityStandIn
 		public static string resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 		public const float frameTime = 1f / 30f;
 
-		/// <summary>Forgets every object, scene, input and setting, for a fresh start.</summary>
+		/// <summary>Forgets every object, scene, input and saved setting, for a fresh start; the script execution
+		/// order, a project setting, stays.</summary>
 		public static void Reset()
 		{
 			foreach (Transform t in All().ToList()) { t.gameObject.destroyed = true; foreach (Component c in t.gameObject.components) c.destroyed = true; }
 			roots.Clear(); destroyQueue.Clear(); pendingStart.Clear(); builders.Clear(); sceneOrder.Clear();
-			executionOrder.Clear(); touching.Clear(); errors.Clear(); PlayerPrefs.values.Clear();
+			touching.Clear(); errors.Clear(); PlayerPrefs.values.Clear();
 			Application.openedURLs.Clear(); Application.quitRequested = false;
 			Application.loadedLevelName = ""; Application.loadedLevel = -1;
 			mouseTarget = null; pendingScene = null; building = false;
