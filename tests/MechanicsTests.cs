@@ -104,4 +104,69 @@ public class MechanicsTests
 		Assert.True(Play.Shown("Hall") && !Play.Shown("NoteZoom"));
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void G5_CallingParentClass_routes_press_drag_and_release_by_name()
+	{
+		Level((cam, all) =>
+		{
+			GameObject mortar = Play.Obj("Mortar", Play.Find("Room"), 0, 0, typeof(Mortar));
+			Play.Obj("MortarPartOpen", mortar, 2, 0, typeof(SpriteRenderer));
+			CallingParentClass call = Play.Button("Pestle", mortar, 2, 1.5f, mortar, "Mortar").GetComponent<CallingParentClass>();
+			call.MouseDragMethod = "ObjectDrag";
+			call.MouseReleaseMethod = "ObjectRelease";
+		});
+		for (int lift = 1; lift <= 4; lift++)
+		{
+			Engine.Drag(Play.Find("Pestle"), new Vector3(2, 3, 0));
+			Assert.True(Play.Find("Pestle").transform.position.y > 2.1f, "y " + Play.Find("Pestle").transform.position.y);
+			Play.Wait(1);
+			Assert.Equal(1.5f, Play.Find("Pestle").transform.position.y, 3);
+			Assert.Equal(lift == 4, Play.Shown("MortarPartOpen"));
+		}
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G6_pick_up_shows_the_found_panel_in_the_language_blocks_clicks_then_select_use_and_remove()
+	{
+		Level((cam, all) =>
+		{
+			GameObject room = Play.Find("Room"), chain = Play.Obj("Chain", room, 1, 1, typeof(SpriteRenderer));
+			Spot<AddingAndDestroy>("Chest", room, 1, 1, s => { s.DGO = chain; s.inventarySelect = "Key"; s.InventaryObj = "Card"; });
+			GameObject open = Play.Obj("DoorOpen", room, 3, -1, typeof(SpriteRenderer));
+			Spot<ShowSubLevelOnInventartCond>("Door", room, 3, -1, s => { s.InventaryCondition = "Card"; s.ShowGameObject = open; });
+		}, 5);
+		Play.Click("KeyPick", 0.5f);
+		Assert.True(Play.Shown("InventaryFoundBg") && Play.Shown("KeyFound"));
+		Assert.Equal("Schlüssel", Play.Text("InventaryFoundText"));
+		Assert.False(Enabled("ZoomSpot") || Enabled("Chest"));
+		Play.Wait(3);
+		Assert.True(Enabled("ZoomSpot") && Enabled("Chest") && Enabled("Key"));
+		Assert.False(Play.Shown("InventaryFoundBg") || Play.Shown("KeyFound") || Play.Shown("KeyPick"));
+		Assert.True(Play.Shown("Key"));
+		Assert.Equal(2.5f, Play.Find("Key").transform.position.y);
+		Assert.Equal(2, GameController.controller.getHintVr());
+		Play.Click("Key");
+		Assert.True(Play.Get<SpriteRenderer>("InventorySelect").enabled);
+		Assert.Equal(Play.Find("Key").transform.position, Play.Find("InventorySelect").transform.position);
+		Play.Click("Key");
+		Assert.False(Play.Get<SpriteRenderer>("InventorySelect").enabled);
+		Play.Click("Chest");
+		Assert.True(Play.Shown("Chain"));
+		Play.Click("Key");
+		Play.Click("Chest", 4);
+		Assert.Null(Play.Find("Chain"));
+		Assert.False(Play.Shown("Key"));
+		Assert.True(Play.Shown("Card"));
+		Assert.Equal(2.5f, Play.Find("Card").transform.position.y);
+		Assert.Equal(new[] { "Card" }, IC.DisplayInventary);
+		Play.Click("Door");
+		Assert.False(Play.Shown("DoorOpen"));
+		Play.Click("Card");
+		Play.Click("Door");
+		Assert.True(Play.Shown("DoorOpen") && !Play.Shown("Card"));
+		Assert.Empty(IC.DisplayInventary);
+		Play.NoErrors();
+	}
 }
