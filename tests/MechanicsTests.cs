@@ -169,4 +169,194 @@ public class MechanicsTests
 		Assert.Empty(IC.DisplayInventary);
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void G7_keypad_wrong_code_resets_the_pins_right_code_opens_and_takes_the_item()
+	{
+		Level((cam, all) =>
+		{
+			GameObject room = Play.Find("Room"), safe = Play.Obj("Safe", room, 1, -1, typeof(SpriteRenderer));
+			GameObject lockGo = Play.Spot("Lock", room, 1, -1, typeof(PadKeyLocker)), panel = Play.Obj("NumberPanel", lockGo, 0, 0, typeof(SpriteRenderer));
+			PadKeyLocker pad = lockGo.GetComponent<PadKeyLocker>();
+			pad.NumberPanelGO = panel;
+			pad.OpenGO = safe;
+			pad.NumberPin = Enumerable.Range(1, 9).Select(i => Play.Spot("" + i, panel, -5 + 0.8f * i, -1.5f, typeof(PadKeyPin))).ToArray();
+			pad.Change_Pin_No = new[] { "2", "7", "5" };
+			pad.InventaryRemove = "Key";
+		});
+		Play.Click("KeyPick", 4);
+		Play.Click("Lock");
+		Assert.True(Play.Shown("NumberPanel") && !Enabled("Lock"));
+		foreach (string pin in new[] { "7", "2" }) Play.Click(pin, 0);
+		Assert.NotEqual(Color.clear, Play.Get<SpriteRenderer>("7").color);
+		Play.Click("5", 0);
+		Assert.False(Play.Shown("NumberPanel") || Play.Shown("Safe"));
+		Assert.True(Enabled("Lock"));
+		Assert.Equal(Color.clear, Play.Get<SpriteRenderer>("7").color);
+		Play.Click("Lock");
+		foreach (string pin in new[] { "2", "9", "9", "7", "5" }) Play.Click(pin, 0);
+		Assert.True(Play.Shown("Safe") && !Play.Shown("NumberPanel") && !Play.Shown("Key"));
+		Assert.Null(Play.Get<BoxCollider2D>("Lock"));
+		Play.Click("Lock");
+		Assert.False(Play.Shown("NumberPanel"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G7_dials_open_the_drawer_on_the_right_sprites_and_pins_roll_round()
+	{
+		Level((cam, all) =>
+		{
+			GameObject room = Play.Find("Room");
+			GameObject[] dials = new[] { -3f, -2f }.Select((x, i) => Spot<ClickChangeCode>("Dial" + i, room, x, -1, s => { s.spriteMethod = 2; s.spriteNameArr = new[] { "Med1", "Med2", "Med3" }; })).ToArray();
+			GameObject open = Play.Obj("DrawerOpen", room, 0, -1, typeof(SpriteRenderer));
+			Spot<CheckingClickChange>("Drawer", room, 0, -1, s => { s.ChangeSpriteGO = dials; s.CorrectAnswer = new[] { "Med3", "Med2" }; s.OpenGameObj = open; });
+			Spot<Change_Pin_Sprite>("Pin", room, 4, -1.5f);
+		});
+		Assert.Equal("Med1", Play.Get<SpriteRenderer>("Dial0").sprite.name);
+		for (int i = 0; i < 4; i++) Play.Click("Dial1", 0);
+		Assert.Equal("Med2", Play.Get<SpriteRenderer>("Dial1").sprite.name);
+		Play.Click("Dial0", 0);
+		Assert.False(Play.Shown("DrawerOpen"));
+		Play.Click("Dial0", 0);
+		Assert.True(Play.Shown("DrawerOpen") && !Play.Shown("Drawer"));
+		Assert.False(Enabled("Dial0") || Enabled("Dial1"));
+		Assert.Equal("00001 (2)", Play.Get<SpriteRenderer>("Pin").sprite.name);
+		for (int i = 0; i < 3; i++) Play.Click("Pin", 0);
+		Assert.Equal("00004 (2)", Play.Get<SpriteRenderer>("Pin").sprite.name);
+		for (int i = 0; i < 7; i++) Play.Click("Pin", 0);
+		Assert.Equal("00001 (2)", Play.Get<SpriteRenderer>("Pin").sprite.name);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G8_NextLevel_loads_the_two_digit_scene_saves_progress_and_after_level_14_shows_updates()
+	{
+		Action<GameObject, GameObject> exit = (cam, all) => Spot<NextLevel>("ExitDoor", Play.Find("Room"), 2, -1);
+		Level(exit, 0, "Scene_09", 9);
+		Play.Click("ExitDoor");
+		Assert.Equal("Scene_10", Application.loadedLevelName);
+		Assert.Equal("Level10", Play.Text("LevelText"));
+		Assert.False(Play.Shown("CaveWay"));
+		Engine.RegisterScene("Loading", () => Play.Obj("Pulse", null, 0, 0, typeof(SpriteRenderer), typeof(ProgressLevel)));
+		Engine.LoadScene("Loading");
+		Play.Wait(0.2f);
+		Assert.Equal("Scene_10", Application.loadedLevelName);
+		Play.Boot(Play.SaveFolder);
+		Assert.Equal("Level9", GameController.controller.getcompletedLevel());
+		Level(exit, 0, "Scene_14", 14);
+		Play.Click("ExitDoor");
+		Assert.Equal("Scene_14", Application.loadedLevelName);
+		Assert.True(Play.Shown("Updates"));
+		Assert.Equal("Level15", Play.Text("LevelText"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G8_door_code_of_level_11_and_the_trolley_of_level_13_load_the_A_scenes()
+	{
+		Level((cam, all) =>
+		{
+			Engine.SetExecutionOrder(typeof(S11_MRIRoom), -1);
+			GameObject mri = Play.Obj("MRI", Play.Find("Room"), 0, 0, typeof(S11_MRIRoom));
+			foreach (string n in "MRIRoom MRIBed SmallRoomDoorCollider ConversationCanvas Wheelchair NurseTakingManWheelchair SmallRoomDoorClose SmallRoomDoorOpen1 SmallRoomDoorOpen2 SmallRoomDoorOpen3 ManOnWheelchair1 NurseTakingManWheelchair1 NurseWithMan ManOnMachine MRIPuzzle1 MRIPuzzle2 MRIPuzzle3".Split(' '))
+				Play.Obj(n, mri, 0, 0, typeof(SpriteRenderer));
+			Play.Obj("ConversationText", mri, 0, 0, typeof(Text));
+			GameObject box = Play.Obj("CodeBox", Play.Find("Room"), 0, 0, typeof(S11_DoorCodeBoxZoom)), zoom = Play.Obj("DoorCodeBoxZoom", box, 0, 0);
+			box.GetComponent<S11_DoorCodeBoxZoom>().MRIRoom = mri;
+			Play.Button("DoorCodeBoxCollider", box, 2, -1, box, "S11_DoorCodeBoxZoom");
+			Play.Button("SmallRoomDoorZoomOpen", box, 3, 0, box, "S11_DoorCodeBoxZoom");
+			for (int i = 1; i <= 9; i++) Play.Button("" + i, zoom, -3 + 0.8f * i, -2, box, "S11_DoorCodeBoxZoom");
+		}, 0, "Scene_11", 11);
+		// The MRI room shows one of three pin patterns (Round/Square); the pins start as RSSRSRRSS.
+		int shown = new[] { 1, 2, 3 }.First(n => Play.Shown("MRIPuzzle" + n));
+		string pattern = new[] { "SRSRRSRSR", "RRSSRRSRS", "SSSRSRSRR" }[shown - 1];
+		Play.Click("DoorCodeBoxCollider");
+		for (int i = 0; i < 9; i++) if (pattern[i] != "RSSRSRRSS"[i]) Play.Click("" + (i + 1), 0);
+		Assert.True(Play.Shown("SmallRoomDoorZoomOpen"));
+		Play.Click("SmallRoomDoorZoomOpen");
+		Assert.Equal("Scene_11_A", Application.loadedLevelName);
+		Level((cam, all) => Spot<S13_NextLevel>("TrolleyExit", Play.Find("Room"), 2, -1), 0, "Scene_13", 13);
+		Play.Click("TrolleyExit");
+		Assert.Equal("Scene_13_A", Application.loadedLevelName);
+		Assert.Equal(1, GameController.controller.getHintVr());
+		Play.NoErrors();
+	}
+
+	/// <summary>Level 7's door: a timer on the camera, the intercom (code 4) showing the conversation
+	/// that starts the countdown, the intercom reset, and the post-operative exit door.</summary>
+	static void Level7(int language)
+	{
+		Level((cam, all) =>
+		{
+			GameObject room = Play.Find("Room"), timer = Play.Obj("Timer", room, 0, -2);
+			AutoIncrementCounter ac = cam.GetComponent<AutoIncrementCounter>();
+			ac.AutoIncrementStart = false;
+			ac.TextPanel = Play.Obj("TimerPanel", timer, 0, 0, typeof(SpriteRenderer));
+			ac.TextObject = Play.Obj("TimerText", timer, 0, 0, typeof(Text));
+			ac.DoorOpen = Play.Obj("ExitDoorOpen", room, 2, 0, typeof(SpriteRenderer));
+			GameObject talkBg = Play.Obj("ConversationBg", room, 0, 0);
+			Spot<S7Conversation>("Talk", talkBg, 0, -1, s => s.AutoIncrementGo = timer);
+			Play.Obj("ConverstaionText", Play.Find("Talk"), 0, 0, typeof(Text));
+			GameObject intercom = Play.Spot("InterCom", room, -2, -1, typeof(PadKeyLocker)), panel = Play.Obj("IPanel", intercom, 0, 0, typeof(SpriteRenderer));
+			PadKeyLocker pad = intercom.GetComponent<PadKeyLocker>();
+			pad.NumberPanelGO = panel;
+			pad.OpenGO = talkBg;
+			pad.NumberPin = new[] { Play.Spot("4", panel, 3, -1, typeof(PadKeyPin)) };
+			pad.Change_Pin_No = new[] { "4" };
+			GameObject btn = Spot<S7_InterComText>("InterComBtn", room, -2, -2.5f, s => { s.InterCom = intercom; s.GreenLight = Play.Obj("GreenLight", room, 0, 0); s.InterComText = Play.Obj("InterComText", room, 0, 0); s.ConverstationText = talkBg; });
+			btn.AddComponent<HideShowInsideSubLevel>().ShowGo = intercom;
+			btn.GetComponent<HideShowInsideSubLevel>().BoxColliderRemoval = true;
+			Spot<S7_PostOperative>("PostOperativeDoor", room, 3, -1, s => s.PrevBtn = Play.Obj("PrevScene", room, 0, 0));
+		}, language, "Scene_07", 7, typeof(AutoIncrementCounter));
+	}
+
+	/// <summary>Opens the intercom, keys its code and talks the conversation through.</summary>
+	static void Talk(params string[] firstLine)
+	{
+		Play.Click("InterComBtn", 0);
+		Play.Click("InterCom", 0);
+		Play.Click("4", 0);
+		Assert.Equal(firstLine[0], Play.Text("ConverstaionText"));
+		for (int i = 0; i < 5; i++) Play.Click("Talk", 0);
+	}
+
+	[Fact]
+	public void G8_post_operative_door_opens_in_two_clicks_then_loads_level_8()
+	{
+		Level7(0);
+		Play.Click("PostOperativeDoor");
+		Assert.Equal("PostOperativeDoorOpen2", Play.Get<SpriteRenderer>("PostOperativeDoor").sprite.name);
+		Assert.False(Play.Shown("PrevScene"));
+		Play.Click("PostOperativeDoor");
+		Assert.Equal("PostOperativeDoorOpen3", Play.Get<SpriteRenderer>("PostOperativeDoor").sprite.name);
+		Play.Click("PostOperativeDoor");
+		Assert.Equal("Scene_08", Application.loadedLevelName);
+		Assert.Equal(8, GameController.controller.getCurrentLevel());
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G15_door_countdown_in_the_language_closes_at_zero_and_the_retry_is_longer()
+	{
+		Level7(5);
+		List<string> lines = GameController.controller.LanguageColumn;
+		Talk(lines[16]);
+		float start = Time.time;
+		Assert.True(Play.Shown("ExitDoorOpen") && Play.Shown("TimerPanel") && !Play.Shown("ConversationBg"));
+		Play.Wait(5.5f);
+		Assert.Equal("Die Tür schließt sich in 15 Sekunden", Play.Text("TimerText"));
+		for (int f = 0; f < 600 && Play.Shown("ExitDoorOpen"); f++) Engine.Step();
+		Assert.InRange(Time.time - start, 19.5f, 21f);
+		Assert.Equal(lines[45], Play.Text("TimerText"));
+		Play.Wait(3);
+		Assert.True(Play.Shown("GreenLight") && !Play.Shown("InterCom") && Enabled("InterComBtn"));
+		Talk(lines[21]);
+		start = Time.time;
+		Play.Wait(5.5f);
+		Assert.Equal("Die Tür schließt sich in 25 Sekunden", Play.Text("TimerText"));
+		for (int f = 0; f < 1200 && Play.Shown("ExitDoorOpen"); f++) Engine.Step();
+		Assert.InRange(Time.time - start, 29.5f, 31f);
+		Play.NoErrors();
+	}
 }
