@@ -359,4 +359,55 @@ public class MechanicsTests
 		Assert.InRange(Time.time - start, 29.5f, 31f);
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void G9_settings_replay_No_gives_the_level_back_Yes_restarts_it()
+	{
+		Level(null, 2);
+		Play.Click("KeyPick", 4);
+		Play.Click("SettingBtn");
+		// The help button under the settings button overlaps the replay item's upper part: press its lower edge.
+		Action replay = () => { Engine.PointerDown(Engine.Centre(Play.Find("SettingReplay")) - new Vector3(0, 0.25f, 0)); Engine.PointerUp(); Play.Wait(1); };
+		replay();
+		Assert.True(Play.Shown("ReplayAll"));
+		Assert.Equal("Вы хотите, чтобы воспроизвести уровень ?", Play.Text("ReplayCamvasText"));
+		Assert.False(Enabled("ZoomSpot") || Enabled("Key"));
+		Play.Click("NoBtn");
+		Assert.False(Play.Shown("ReplayAll"));
+		Assert.True(Enabled("ZoomSpot") && Enabled("Key"));
+		replay();
+		Play.Click("YesBtn");
+		Assert.True(Play.Shown("KeyPick") && !Play.Shown("Key") && !Play.Shown("SettingReplay"));
+		Assert.Equal("Scene_08", Application.loadedLevelName);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G9_caught_leaves_only_the_replay_button_which_restarts_the_level()
+	{
+		Level((cam, all) =>
+		{
+			GameObject exit = Play.Spot("ExitDoorClick", Play.Find("Room"), 2, -1, typeof(Scene2_Exit_Door_Click));
+			foreach (string n in new[] { "ExitSecurity1", "ExitDoor", "PrevScene", "TextPanel1280" }) Play.Obj(n, exit, 0, 0, typeof(SpriteRenderer));
+			GameObject caught = Play.Obj("CaughtAnimation", exit, -2, 1), said = Play.Obj("CaughtGO", caught, 0, 1);
+			Play.Obj("RedBg", caught, 0, 0, typeof(SpriteRenderer));
+			Play.Obj("Text", said, 0, 0, typeof(Text));
+			Play.Obj("ReplayLevelText", caught, 0, 0, typeof(Text));
+			Play.Obj("ReplayBtn", caught, 0, 0, typeof(SpriteRenderer), typeof(ReplayBtn));
+			Play.Obj("ExitDoorText", all, 0, 2, typeof(Text));
+		}, 0, "Scene_02", 2);
+		for (int i = 0; i < 3; i++) Play.Click("ExitDoorClick", 0);
+		Assert.False(Play.Shown("SettingBtn") || Play.Shown("HelpBtn"));
+		Play.Wait(4);
+		Assert.True(Play.Shown("CaughtGO"));
+		Assert.Equal(GameController.controller.LanguageColumn[46] + " !", Play.Text("Text"));
+		Collider2D only = Assert.Single(Play.Find("AllGameObject").GetComponentsInChildren<Collider2D>(true));
+		Assert.Equal("ReplayBtn", only.name);
+		Assert.Null(Play.Click("ZoomSpot"));
+		Assert.True(Play.Shown("Room") && !Play.Shown("Zoom"));
+		Assert.Equal("ReplayBtn", Play.Click("ReplayBtn"));
+		Assert.True(Play.Shown("SettingBtn") && Play.Shown("HelpBtn") && !Play.Shown("CaughtAnimation"));
+		Assert.True(Enabled("ZoomSpot") && Enabled("ExitDoorClick"));
+		Play.NoErrors();
+	}
 }
