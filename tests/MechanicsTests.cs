@@ -410,4 +410,88 @@ public class MechanicsTests
 		Assert.True(Enabled("ZoomSpot") && Enabled("ExitDoorClick"));
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void G6_InventaryClass_shared_hint_moves_on_at_its_second_item_an_off_collider_stays_off_removal_closes_the_gap()
+	{
+		Level((cam, all) =>
+		{
+			GameObject room = Play.Find("Room");
+			Spot<AddingInventary>("CardPick", room, 1, 1, s => s.InventaryObj = "Card");
+			Spot<AddingInventary>("NotePick", room, 2, -1, s => s.InventaryObj = "Note");
+			Spot<RemoveInventary>("Bin", room, 0, -1, s => s.InventaryObj = "Key");
+			Play.Spot("Off", room, 0, -2).GetComponent<BoxCollider2D>().enabled = false;
+		});
+		Play.Click("NotePick", 4);
+		Assert.Equal(0, GameController.controller.getHintVr());
+		Assert.True(Enabled("ZoomSpot") && !Enabled("Off"));
+		Play.Click("KeyPick", 4);
+		Assert.Equal(2, GameController.controller.getHintVr());
+		Play.Click("CardPick", 4);
+		Assert.Equal(3, GameController.controller.getHintVr());
+		Assert.Equal(new[] { 2.5f, 1.25f, 0f }, new[] { "Note", "Key", "Card" }.Select(n => Play.Find(n).transform.position.y));
+		Play.Click("Bin");
+		Assert.False(Play.Shown("Key"));
+		Assert.Equal(1.25f, Play.Find("Card").transform.position.y);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G6_use_scripts_ignore_the_wrong_item_and_use_up_the_right_one()
+	{
+		Level((cam, all) =>
+		{
+			GameObject room = Play.Find("Room"), plank = Play.Obj("Plank", room, 0, -1, typeof(SpriteRenderer));
+			GameObject hidden = Play.Obj("Hidden", room, 1, -1, typeof(SpriteRenderer)), note = Play.Obj("LockerNote", room, 0, 2);
+			Play.Obj("text", note, 0, 0, typeof(Text));
+			Spot<DestroyingGameObj>("Saw", room, 0, -1, s => { s.DGO = plank; s.inventarySelect = "Card"; });
+			Spot<changeSprite>("Box", room, 1, -1, s => { s.InventaryCondition = new[] { "Key" }; s.visiblityGameObj = new[] { hidden }; });
+			Spot<NotALockerKey>("Locker", room, 2, -1, s => { s.DisplayText = note; s.InventaryCondition = new[] { "Key" }; });
+		}, 3);
+		Play.Click("KeyPick", 4);
+		Play.Click("Key");
+		Play.Click("Saw");
+		Assert.True(Play.Shown("Plank") && Play.Shown("Key"));
+		Play.Click("Locker", 0.5f);
+		Assert.True(Play.Shown("LockerNote"));
+		Assert.Equal("O Key não abrir este armário.", Play.Text("text"));
+		Play.Wait(1);
+		Assert.False(Play.Shown("LockerNote"));
+		Play.Click("Box");
+		Assert.True(Play.Shown("Hidden") && !Play.Shown("Key"));
+		Assert.Equal(1, Play.Get<changeSprite>("Box").spriteCount);
+		Play.Click("Locker", 0.5f);
+		Assert.False(Play.Shown("LockerNote"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void GameClass_HideAndShowObject_one_name_after_a_fade_plays_the_room_sound_unless_muted_same_name_ends_hidden()
+	{
+		Level((cam, all) =>
+		{
+			cam.GetComponent<Scene3Camera>().names = new[] { "Room", "Zoom", "Hall", "WaterDispenser" };
+			Play.Obj("WaterDispenser", all, 0, 0, typeof(AudioSource));
+			Spot<S10_TapZoom>("Tap", Play.Find("Room"), 1, -1, s => s.ColliderObj = Play.Find("Tap"));
+			Play.Find("Zoom").AddComponent<AudioSource>();
+		});
+		Play.Click("Tap", 1);
+		Assert.True(Play.Shown("Room") && !Play.Shown("WaterDispenser"));
+		Play.Wait(1);
+		Assert.True(Play.Shown("WaterDispenser") && !Play.Shown("Room") && !Play.Shown("Tap"));
+		Assert.Equal(1, Play.Get<AudioSource>("WaterDispenser").playCount);
+		GC.HideAndShowObject("Zoom", "WaterDispenser");
+		Assert.True(Play.Shown("Zoom") && !Play.Shown("WaterDispenser"));
+		Assert.Equal(1, Play.Get<AudioSource>("Zoom").playCount);
+		GC.HideAndShowObject("Hall", "Hall");
+		Assert.False(Play.Shown("Hall"));
+		Play.Click("SettingBtn");
+		Play.Click("SettingSound");
+		Play.Click("SettingBtn");
+		Play.Click("ZoomBack");
+		Play.Click("ZoomSpot");
+		Assert.True(Play.Shown("Zoom"));
+		Assert.Equal(1, Play.Get<AudioSource>("Zoom").playCount);
+		Play.NoErrors();
+	}
 }
