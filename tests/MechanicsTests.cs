@@ -494,4 +494,45 @@ public class MechanicsTests
 		Assert.Equal(1, Play.Get<AudioSource>("Zoom").playCount);
 		Play.NoErrors();
 	}
+
+	static string N(string name, int from, int to) { return string.Join(",", Enumerable.Range(from, to - from + 1).Select(i => name + i)); }
+
+	[Fact]
+	public void G15_level_4_guard_countdown_starts_after_the_talk_and_DisableAutoInc_stops_it()
+	{
+		Level((cam, all) =>
+		{
+			cam.GetComponent<Scene3Camera>().names = new[] { "Room", "SecurityConversation", "CorridorFronVIew", "ControlView", "MonitorZoom" };
+			Scene4_All s4 = all.AddComponent<Scene4_All>();
+			string groups = "SecurityConversation:SecurityConversationCanvas,Man,SecurityGuard SecurityConversationCanvas:ConversationText Corridor:SecurityGuardCaught"
+				+ " CircuitZoomOuter:BlueWire1,RedWire1,YellowWire1,GreenWire1,CircuitWire,CircutCover," + N("Screw", 0, 3) + "," + N("ScrewOut", 0, 3) + " CircuitWire:" + N("TapeOnWire", 0, 3)
+				+ " MonitorZoom:MonitorCode," + N("TVPic", 1, 12) + "," + N("Code", 1, 6) + " Cupboard:ControlRoomCupboardPuzzle," + N("Knob", 1, 6) + " CupBoardGo: ControlRoomDoorOpen:"
+				+ " ComputerFront:ControlComputerIcons,ComputerScreenLines,ControlComputerCCTVIcon ControlRoom:CaughtSecurityGuard AutoIncrementCounter:AutoIncrementCanvas"
+				+ " AutoIncrementCanvas:AutoIncrementText CaughtAnimation:CaughtGO,RedBg,CaughtCanvas,ReplayBtn,ReplayLevelText CaughtGO:Text CorridorFronVIew: ControlView:";
+			foreach (string[] g in groups.Split(' ').Select(g => g.Split(':')))
+			{
+				GameObject parent = Play.Find(g[0]) ?? Play.Obj(g[0], all, 0, 0);
+				foreach (string n in g[1].Split(',').Where(n => n != ""))
+					Play.Obj(n, parent, 0, 0, n.Contains("Text") || n.StartsWith("Code") ? typeof(Text) : typeof(SpriteRenderer));
+			}
+			Play.Button("StripForText", Play.Find("SecurityConversation"), 0, -2.5f, all, "Scene4_All");
+			Spot<NetxSubLevel>("GuardSpot", Play.Find("Room"), 1, -1, s => s.NextSubLevelName = "SecurityConversation");
+			Spot<NetxSubLevel>("EnterControl", Play.Find("CorridorFronVIew"), 1, -1, s => s.NextSubLevelName = "ControlView");
+			Play.Obj("Guarded", Play.Find("ControlView"), 0, 0, typeof(DisableAutoInc));
+		}, 0, "Scene_04", 4);
+		Play.Click("GuardSpot", 5);
+		Assert.Equal(GameController.controller.LanguageColumn[4], Play.Text("ConversationText"));
+		for (int i = 0; i < 3; i++) Play.Click("StripForText", 1.5f);
+		Assert.True(Play.Shown("CorridorFronVIew") && Play.Shown("AutoIncrementCounter"));
+		Assert.Equal("Security guard will come in 5:00 seconds", Play.Text("AutoIncrementText"));
+		Play.Wait(2);
+		Assert.Equal("Security guard will come in 4:58 seconds", Play.Text("AutoIncrementText"));
+		Play.Click("EnterControl", 2);
+		Assert.False(Play.Shown("AutoIncrementCounter"));
+		string stopped = Play.Text("AutoIncrementText");
+		Play.Wait(3);
+		Assert.Equal(stopped, Play.Text("AutoIncrementText"));
+		Assert.False(Play.Shown("CaughtAnimation"));
+		Play.NoErrors();
+	}
 }
