@@ -30,7 +30,8 @@ public class MechanicsTests
 		GameController.controller.changeLanguage(language);
 		Play.Level(scene, level, (cam, all) =>
 		{
-			GameObject room = Play.Obj("Room", all, 0, 0), zoom = Play.Obj("Zoom", all, 0, 0), hall = Play.Obj("Hall", all, 0, 0);
+			GameObject room = Play.Obj("Room", all, 0, 0), zoom = Play.Obj("Zoom", all, 0, 0);
+			Play.Obj("Hall", all, 0, 0);
 			Play.Obj("NoteZoom", all, 0, 0);
 			Spot<NetxSubLevel>("ZoomSpot", room, -3, 1, s => s.NextSubLevelName = "Zoom");
 			Spot<AddingInventary>("KeyPick", room, -1, 1, s => s.InventaryObj = "Key");
