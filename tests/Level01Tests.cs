@@ -4,30 +4,14 @@ using System.Linq;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
+using static Lv;
 
 /// <summary>Level 1 (Scene_01), registered through MainCamera; steps in the order of the hint table.</summary>
 public class Level01Tests
 {
-	static InventaryClass IC { get { return Camera.main.GetComponent<InventaryClass>(); } }
-
-	static GameObject O(string name, GameObject parent, float x, float y, params Type[] types)
-	{
-		return Play.Obj(name, parent, x, y, new[] { typeof(SpriteRenderer) }.Concat(types).ToArray());
-	}
-
-	static T S<T>(string name, GameObject parent, float x, float y) where T : Component
-	{
-		return Play.Spot(name, parent, x, y, typeof(T)).GetComponent<T>();
-	}
-
-	static void Go(string name, GameObject parent, float x, float y, string next)
-	{
-		S<NetxSubLevel>(name, parent, x, y).NextSubLevelName = next;
-	}
-
 	static void Build()
 	{
-		Play.Level("Scene_01", 1, (cam, all) =>
+		Enter("Scene_01", 1, (cam, all) =>
 		{
 			// Scene1Script pairs the slots' sprites too, so the inventory bar sits under AllGameObject.
 			Play.Find("InventaryBg").transform.SetParent(all.transform);
@@ -67,13 +51,9 @@ public class Level01Tests
 			S<CloseBtn>("ClockBackClose", back, 3.5f, -2.5f).DifferentOpen = "ClockArea";
 
 			GameObject lockerArea = O("LockerArea", all, 0, 0);
-			PadKeyLocker locker = S<PadKeyLocker>("Locker", lockerArea, 0, 1);
-			mc.LockerPinGo = locker.gameObject;
-			locker.NumberPanelGO = O("LockerPanel", locker.gameObject, 0, 0);
-			locker.NumberPin = Enumerable.Range(0, 10).Select(i => Play.Spot("" + i, locker.NumberPanelGO, -2.25f + 0.5f * i, -2, typeof(PadKeyPin))).ToArray();
-			foreach (GameObject pin in locker.NumberPin) pin.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
-			locker.OpenGO = O("LockerOpen", lockerArea, 0, 1);
-			S<AddingInventary>("LockerKey", locker.OpenGO, 0, 0).InventaryObj = "InventoryItem_Key";
+			mc.LockerPinGo = Play.Spot("Locker", lockerArea, 0, 1);
+			Keypad(mc.LockerPinGo, O("LockerOpen", lockerArea, 0, 1));
+			S<AddingInventary>("LockerKey", Play.Find("LockerOpen"), 0, 0).InventaryObj = "InventoryItem_Key";
 			S<CloseBtn>("LockerClose", lockerArea, 3.5f, -2.5f);
 
 			GameObject tvArea = O("TVArea", all, 0, 0);
@@ -126,9 +106,7 @@ public class Level01Tests
 		string code = Tv();
 		Play.Click("TvClose");
 		Play.Click("LockerBtn");
-		Play.Click("Locker");
-		foreach (char c in code) Play.Click("" + c, 0.1f);
-		Play.Wait(0.2f);
+		Type("Locker", code);
 	}
 
 	[Fact]
