@@ -24,8 +24,8 @@ public class Scene2Camera : MonoBehaviour {
 		TouchSpriteGameObject = GameController.controller.getTouchGlow();
 		TouchSpriteGameObject.SetActive(false);
     	// The code is picked once per level load and handed to the padlock, so the pendulum clue
-    	// and the lock always share it.
-    	PendulumNo = RandomNumberClass.getRandomNumberList(3, 1, 4);
+    	// and the lock always share it; it fills the list in place, as the pendulum may hold it already.
+    	PendulumNo.AddRange(RandomNumberClass.getRandomNumberList(3, 1, 4));
 		Debug.Log("PendulumNo"+PendulumNo);
         GameObject.Find("StoreroomDoorGo").GetComponent<PadKeyLocker>().Change_Pin_No = PendulumNo.ToArray();
 

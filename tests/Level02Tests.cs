@@ -23,9 +23,11 @@ public class Level02Tests
 	{
 		Enter("Scene_02", 2, (cam, all) =>
 		{
-			// Scene2_Key_Click.Start finds the key-fall view's objects by GameObject.Find, so it runs
-			// before Scene2Camera hides that sub-scene (script execution order).
-			Engine.SetExecutionOrder(typeof(Scene2_Key_Click), -30);
+			// Script execution order: Scene2_Key_Click.Start finds the key-fall view's objects by
+			// GameObject.Find, so the level's scripts start after GameClass, before Scene2Camera hides
+			// the sub-scenes; the pendulum, active at load too, starts with them.
+			Engine.SetExecutionOrder(typeof(Scene2_Key_Click), -19);
+			Engine.SetExecutionOrder(typeof(Scene2_Pendulum), -19);
 			string[] slots = { "2Inventory_Cutter", "InventoryItem_Hammer", "InventoryItem_Rod", "InventoryItem_StaffroomKey", "InventoryItem_Mat" };
 			string[] found = slots.Select(n => "Found" + n).ToArray();
 			Play.Items(slots, found);
