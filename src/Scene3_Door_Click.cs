@@ -38,9 +38,6 @@ public class Scene3_Door_Click : MonoBehaviour
                     IdCardVisibility = true;  
                     IC.RemoveInventary("InventoryIDCard");
                     PrevScene.SetActive(false);
-                    // Disabling this collider after showing the card means the open branch needs
-                    // the collider re-enabled elsewhere.
-                    GetComponent<BoxCollider2D>().enabled = false;
                     
                 }
                 return;
