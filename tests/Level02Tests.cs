@@ -10,15 +10,6 @@ using static Lv;
 /// <summary>Level 2 (Scene_02), registered through Scene2Camera; steps in the order of the hint table.</summary>
 public class Level02Tests
 {
-	/// <summary>A button whose drags (and releases, when asked) go to the script on target.</summary>
-	static GameObject Drag(string name, GameObject parent, float x, float y, GameObject target, string script, bool release = false)
-	{
-		CallingParentClass call = Play.Button(name, parent, x, y, target, script).GetComponent<CallingParentClass>();
-		call.MouseDragMethod = "ObjectDrag";
-		if (release) call.MouseReleaseMethod = "ObjectRelease";
-		return call.gameObject;
-	}
-
 	static void Build()
 	{
 		Enter("Scene_02", 2, (cam, all) =>

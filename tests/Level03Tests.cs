@@ -11,14 +11,6 @@ public class Level03Tests
 {
 	static readonly string[] Balls = { "BlueBulbBig1", "PinkBulbBig1", "GreenBulbBig1", "GreenBulbBig", "PinkBulbBig", "BlueBulbBig" };
 
-	static GameObject Drag(string name, GameObject parent, float x, float y, GameObject book)
-	{
-		CallingParentClass call = Play.Button(name, parent, x, y, book, "Scne3_Book").GetComponent<CallingParentClass>();
-		call.MouseDragMethod = "ObjectDrag";
-		call.MouseReleaseMethod = "ObjectRelease";
-		return call.gameObject;
-	}
-
 	static void Build()
 	{
 		Enter("Scene_03", 3, (cam, all) =>
@@ -55,14 +47,14 @@ public class Level03Tests
 			O("BookCloseZoom", book, 0, 0);
 			for (int i = 0; i < 6; i++)
 			{
-				Drag(Balls[i], book, -2 + 0.55f * i, 2, book).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+				Drag(Balls[i], book, -2 + 0.55f * i, 2, book, "Scne3_Book", true).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
 				O("BgCollider" + i, book, -2 + 0.55f * i, -0.5f, typeof(Scene3_BookCollider)).GetComponent<Scene3_BookCollider>().count = "" + i;
 			}
 			GameObject open = Play.Button("BookOpen", book, 0, 0, book, "Scne3_Book");
 			open.SetActive(false);
 			GameObject[] half = { O("BookCodeMagnify1", open, 0, 1), O("BookCodeMagnify2", open, 0, 1) };
 			for (int i = 1; i <= 5; i++) Play.Obj("Code" + i, half[i / 4], 0, 0, typeof(Text));
-			Drag("Magnifier", open, -0.4f, -2, book);
+			Drag("Magnifier", open, -0.4f, -2, book, "Scne3_Book", true);
 
 			Scene3_Medikit kit = O("MediKit", zoom[2], 0, 0, typeof(Scene3_Medikit)).GetComponent<Scene3_Medikit>();
 			kit.NumberPanelGO = O("MediKitPanel", kit.gameObject, 0, 0);

@@ -32,6 +32,15 @@ public static class Lv
 		S<NetxSubLevel>(name, parent, x, y).NextSubLevelName = next;
 	}
 
+	/// <summary>A button whose drags (and releases, when asked) go to the script on target.</summary>
+	public static GameObject Drag(string name, GameObject parent, float x, float y, GameObject target, string script, bool release = false)
+	{
+		CallingParentClass call = Play.Button(name, parent, x, y, target, script).GetComponent<CallingParentClass>();
+		call.MouseDragMethod = "ObjectDrag";
+		if (release) call.MouseReleaseMethod = "ObjectRelease";
+		return call.gameObject;
+	}
+
 	/// <summary>A keypad (PadKeyLocker) on go: a number panel with pins named "0".."9" below it.</summary>
 	public static PadKeyLocker Keypad(GameObject go, GameObject open)
 	{
