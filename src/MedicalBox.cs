@@ -55,7 +55,7 @@ public class MedicalBox : MonoBehaviour {
         }
     }
 
-    public void ObjectReleast(string name){
+    public void ObjectRelease(string name){
         // This is an exact float match, which is reached only when Clamp has pinned the position
         // to the limit. Once set, the flags stay true.
         if(ObjectOnBox.transform.position.x == MaxObjX){
