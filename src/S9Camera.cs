@@ -13,6 +13,7 @@ public class S9Camera : MonoBehaviour {
     public GameObject DoorOpenNext, FinalDoorOpen, GreenLight, CodeGreenLight;
     public bool CupBoardKey=true , BoxKnife=true , TentOpen;
     public GameObject PrevDoorOpen;
+    public GameObject ThermodMeterText, CylinderCodeLock;
     string[] NextLevelDoorCode = new string[6];
     bool removedInv;
     SoundClass SC;
@@ -27,6 +28,9 @@ public class S9Camera : MonoBehaviour {
         // Each entry must have four digits: two for the blue cylinder, two for the other.
         CylinderCodeArray = new List<string> { "1324", "1523", "2716", "1728" , "2514" };
         CylinderCode = CylinderCodeArray[Random.Range(0, CylinderCodeArray.Count)];
+        // The thermometer shows its three digits; the cylinder lock takes both readings, blue first.
+        ThermodMeterText.GetComponent<Text>().text = string.Join("", ThermodMeterCode.ToArray());
+        CylinderCodeLock.GetComponent<PadKeyLocker>().Change_Pin_No = new string[] { "" + CylinderCode[0], "" + CylinderCode[1], "" + CylinderCode[2], "" + CylinderCode[3] };
         // Pin entries are digits 4, 6, 7 followed by the three thermometer digits.
         NextLevelDoorCode[0] = "DoorOpen4";
         NextLevelDoorCode[1] = "DoorOpen6";
