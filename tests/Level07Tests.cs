@@ -49,20 +49,20 @@ static class Lv
 		cam.GetComponent<InventaryClass>().HintIndex = hints.ToList();
 	}
 
-	/// <summary>A keypad with pins "0".."9" two levels below it.</summary>
-	public static PadKeyLocker Pad(string name, GameObject parent, float x, float y, GameObject open)
+	/// <summary>A keypad with pins named pin + "0".."9" two levels below it.</summary>
+	public static PadKeyLocker Pad(string name, GameObject parent, float x, float y, GameObject open, string pin = "")
 	{
 		PadKeyLocker pad = S<PadKeyLocker>(name, parent, x, y);
 		pad.NumberPanelGO = O(name + "Panel", pad.gameObject, 0, -y);
-		pad.NumberPin = Enumerable.Range(0, 10).Select(i => Play.Spot("" + i, pad.NumberPanelGO, -2.25f + 0.5f * i, -2, typeof(PadKeyPin))).ToArray();
-		foreach (GameObject pin in pad.NumberPin) pin.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+		pad.NumberPin = Enumerable.Range(0, 10).Select(i => Play.Spot(pin + i, pad.NumberPanelGO, -2.25f + 0.5f * i, -2, typeof(PadKeyPin))).ToArray();
+		foreach (GameObject p in pad.NumberPin) p.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
 		pad.OpenGO = open;
 		return pad;
 	}
 
 	public static void Use(string item, string target, float wait = 3) { Play.Click(item, 0.1f); Play.Click(target, wait); }
 
-	public static void Dial(string code) { foreach (char c in code) Play.Click("" + c, 0.1f); Play.Wait(0.2f); }
+	public static void Dial(string code, string pin = "") { foreach (char c in code) Play.Click(pin + c, 0.1f); Play.Wait(0.2f); }
 }
 
 /// <summary>Level 7 (Scene_07): Scene3Camera registers the views, AutoIncrementCounter on the camera times the door.
