@@ -105,10 +105,11 @@ public class Level09Tests
 	{
 		Build();
 		Play.Click("MedicalKitBtn");
+		Engine.Drag(Play.Find("ObjectOnBox"), new Vector3(-6, -1, 0));
 		Play.Click("BoxClose");
 		Assert.False(Play.Shown("BoxOpen"));
-		Play.Click("Back");
-		Kit();
+		Engine.Drag(Play.Find("Stethoscope"), new Vector3(6, -1, 0));
+		Play.Click("BoxClose");
 		Assert.True(Play.Shown("BoxOpen"));
 		Assert.Equal(7, Lv.Hint);
 		Assert.Matches("^[0-3]{3}$", Play.Text("ThermometerText"));
