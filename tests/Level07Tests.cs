@@ -6,7 +6,7 @@ using UnityStandIn;
 using Xunit;
 
 /// <summary>Scene-building shorthands of the level 7 to 9 tests.</summary>
-static class Lv
+static class WardKit
 {
 	public static InventaryClass IC { get { return Camera.main.GetComponent<InventaryClass>(); } }
 	public static int Hint { get { return GameController.controller.getHintVr(); } }
@@ -76,106 +76,106 @@ public class Level07Tests
 		{
 			// Found order moves the hint: hot scalpel -> "Cool knife", scalpel -> "Access card", card -> "Open steriliser
 			// machine", gloves -> "Forceps", forceps -> "Open cupboard" (the swipe and the cupboard set the others).
-			Lv.Register(cam, new[] { "Room", "SinkZoom", "SwipeZoom", "Sterilizer", "CupboardZoom", "InterComZoom", "PostOperative" },
+			WardKit.Register(cam, new[] { "Room", "SinkZoom", "SwipeZoom", "Sterilizer", "CupboardZoom", "InterComZoom", "PostOperative" },
 				new[] { "Inventory_KnifeHot125", "Inventory_Knife", "Inventory_Card", "Inventory_Glove", "Inventory_Forceps" },
 				new[] { "Hot Scalpel", "Scalpel", "Access Card", "Latex Glove", "Forceps" }, 2, 3, 4, 6, 7);
-			GameObject room = Lv.O("Room", all);
-			Lv.S<AddingInventary>("HotKnife", room, -3.3f, 2).InventaryObj = "Inventory_KnifeHot125";
+			GameObject room = WardKit.O("Room", all);
+			WardKit.S<AddingInventary>("HotKnife", room, -3.3f, 2).InventaryObj = "Inventory_KnifeHot125";
 			string[] zooms = { "SinkZoom", "SwipeZoom", "Sterilizer", "CupboardZoom", "InterComZoom" };
-			for (int i = 0; i < zooms.Length; i++) Lv.Go(zooms[i] + "Btn", room, -3 + 1.5f * i, 0, zooms[i]);
-			Lv.Go("DoorBtn", room, 3, -2, "PostOperative");
-			GameObject canvas = Lv.O("CanvasText", all);
-			GameObject panel = Lv.O("TextPanel", canvas), text = Play.Obj("ScalpelText", canvas, 0, 0, typeof(Text));
+			for (int i = 0; i < zooms.Length; i++) WardKit.Go(zooms[i] + "Btn", room, -3 + 1.5f * i, 0, zooms[i]);
+			WardKit.Go("DoorBtn", room, 3, -2, "PostOperative");
+			GameObject canvas = WardKit.O("CanvasText", all);
+			GameObject panel = WardKit.O("TextPanel", canvas), text = Play.Obj("ScalpelText", canvas, 0, 0, typeof(Text));
 
-			GameObject sink = Lv.Zoom("SinkZoom", all);
+			GameObject sink = WardKit.Zoom("SinkZoom", all);
 			Scene7_SinkZoom sz = sink.AddComponent<Scene7_SinkZoom>();
 			Play.Button("tapOnCollider", sink, -2, 1, sink, "Scene7_SinkZoom");
 			Play.Button("knifeinve", sink, 0, -1, sink, "Scene7_SinkZoom");
-			sz.WaterflowGO = Lv.Off(Lv.O("Waterflow", sink, -2, 0));
-			AddingInventary cool = Lv.Off(Lv.S<AddingInventary>("CoolKnife", sink, 1.5f, -1));
+			sz.WaterflowGO = WardKit.Off(WardKit.O("Waterflow", sink, -2, 0));
+			AddingInventary cool = WardKit.Off(WardKit.S<AddingInventary>("CoolKnife", sink, 1.5f, -1));
 			cool.InventaryObj = "Inventory_Knife";
 			sz.knifeGameObj = cool.gameObject;
 
-			GameObject swipe = Lv.Zoom("SwipeZoom", all);
-			S7_CardClick card = Lv.S<S7_CardClick>("CardStuck", swipe, 0, 1.5f);
-			S7_SwipeMachineZoom knife = Lv.S<S7_SwipeMachineZoom>("SwipeKnife", swipe, 0, 0.5f);
-			knife.CardStruck = new[] { Lv.O("Card0", swipe), Lv.O("Card1", swipe), Lv.O("Card2", swipe) };
+			GameObject swipe = WardKit.Zoom("SwipeZoom", all);
+			S7_CardClick card = WardKit.S<S7_CardClick>("CardStuck", swipe, 0, 1.5f);
+			S7_SwipeMachineZoom knife = WardKit.S<S7_SwipeMachineZoom>("SwipeKnife", swipe, 0, 0.5f);
+			knife.CardStruck = new[] { WardKit.O("Card0", swipe), WardKit.O("Card1", swipe), WardKit.O("Card2", swipe) };
 			card.SwipeMachineKnife = knife.gameObject;
 			card.ScalpelText = text; card.CanvasText = canvas; card.TextPanel = panel;
 
-			GameObject steril = Lv.Zoom("Sterilizer", all);
-			S7SwipeMachineOpen machine = Lv.S<S7SwipeMachineOpen>("SwipeMachine", steril, 2.5f, 0);
-			Swipe sw = Lv.S<Swipe>("SwipeCard", steril, 1, 0.5f);
+			GameObject steril = WardKit.Zoom("Sterilizer", all);
+			S7SwipeMachineOpen machine = WardKit.S<S7SwipeMachineOpen>("SwipeMachine", steril, 2.5f, 0);
+			Swipe sw = WardKit.S<Swipe>("SwipeCard", steril, 1, 0.5f);
 			sw.MaxLimit = -2; sw.DragingPoint = -1.5f;
-			sw.HideObj = Lv.O("SteriliserClosed", steril);
-			sw.ShowObj = machine.SwipeOpen = Lv.O("SwipeMachineOpenGo", steril);
+			sw.HideObj = WardKit.O("SteriliserClosed", steril);
+			sw.ShowObj = machine.SwipeOpen = WardKit.O("SwipeMachineOpenGo", steril);
 			machine.Card = sw.gameObject;
-			Lv.S<AddingInventary>("Gloves", sw.ShowObj, -2, 1.5f).InventaryObj = "Inventory_Glove";
+			WardKit.S<AddingInventary>("Gloves", sw.ShowObj, -2, 1.5f).InventaryObj = "Inventory_Glove";
 			// Assumed: the hot tray wants the gloves, else it says "Tray is hot." (line 15).
-			S7_SterilizationBox box = Lv.S<S7_SterilizationBox>("SterilBox", sw.ShowObj, -0.5f, 1.5f);
+			S7_SterilizationBox box = WardKit.S<S7_SterilizationBox>("SterilBox", sw.ShowObj, -0.5f, 1.5f);
 			box.InventaryCondition = "Inventory_Glove"; box.DisplayText = 15; box.DestroyBoxCollider = true;
-			box.ShowGameObject = Lv.O("ForcepsTray", sw.ShowObj);
-			Lv.S<AddingInventary>("Forceps", box.ShowGameObject, -0.5f, -1).InventaryObj = "Inventory_Forceps";
+			box.ShowGameObject = WardKit.O("ForcepsTray", sw.ShowObj);
+			WardKit.S<AddingInventary>("Forceps", box.ShowGameObject, -0.5f, -1).InventaryObj = "Inventory_Forceps";
 			box.ScalpelText = text; box.CanvasText = canvas; box.TextPanel = panel;
 
-			GameObject cup = Lv.Zoom("CupboardZoom", all);
-			ShowSubLevelOnInventartCond cupLock = Lv.S<ShowSubLevelOnInventartCond>("CupboardLock", cup, -1, 0);
+			GameObject cup = WardKit.Zoom("CupboardZoom", all);
+			ShowSubLevelOnInventartCond cupLock = WardKit.S<ShowSubLevelOnInventartCond>("CupboardLock", cup, -1, 0);
 			cupLock.InventaryCondition = "Inventory_Forceps"; cupLock.DestroyBoxCollider = true;
-			S7_Tweezer tw = Lv.S<S7_Tweezer>("Tweezer", cup, 1, 0);
+			S7_Tweezer tw = WardKit.S<S7_Tweezer>("Tweezer", cup, 1, 0);
 			cupLock.ShowGameObject = tw.gameObject;
-			tw.DoorClose = Lv.O("CupboardClosed", cup);
-			tw.DoorOpen = Lv.Off(Lv.O("CupboardOpen", cup));
+			tw.DoorClose = WardKit.O("CupboardClosed", cup);
+			tw.DoorOpen = WardKit.Off(WardKit.O("CupboardOpen", cup));
 
-			GameObject inter = Lv.Zoom("InterComZoom", all);
-			GameObject talk = Lv.O("ConverstationText", inter);
-			PadKeyLocker pad = Lv.Pad("InterCom", inter, 0, 0.5f, talk);
-			S7Conversation conv = Lv.S<S7Conversation>("Conversation", talk, 3, 1);
+			GameObject inter = WardKit.Zoom("InterComZoom", all);
+			GameObject talk = WardKit.O("ConverstationText", inter);
+			PadKeyLocker pad = WardKit.Pad("InterCom", inter, 0, 0.5f, talk);
+			S7Conversation conv = WardKit.S<S7Conversation>("Conversation", talk, 3, 1);
 			Play.Obj("ConverstaionText", conv.gameObject, 0, 0, typeof(Text));
-			S7_InterComText it = Lv.S<S7_InterComText>("InterComBtn", inter, 0, 2);
+			S7_InterComText it = WardKit.S<S7_InterComText>("InterComBtn", inter, 0, 2);
 			HideShowInsideSubLevel hs = it.gameObject.AddComponent<HideShowInsideSubLevel>();
-			hs.HideGo = it.GreenLight = Lv.O("GreenLight", inter, 0, 2);
+			hs.HideGo = it.GreenLight = WardKit.O("GreenLight", inter, 0, 2);
 			hs.ShowGo = it.InterCom = pad.gameObject;
 			hs.BoxColliderRemoval = true;
-			it.InterComText = Lv.O("InterComText", inter);
+			it.InterComText = WardKit.O("InterComText", inter);
 			it.ConverstationText = talk;
 
-			S7_BookOpenCode book = Lv.O("BookOpen", all, 0, 0, typeof(S7_BookOpenCode)).GetComponent<S7_BookOpenCode>();
+			S7_BookOpenCode book = WardKit.O("BookOpen", all, 0, 0, typeof(S7_BookOpenCode)).GetComponent<S7_BookOpenCode>();
 			Play.Obj("codeText", book.gameObject, 0, 0, typeof(Text));
 			book.InterComDial = pad.gameObject;
-			Lv.S<HideShowInsideSubLevel>("Book", tw.DoorOpen, -3, 1).ShowGo = book.gameObject;
+			WardKit.S<HideShowInsideSubLevel>("Book", tw.DoorOpen, -3, 1).ShowGo = book.gameObject;
 
-			GameObject door = Lv.Zoom("PostOperative", all, "PostOpBack");
-			S7_PostOperative post = Lv.Off(Lv.S<S7_PostOperative>("PostOperativeDoor", door, 0, 0));
+			GameObject door = WardKit.Zoom("PostOperative", all, "PostOpBack");
+			S7_PostOperative post = WardKit.Off(WardKit.S<S7_PostOperative>("PostOperativeDoor", door, 0, 0));
 			post.PrevBtn = Play.Find("PostOpBack");
 			AutoIncrementCounter ac = cam.GetComponent<AutoIncrementCounter>();
 			// Assumed: unticked in the scene, since the conversation starts the countdown.
 			ac.AutoIncrementStart = false;
-			conv.AutoIncrementGo = Lv.O("DoorTimer", all);
+			conv.AutoIncrementGo = WardKit.O("DoorTimer", all);
 			ac.TextObject = Play.Obj("DoorTimerText", conv.AutoIncrementGo, 0, 2.5f, typeof(Text));
-			ac.TextPanel = Lv.O("DoorTimerPanel", conv.AutoIncrementGo, 0, 2.5f);
+			ac.TextPanel = WardKit.O("DoorTimerPanel", conv.AutoIncrementGo, 0, 2.5f);
 			ac.DoorOpen = post.gameObject;
 		}, typeof(Scene3Camera), typeof(AutoIncrementCounter));
 	}
 
-	static void Cool() { Play.Click("SinkZoomBtn"); Lv.Use("Inventory_KnifeHot125", "knifeinve"); Play.Click("tapOnCollider"); Play.Click("CoolKnife"); Play.Click("Back"); }
+	static void Cool() { Play.Click("SinkZoomBtn"); WardKit.Use("Inventory_KnifeHot125", "knifeinve"); Play.Click("tapOnCollider"); Play.Click("CoolKnife"); Play.Click("Back"); }
 
 	static void Card()
 	{
 		Play.Click("SwipeZoomBtn");
-		Lv.Use("Inventory_Knife", "CardStuck");
+		WardKit.Use("Inventory_Knife", "CardStuck");
 		Engine.Drag(Play.Find("SwipeKnife"), new Vector3(0, -2, 0));
 		Play.Click("SwipeKnife");
 		Play.Click("Back");
 	}
 
-	static void Swipe() { Play.Click("SterilizerBtn"); Lv.Use("Inventory_Card", "SwipeMachine"); Engine.Drag(Play.Find("SwipeCard"), new Vector3(1, -2.5f, 0)); Play.Wait(0.5f); }
+	static void Swipe() { Play.Click("SterilizerBtn"); WardKit.Use("Inventory_Card", "SwipeMachine"); Engine.Drag(Play.Find("SwipeCard"), new Vector3(1, -2.5f, 0)); Play.Wait(0.5f); }
 
-	static void Forceps() { Play.Click("Gloves"); Lv.Use("Inventory_Glove", "SterilBox"); Play.Click("Forceps"); Play.Click("Back"); }
+	static void Forceps() { Play.Click("Gloves"); WardKit.Use("Inventory_Glove", "SterilBox"); Play.Click("Forceps"); Play.Click("Back"); }
 
 	static void Cupboard()
 	{
 		Play.Click("CupboardZoomBtn");
-		Lv.Use("Inventory_Forceps", "CupboardLock");
+		WardKit.Use("Inventory_Forceps", "CupboardLock");
 		for (int i = 0; i < 5; i++) Engine.Drag(Play.Find("Tweezer"), new Vector3(1, i % 2 == 0 ? 2 : -2, 0));
 		Play.Wait(0.5f);
 	}
@@ -190,7 +190,7 @@ public class Level07Tests
 		Play.Click("InterComZoomBtn");
 		Play.Click("InterComBtn");
 		Play.Click("InterCom");
-		Lv.Dial(code);
+		WardKit.Dial(code);
 		return code;
 	}
 
@@ -201,16 +201,16 @@ public class Level07Tests
 	{
 		Build();
 		Play.Click("HotKnife");
-		Assert.Equal(2, Lv.Hint);
+		Assert.Equal(2, WardKit.Hint);
 		Play.Click("SinkZoomBtn");
-		Lv.Use("Inventory_KnifeHot125", "knifeinve");
+		WardKit.Use("Inventory_KnifeHot125", "knifeinve");
 		Assert.True(Play.Shown("CoolKnife"));
 		Assert.False(Play.Get<BoxCollider2D>("CoolKnife").enabled);
 		Play.Click("tapOnCollider");
 		Assert.True(Play.Shown("Waterflow"));
 		Play.Click("CoolKnife");
-		Assert.Equal(new[] { "Inventory_Knife" }, Lv.IC.DisplayInventary);
-		Assert.Equal(3, Lv.Hint);
+		Assert.Equal(new[] { "Inventory_Knife" }, WardKit.IC.DisplayInventary);
+		Assert.Equal(3, WardKit.Hint);
 		Play.NoErrors();
 	}
 
@@ -220,15 +220,15 @@ public class Level07Tests
 		Build();
 		Play.Click("HotKnife");
 		Play.Click("SwipeZoomBtn");
-		Lv.Use("Inventory_KnifeHot125", "CardStuck");
-		Assert.Equal(Lv.Line(44), Play.Text("ScalpelText"));
+		WardKit.Use("Inventory_KnifeHot125", "CardStuck");
+		Assert.Equal(WardKit.Line(44), Play.Text("ScalpelText"));
 		Assert.False(Play.Shown("SwipeKnife"));
 		Play.Click("Inventory_KnifeHot125", 0.1f);
 		Play.Click("Back");
 		Cool();
 		Card();
-		Assert.Equal(new[] { "Inventory_Card" }, Lv.IC.DisplayInventary);
-		Assert.Equal(4, Lv.Hint);
+		Assert.Equal(new[] { "Inventory_Card" }, WardKit.IC.DisplayInventary);
+		Assert.Equal(4, WardKit.Hint);
 		Play.NoErrors();
 	}
 
@@ -238,8 +238,8 @@ public class Level07Tests
 		Build(); Play.Click("HotKnife"); Cool(); Card(); Swipe();
 		Assert.True(Play.Shown("SwipeMachineOpenGo"));
 		Assert.False(Play.Shown("SteriliserClosed"));
-		Assert.Empty(Lv.IC.DisplayInventary);
-		Assert.Equal(5, Lv.Hint);
+		Assert.Empty(WardKit.IC.DisplayInventary);
+		Assert.Equal(5, WardKit.Hint);
 		Play.NoErrors();
 	}
 
@@ -248,11 +248,11 @@ public class Level07Tests
 	{
 		Build(); Play.Click("HotKnife"); Cool(); Card(); Swipe();
 		Play.Click("SterilBox");
-		Assert.Equal(Lv.Line(15), Play.Text("ScalpelText"));
+		Assert.Equal(WardKit.Line(15), Play.Text("ScalpelText"));
 		Assert.False(Play.Shown("Forceps"));
 		Forceps();
-		Assert.Equal(new[] { "Inventory_Forceps" }, Lv.IC.DisplayInventary);
-		Assert.Equal(7, Lv.Hint);
+		Assert.Equal(new[] { "Inventory_Forceps" }, WardKit.IC.DisplayInventary);
+		Assert.Equal(7, WardKit.Hint);
 		Play.NoErrors();
 	}
 
@@ -262,8 +262,8 @@ public class Level07Tests
 		Build(); Play.Click("HotKnife"); Cool(); Card(); Swipe(); Forceps(); Cupboard();
 		Assert.True(Play.Shown("CupboardOpen"));
 		Assert.False(Play.Shown("CupboardClosed"));
-		Assert.Empty(Lv.IC.DisplayInventary);
-		Assert.Equal(8, Lv.Hint);
+		Assert.Empty(WardKit.IC.DisplayInventary);
+		Assert.Equal(8, WardKit.Hint);
 		Play.NoErrors();
 	}
 
@@ -274,7 +274,7 @@ public class Level07Tests
 		Assert.Matches("^[0-8]{3}$", code);
 		Assert.Equal("Post Operative = " + code, Play.Text("codeText"));
 		Assert.True(Play.Shown("Conversation"));
-		Assert.Equal(Lv.Line(16), Play.Text("ConverstaionText"));
+		Assert.Equal(WardKit.Line(16), Play.Text("ConverstaionText"));
 		Assert.False(Play.Shown("InterComPanel"));
 		Play.NoErrors();
 	}
@@ -295,8 +295,8 @@ public class Level07Tests
 		Assert.False(Play.Shown("InterCom"));
 		Play.Click("InterComBtn");
 		Play.Click("InterCom");
-		Lv.Dial(code);
-		Assert.Equal(Lv.Line(21), Play.Text("ConverstaionText"));
+		WardKit.Dial(code);
+		Assert.Equal(WardKit.Line(21), Play.Text("ConverstaionText"));
 		Talk();
 		Assert.Equal("The Door will close in 29 seconds", Play.Text("DoorTimerText"));
 		Assert.True(Play.Find("PostOperativeDoor").activeSelf);

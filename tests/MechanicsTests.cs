@@ -23,13 +23,12 @@ public class MechanicsTests
 		return go;
 	}
 
-	/// <summary>Boots (in the language given), then enters the generic level; more adds the test's own objects.</summary>
+	/// <summary>Enters, in the language given, the generic level; more adds the test's own objects.</summary>
 	static void Level(Action<GameObject, GameObject> more = null, int language = 0, string scene = "Scene_08", int level = 8, params Type[] scripts)
 	{
-		Play.Boot();
-		GameController.controller.changeLanguage(language);
 		Play.Level(scene, level, (cam, all) =>
 		{
+			GameController.controller.changeLanguage(language); // chosen before the level loads
 			GameObject room = Play.Obj("Room", all, 0, 0), zoom = Play.Obj("Zoom", all, 0, 0);
 			Play.Obj("Hall", all, 0, 0);
 			Play.Obj("NoteZoom", all, 0, 0);
