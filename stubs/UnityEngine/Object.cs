@@ -194,7 +194,10 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
-		public Vector3 localEulerAngles;
+		Vector3 localAngles;
+		// As in Unity, angles read back between 0 and 360.
+		public Vector3 localEulerAngles { get { return localAngles; } set { localAngles = new Vector3(Angle(value.x), Angle(value.y), Angle(value.z)); } }
+		static float Angle(float a) { a %= 360f; return a < 0 ? a + 360f : a; }
 
 		public Transform parent
 		{
@@ -234,7 +237,7 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles
 		{
-			get { return parentTr == null ? localEulerAngles : parentTr.eulerAngles + localEulerAngles; }
+			get { if (parentTr == null) return localEulerAngles; Vector3 a = parentTr.eulerAngles + localEulerAngles; return new Vector3(Angle(a.x), Angle(a.y), Angle(a.z)); }
 			set { localEulerAngles = parentTr == null ? value : value - parentTr.eulerAngles; }
 		}
 		public Vector3 lossyScale
