@@ -366,16 +366,14 @@ public class MechanicsTests
 		Level(null, 2);
 		Play.Click("KeyPick", 4);
 		Play.Click("SettingBtn");
-		// The help button under the settings button overlaps the replay item's upper part: press its lower edge.
-		Action replay = () => { Engine.PointerDown(Engine.Centre(Play.Find("SettingReplay")) - new Vector3(0, 0.25f, 0)); Engine.PointerUp(); Play.Wait(1); };
-		replay();
+		Play.Click("SettingReplay", 1);
 		Assert.True(Play.Shown("ReplayAll"));
 		Assert.Equal("Вы хотите, чтобы воспроизвести уровень ?", Play.Text("ReplayCamvasText"));
 		Assert.False(Enabled("ZoomSpot") || Enabled("Key"));
 		Play.Click("NoBtn");
 		Assert.False(Play.Shown("ReplayAll"));
 		Assert.True(Enabled("ZoomSpot") && Enabled("Key"));
-		replay();
+		Play.Click("SettingReplay", 1);
 		Play.Click("YesBtn");
 		Assert.True(Play.Shown("KeyPick") && !Play.Shown("Key") && !Play.Shown("SettingReplay"));
 		Assert.Equal("Scene_08", Application.loadedLevelName);

@@ -33,7 +33,7 @@ public static class Play
 	/// <summary>
 	/// Boots anew, then enters the level as level select does. The scene holds the level's Main Camera
 	/// (GameClass, InventaryClass, SoundClass and the given registration scripts, set up by build),
-	/// the inventory bar and found panel, and AllGameObject, which build fills.
+	/// and AllGameObject, which holds the inventory bar and found panel (they take game-wide sprites there) and which build fills.
 	/// </summary>
 	public static GameObject Level(string scene, int level, Action<GameObject, GameObject> build, params Type[] cameraScripts)
 	{
@@ -41,12 +41,13 @@ public static class Play
 		Engine.RegisterScene(scene, () =>
 		{
 			GameObject cam = Scenes.Camera(new[] { typeof(GameClass), typeof(InventaryClass), typeof(SoundClass) }.Concat(cameraScripts).ToArray());
-			Obj("InventaryBg", null, -4.4f, 0);
-			Obj("InventaryFound", null, 0, 0);
-			Obj("InventorySelect", null, -4.4f, 0, typeof(SpriteRenderer));
-			Obj("InventaryFoundBg", null, 0, 0, typeof(SpriteRenderer));
-			Obj("InventaryFoundText", null, 0, -2, typeof(Text));
-			build(cam, Obj("AllGameObject", null, 0, 0));
+			GameObject all = Obj("AllGameObject", null, 0, 0);
+			Obj("InventaryBg", all, -4.4f, 0, typeof(SpriteRenderer));
+			Obj("InventaryFound", all, 0, 0);
+			Obj("InventorySelect", all, -4.4f, 0, typeof(SpriteRenderer));
+			Obj("InventaryFoundBg", all, 0, 0, typeof(SpriteRenderer));
+			Obj("InventaryFoundText", all, 0, -2, typeof(Text));
+			build(cam, all);
 		});
 		// The camera's scripts come first, as the project's script execution order would keep them.
 		Engine.SetExecutionOrder(typeof(GameClass), -20);
