@@ -18,8 +18,8 @@ public class HomeTests
 		{
 			GameObject room = Play.Obj("Room", all, 0, 0);
 			GameObject zoom = Play.Obj("Zoom", all, 0, 0, typeof(AudioSource));
-			Play.Spot("Door", room, -3, -1, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = "Zoom";
-			Play.Spot("Back", zoom, -3, -2, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = "Room";
+			Play.Go("Door", room, -3, -1, "Zoom");
+			Play.Go("Back", zoom, -3, -2, "Room");
 			Scene3Camera reg = cam.GetComponent<Scene3Camera>();
 			reg.parentSceneName = "Room";
 			reg.names = new[] { "Room", "Zoom" };
@@ -81,7 +81,6 @@ public class HomeTests
 	[Fact]
 	public void Level_14_exit_asks_for_Scene_15_which_shows_the_updates_panel_instead()
 	{
-		Play.Boot();
 		Play.Level("Scene_14", 14, (cam, all) => Play.Spot("Exit", all, 0, 0, typeof(NextLevel)));
 		Play.Click("Exit");
 		Assert.Equal("Scene_14", Application.loadedLevelName);

@@ -4,14 +4,14 @@ using System.Linq;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
-using static Lv;
+using static Play;
 
 /// <summary>Level 1 (Scene_01), registered through MainCamera; steps in the order of the hint table.</summary>
 public class Level01Tests
 {
 	static void Build()
 	{
-		Enter("Scene_01", 1, (cam, all) =>
+		Level("Scene_01", 1, (cam, all) =>
 		{
 			// Scene1Script pairs the slots' sprites too, so the inventory bar sits under AllGameObject.
 			Play.Find("InventaryBg").transform.SetParent(all.transform);
@@ -27,49 +27,49 @@ public class Level01Tests
 			cam.GetComponent<InventaryClass>().HintIndex = new List<int> { 1, 4, 1, 1 };
 			all.AddComponent<Scene1Script>();
 
-			GameObject room = O("Room", all, 0, 0);
-			O("Bg", room, 0, 0);
+			GameObject room = Sprite("Room", all, 0, 0);
+			Sprite("Bg", room, 0, 0);
 			Go("ClockBtn", room, -2, 2, "ClockArea");
 			Go("DrawerBtn", room, -2, -1, "Drawyer");
 			Go("LockerBtn", room, 0, 2, "LockerArea");
 			Go("TvBtn", room, 0, -1, "TVArea");
 			Go("DoorBtn", room, 2, 0, "DoorOpen");
-			O("RemoteInScene", room, -2, -2);
+			Sprite("RemoteInScene", room, -2, -2);
 
-			GameObject drawer = O("Drawyer", all, 0, 0);
-			O("DrawyerOpen", drawer, 0, 0);
-			S<Remote>("Remote", drawer, 0, 0);
-			S<AddingInventary>("1InventoryItem_Battery1", drawer, 1.5f, 0).InventaryObj = "Inventary_Battery1";
-			S<CloseBtn>("DrawerBack", drawer, 3.5f, -2.5f);
+			GameObject drawer = Sprite("Drawyer", all, 0, 0);
+			Sprite("DrawyerOpen", drawer, 0, 0);
+			Spot<Remote>("Remote", drawer, 0, 0);
+			Spot<AddingInventary>("1InventoryItem_Battery1", drawer, 1.5f, 0).InventaryObj = "Inventary_Battery1";
+			Spot<CloseBtn>("DrawerBack", drawer, 3.5f, -2.5f);
 
-			GameObject clock = O("ClockArea", all, 0, 0);
-			Scene1_Clock hand = O("ClockHand", clock, 0, 0, typeof(Scene1_Clock)).GetComponent<Scene1_Clock>();
+			GameObject clock = Sprite("ClockArea", all, 0, 0);
+			Scene1_Clock hand = Sprite("ClockHand", clock, 0, 0, typeof(Scene1_Clock)).GetComponent<Scene1_Clock>();
 			Go("ClockTurn", clock, 2, 0, "ClockTurnArea");
-			S<CloseBtn>("ClockClose", clock, 3.5f, -2.5f);
-			GameObject back = O("ClockTurnArea", all, 0, 0);
-			hand.Scene1Back = S<Scene1_BackClock>("ClockBack", back, 0, 0).gameObject;
-			S<CloseBtn>("ClockBackClose", back, 3.5f, -2.5f).DifferentOpen = "ClockArea";
+			Spot<CloseBtn>("ClockClose", clock, 3.5f, -2.5f);
+			GameObject back = Sprite("ClockTurnArea", all, 0, 0);
+			hand.Scene1Back = Spot<Scene1_BackClock>("ClockBack", back, 0, 0).gameObject;
+			Spot<CloseBtn>("ClockBackClose", back, 3.5f, -2.5f).DifferentOpen = "ClockArea";
 
-			GameObject lockerArea = O("LockerArea", all, 0, 0);
+			GameObject lockerArea = Sprite("LockerArea", all, 0, 0);
 			mc.LockerPinGo = Play.Spot("Locker", lockerArea, 0, 1);
-			Keypad(mc.LockerPinGo, O("LockerOpen", lockerArea, 0, 1));
-			S<AddingInventary>("LockerKey", Play.Find("LockerOpen"), 0, 0).InventaryObj = "InventoryItem_Key";
-			S<CloseBtn>("LockerClose", lockerArea, 3.5f, -2.5f);
+			Keypad(mc.LockerPinGo, Sprite("LockerOpen", lockerArea, 0, 1));
+			Spot<AddingInventary>("LockerKey", Play.Find("LockerOpen"), 0, 0).InventaryObj = "InventoryItem_Key";
+			Spot<CloseBtn>("LockerClose", lockerArea, 3.5f, -2.5f);
 
-			GameObject tvArea = O("TVArea", all, 0, 0);
-			GameObject tv = S<TvZoom>("Tv", tvArea, 0, 1).gameObject;
-			O("TVCodeBg", tv, 0, 0);
-			O("TvCode", tv, 0, 0);
-			S<CloseBtn>("TvClose", tvArea, 3.5f, -2.5f);
+			GameObject tvArea = Sprite("TVArea", all, 0, 0);
+			GameObject tv = Spot<TvZoom>("Tv", tvArea, 0, 1).gameObject;
+			Sprite("TVCodeBg", tv, 0, 0);
+			Sprite("TvCode", tv, 0, 0);
+			Spot<CloseBtn>("TvClose", tvArea, 3.5f, -2.5f);
 
-			Go("RemoteTurn", O("RemoteZoom", all, 0, 0), 2, -2, "RemoteZoomBack");
-			GameObject remoteBack = S<RemoteZoomBack>("RemoteZoomBack", all, 0, 0).gameObject;
-			O("BatteryRemoteOne", remoteBack, 0, 0);
-			O("BatteryRemoteTwo", remoteBack, 0, 0);
+			Go("RemoteTurn", Sprite("RemoteZoom", all, 0, 0), 2, -2, "RemoteZoomBack");
+			GameObject remoteBack = Spot<RemoteZoomBack>("RemoteZoomBack", all, 0, 0).gameObject;
+			Sprite("BatteryRemoteOne", remoteBack, 0, 0);
+			Sprite("BatteryRemoteTwo", remoteBack, 0, 0);
 
-			RoomOpen door = S<RoomOpen>("DoorOpen", all, 0, 0);
-			door.KeyGo = O("Key", door.gameObject, 0, 0);
-			S<NextLevel>("DoorNextLevel", all, 0, 0).CurrentLevel = 1;
+			RoomOpen door = Spot<RoomOpen>("DoorOpen", all, 0, 0);
+			door.KeyGo = Sprite("Key", door.gameObject, 0, 0);
+			Spot<NextLevel>("DoorNextLevel", all, 0, 0).CurrentLevel = 1;
 		}, typeof(MainCamera));
 	}
 
@@ -106,7 +106,7 @@ public class Level01Tests
 		string code = Tv();
 		Play.Click("TvClose");
 		Play.Click("LockerBtn");
-		Type("Locker", code);
+		Play.Click("Locker"); Press(code);
 	}
 
 	[Fact]

@@ -5,14 +5,14 @@ using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
 using EscapeGame;
-using static Lv;
+using static Play;
 
 /// <summary>Level 2 (Scene_02), registered through Scene2Camera; steps in the order of the hint table.</summary>
 public class Level02Tests
 {
 	static void Build()
 	{
-		Enter("Scene_02", 2, (cam, all) =>
+		Level("Scene_02", 2, (cam, all) =>
 		{
 			// Script execution order: Scene2_Key_Click.Start finds the key-fall view's objects by
 			// GameObject.Find, so the level's scripts start after GameClass, before Scene2Camera hides
@@ -29,76 +29,76 @@ public class Level02Tests
 			cam.GetComponent<InventaryClass>().HintIndex = new List<int> { 2, 3, 3, 6, -1 };
 			all.AddComponent<Scene2Script>();
 
-			GameObject hall = O("Hall", all, 0, 0);
+			GameObject hall = Sprite("Hall", all, 0, 0);
 			Go("PendulumBtn", hall, -3, 2, "Pendulum");
 			Go("StoreroomBtn", hall, -1, 2, "StoreroomDoorGo");
-			Scene2_Exit_Window window = S<Scene2_Exit_Window>("ExitWindow", hall, 1, 2);
+			Scene2_Exit_Window window = Spot<Scene2_Exit_Window>("ExitWindow", hall, 1, 2);
 			Go("StaffBtn", hall, 3, -1, "StaffRoom");
-			S<AddingInventary>("MatPickup", hall, -2, -2).InventaryObj = "InventoryItem_Mat";
+			Spot<AddingInventary>("MatPickup", hall, -2, -2).InventaryObj = "InventoryItem_Mat";
 
-			GameObject pendulum = O("Pendulum", all, 0, 0, typeof(Scene2_Pendulum));
+			GameObject pendulum = Sprite("Pendulum", all, 0, 0, typeof(Scene2_Pendulum));
 			float[] rest = { 0.45f, -0.17f, -1.1f, -2f };
 			for (int i = 1; i <= 4; i++)
 			{
-				if (i == 1) Drag("PendulumBall1", pendulum, rest[0], 0, pendulum, "Scene2_Pendulum", true); else O("PendulumBall" + i, pendulum, rest[i - 1], 0);
+				if (i == 1) Drag("PendulumBall1", pendulum, rest[0], 0, pendulum, "Scene2_Pendulum", "ObjectRelease"); else Sprite("PendulumBall" + i, pendulum, rest[i - 1], 0);
 				Play.Obj("PendulumClick" + i, pendulum, rest[i - 1], 2, typeof(LineRenderer));
 			}
-			S<CloseBtn>("PendulumClose", pendulum, 3.5f, -2.5f);
+			Spot<CloseBtn>("PendulumClose", pendulum, 3.5f, -2.5f);
 
 			GameObject storeDoor = Play.Spot("StoreroomDoorGo", all, 0, 1);
-			Keypad(storeDoor, O("StoreroomOpen", storeDoor, 0, 0));
+			Keypad(storeDoor, Sprite("StoreroomOpen", storeDoor, 0, 0));
 			Go("StoreroomIn", Play.Find("StoreroomOpen"), 0, 0, "StoreRoom");
-			S<CloseBtn>("StoreroomDoorClose", storeDoor, 3.5f, -3.5f);
+			Spot<CloseBtn>("StoreroomDoorClose", storeDoor, 3.5f, -3.5f);
 
-			GameObject store = O("StoreRoom", all, 0, 0, typeof(Sceen2_StoreRoom));
-			GameObject room = O("StoreRoomAll", store, 0, 0);
+			GameObject store = Sprite("StoreRoom", all, 0, 0, typeof(Sceen2_StoreRoom));
+			GameObject room = Sprite("StoreRoomAll", store, 0, 0);
 			foreach (string n in new[] { "BoxPile1", "BoxPile2", "BoxZoomCollider" }) Drag(n, room, 3, 0, store, "Sceen2_StoreRoom");
-			S<AddingInventary>("Cutter", room, -3, 0).InventaryObj = "2Inventory_Cutter";
-			O("BoxOpenScene", room, 3, 0);
-			S<CloseBtn>("StoreClose", room, 3.5f, -2.5f);
-			GameObject zoom = O("BoxZoom", store, 0, 0);
-			ShowSubLevelOnInventartCond box = S<ShowSubLevelOnInventartCond>("BoxZoomBox", zoom, 0, 0);
+			Spot<AddingInventary>("Cutter", room, -3, 0).InventaryObj = "2Inventory_Cutter";
+			Sprite("BoxOpenScene", room, 3, 0);
+			Spot<CloseBtn>("StoreClose", room, 3.5f, -2.5f);
+			GameObject zoom = Sprite("BoxZoom", store, 0, 0);
+			ShowSubLevelOnInventartCond box = Spot<ShowSubLevelOnInventartCond>("BoxZoomBox", zoom, 0, 0);
 			box.InventaryCondition = "2Inventory_Cutter";
 			box.ShowGameObject = Drag("CutterCut", zoom, -1, -1, store, "Sceen2_StoreRoom");
 			box.ShowGameObject.AddComponent<LineRenderer>();
-			GameObject boxOpen = O("BoxOpen", zoom, 0, 0);
-			S<AddingInventary>("Hammer", boxOpen, -1, 1).InventaryObj = "InventoryItem_Hammer";
-			S<AddingInventary>("Rod", boxOpen, 1, 1).InventaryObj = "InventoryItem_Rod";
+			GameObject boxOpen = Sprite("BoxOpen", zoom, 0, 0);
+			Spot<AddingInventary>("Hammer", boxOpen, -1, 1).InventaryObj = "InventoryItem_Hammer";
+			Spot<AddingInventary>("Rod", boxOpen, 1, 1).InventaryObj = "InventoryItem_Rod";
 			Play.Button("PrevScene", zoom, -3, -2.5f, store, "Sceen2_StoreRoom");
 
-			GameObject staff = O("StaffRoom", all, 0, 0);
-			Scene2_StaffRoom door = O("StaffDoor", staff, 0, 0, typeof(Scene2_StaffRoom)).GetComponent<Scene2_StaffRoom>();
-			door.DoorClose = O("DoorClose", door.gameObject, 0, 0);
-			door.DoorOpen = S<NextLevel>("DoorOpen", door.gameObject, 0, 0).gameObject;
-			O("DoorClose_WKey", staff, 0, 0);
-			O("DoorClose_WOKey", staff, 0, 0);
+			GameObject staff = Sprite("StaffRoom", all, 0, 0);
+			Scene2_StaffRoom door = Sprite("StaffDoor", staff, 0, 0, typeof(Scene2_StaffRoom)).GetComponent<Scene2_StaffRoom>();
+			door.DoorClose = Sprite("DoorClose", door.gameObject, 0, 0);
+			door.DoorOpen = Spot<NextLevel>("DoorOpen", door.gameObject, 0, 0).gameObject;
+			Sprite("DoorClose_WKey", staff, 0, 0);
+			Sprite("DoorClose_WOKey", staff, 0, 0);
 			Go("StaffroomDoorZoom", staff, -3, 1, "StaffRoomZoom");
-			S<CloseBtn>("StaffClose", staff, -3, -2.5f);
-			Scene2_Add_MAt mat = S<Scene2_Add_MAt>("StaffMat", staff, 2.5f, -1.5f);
-			mat.KeyOnMat = O("KeyOnMat", staff, 2.5f, -1.5f, typeof(Scene2_Key_Fall));
+			Spot<CloseBtn>("StaffClose", staff, -3, -2.5f);
+			Scene2_Add_MAt mat = Spot<Scene2_Add_MAt>("StaffMat", staff, 2.5f, -1.5f);
+			mat.KeyOnMat = Sprite("KeyOnMat", staff, 2.5f, -1.5f, typeof(Scene2_Key_Fall));
 
-			GameObject staffZoom = O("StaffRoomZoom", all, 0, 0);
-			S<Scene2_Key_Click>("Key", staffZoom, 0, 1);
-			Scene2_Staff_Door_Glass_Break glass = S<Scene2_Staff_Door_Glass_Break>("Glass", staffZoom, 0, 1);
+			GameObject staffZoom = Sprite("StaffRoomZoom", all, 0, 0);
+			Spot<Scene2_Key_Click>("Key", staffZoom, 0, 1);
+			Scene2_Staff_Door_Glass_Break glass = Spot<Scene2_Staff_Door_Glass_Break>("Glass", staffZoom, 0, 1);
 			glass.inventarySelect = "InventoryItem_Hammer";
 			glass.DGO = glass.gameObject;
-			S<CloseBtn>("StaffZoomClose", staffZoom, -3, -2.5f).DifferentOpen = "StaffRoom";
+			Spot<CloseBtn>("StaffZoomClose", staffZoom, -3, -2.5f).DifferentOpen = "StaffRoom";
 
-			GameObject fall = O("KeyFallingArea", all, 0, 0);
-			foreach (string n in new[] { "KeyFallPrevScene", "KeyFallMat", "KeyFallAnim", "KeyInsideMat" }) O(n, fall, 0, 2);
-			Play.Obj("Text", O("KeyFallText", fall, 0, 0), 0, 0, typeof(Text));
+			GameObject fall = Sprite("KeyFallingArea", all, 0, 0);
+			foreach (string n in new[] { "KeyFallPrevScene", "KeyFallMat", "KeyFallAnim", "KeyInsideMat" }) Sprite(n, fall, 0, 2);
+			Play.Obj("Text", Sprite("KeyFallText", fall, 0, 0), 0, 0, typeof(Text));
 
-			GameObject exit = O("Exit", all, 0, 0);
-			GameObject exitDoor = S<Scene2_Exit_Door_Click>("ExitDoorArea", exit, 0, 0).gameObject;
-			window.ExitSecurity = O("ExitSecurity1", exitDoor, 2, 0);
-			O("ExitDoor", exitDoor, 0, 0);
-			S<CloseBtn>("PrevScene", exitDoor, -3, -2.5f);
-			Play.Obj("ExitDoorText", O("TextPanel1280", exitDoor, 0, 2), 0, 0, typeof(Text));
-			GameObject caught = O("CaughtAnimation", exitDoor, 0, 0);
-			O("RedBg", caught, 0, 0);
-			Play.Obj("Text", O("CaughtGO", caught, 0, 0), 0, 0, typeof(Text));
+			GameObject exit = Sprite("Exit", all, 0, 0);
+			GameObject exitDoor = Spot<Scene2_Exit_Door_Click>("ExitDoorArea", exit, 0, 0).gameObject;
+			window.ExitSecurity = Sprite("ExitSecurity1", exitDoor, 2, 0);
+			Sprite("ExitDoor", exitDoor, 0, 0);
+			Spot<CloseBtn>("PrevScene", exitDoor, -3, -2.5f);
+			Play.Obj("ExitDoorText", Sprite("TextPanel1280", exitDoor, 0, 2), 0, 0, typeof(Text));
+			GameObject caught = Sprite("CaughtAnimation", exitDoor, 0, 0);
+			Sprite("RedBg", caught, 0, 0);
+			Play.Obj("Text", Sprite("CaughtGO", caught, 0, 0), 0, 0, typeof(Text));
 			Play.Obj("ReplayLevelText", caught, 0, 0, typeof(Text));
-			O("ReplayBtn", caught, 0, -1, typeof(ReplayBtn));
+			Sprite("ReplayBtn", caught, 0, -1, typeof(ReplayBtn));
 		}, typeof(Scene2Camera));
 	}
 
@@ -128,7 +128,7 @@ public class Level02Tests
 		string code = Swings();
 		Play.Click("PendulumClose");
 		Play.Click("StoreroomBtn");
-		Type("StoreroomDoorGo", code);
+		Play.Click("StoreroomDoorGo"); Press(code);
 	}
 
 	static void Box()

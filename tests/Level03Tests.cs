@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
-using static Lv;
+using static Play;
 
 /// <summary>Level 3 (Scene_03), registered through Scene3Camera's inspector names; steps in the order of the hint table.</summary>
 public class Level03Tests
@@ -13,7 +13,7 @@ public class Level03Tests
 
 	static void Build()
 	{
-		Enter("Scene_03", 3, (cam, all) =>
+		Level("Scene_03", 3, (cam, all) =>
 		{
 			// Script execution order: the book and the paper find the medical kit and the cupboard by
 			// GameObject.Find, so they start after GameClass (sprites) and before Scene3Camera hides
@@ -31,62 +31,60 @@ public class Level03Tests
 			cam.GetComponent<InventaryClass>().HintIndex = new List<int> { -1, 3, -1, 5 };
 			all.AddComponent<Scene3Script>();
 
-			GameObject room = O("Room", all, 0, 0);
+			GameObject room = Sprite("Room", all, 0, 0);
 			string[] zooms = { "Cup", "Book", "MediKit", "Paper", "CupBoard", "Door" };
 			for (int i = 0; i < 6; i++) Go(zooms[i] + "Btn", room, -3 + 2 * (i % 4), i < 4 ? 2 : -1, zooms[i] + "Zoom");
-			S<AddingInventary>("FlaskPickup", room, -1, -2.5f).InventaryObj = "3InventoryFlask";
-			S<AddingInventary>("MagnifierPickup", room, 1, -2.5f).InventaryObj = "Inventory_Magnifer";
-			GameObject[] zoom = zooms.Select(z => O(z + "Zoom", all, 0, 0)).ToArray();
-			foreach (GameObject z in zoom) S<CloseBtn>(z.name + "Back", z, 3.5f, -2.5f);
+			Spot<AddingInventary>("FlaskPickup", room, -1, -2.5f).InventaryObj = "3InventoryFlask";
+			Spot<AddingInventary>("MagnifierPickup", room, 1, -2.5f).InventaryObj = "Inventory_Magnifer";
+			GameObject[] zoom = zooms.Select(z => Sprite(z + "Zoom", all, 0, 0)).ToArray();
+			foreach (GameObject z in zoom) Spot<CloseBtn>(z.name + "Back", z, 3.5f, -2.5f);
 
-			GameObject cup = S<Scene3_Cup>("Cup", zoom[0], 0, 0).gameObject;
-			O("MugFull", cup, 0, 0);
-			O("Flask", cup, 0, 1);
+			GameObject cup = Spot<Scene3_Cup>("Cup", zoom[0], 0, 0).gameObject;
+			Sprite("MugFull", cup, 0, 0);
+			Sprite("Flask", cup, 0, 1);
 
-			GameObject book = O("Book", zoom[1], 0, 0, typeof(Scne3_Book));
-			O("BookCloseZoom", book, 0, 0);
+			GameObject book = Sprite("Book", zoom[1], 0, 0, typeof(Scne3_Book));
+			Sprite("BookCloseZoom", book, 0, 0);
 			for (int i = 0; i < 6; i++)
 			{
-				Drag(Balls[i], book, -2 + 0.55f * i, 2, book, "Scne3_Book", true).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
-				O("BgCollider" + i, book, -2 + 0.55f * i, -0.5f, typeof(Scene3_BookCollider)).GetComponent<Scene3_BookCollider>().count = "" + i;
+				Drag(Balls[i], book, -2 + 0.55f * i, 2, book, "Scne3_Book", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+				Sprite("BgCollider" + i, book, -2 + 0.55f * i, -0.5f, typeof(Scene3_BookCollider)).GetComponent<Scene3_BookCollider>().count = "" + i;
 			}
 			GameObject open = Play.Button("BookOpen", book, 0, 0, book, "Scne3_Book");
 			open.SetActive(false);
-			GameObject[] half = { O("BookCodeMagnify1", open, 0, 1), O("BookCodeMagnify2", open, 0, 1) };
+			GameObject[] half = { Sprite("BookCodeMagnify1", open, 0, 1), Sprite("BookCodeMagnify2", open, 0, 1) };
 			for (int i = 1; i <= 5; i++) Play.Obj("Code" + i, half[i / 4], 0, 0, typeof(Text));
-			Drag("Magnifier", open, -0.4f, -2, book, "Scne3_Book", true);
+			Drag("Magnifier", open, -0.4f, -2, book, "Scne3_Book", "ObjectRelease");
 
-			Scene3_Medikit kit = O("MediKit", zoom[2], 0, 0, typeof(Scene3_Medikit)).GetComponent<Scene3_Medikit>();
-			kit.NumberPanelGO = O("MediKitPanel", kit.gameObject, 0, 0);
+			Scene3_Medikit kit = Sprite("MediKit", zoom[2], 0, 0, typeof(Scene3_Medikit)).GetComponent<Scene3_Medikit>();
+			kit.NumberPanelGO = Sprite("MediKitPanel", kit.gameObject, 0, 0);
 			kit.NumberPin = Enumerable.Range(0, 5).Select(i => Play.Spot("KitPin" + i, kit.NumberPanelGO, -1 + 0.5f * i, -1.5f, typeof(Change_Pin_Sprite))).ToArray();
 			foreach (GameObject pin in kit.NumberPin) pin.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
-			changeSprite lid = S<changeSprite>("MediKitClose", kit.gameObject, 0, 1);
+			changeSprite lid = Spot<changeSprite>("MediKitClose", kit.gameObject, 0, 1);
 			lid.ChangeSpriteOnClick = new Sprite[1];
 			lid.visiblityGameObj = new[] { kit.NumberPanelGO };
 			kit.MediaKitClose = lid.gameObject;
-			S<AddingInventary>("MedicineBottle", O("MedicalKitOpenCover", kit.gameObject, 0, 0), 0, 1).InventaryObj = "BottleInventory";
+			Spot<AddingInventary>("MedicineBottle", Sprite("MedicalKitOpenCover", kit.gameObject, 0, 0), 0, 1).InventaryObj = "BottleInventory";
 
 			zoom[3].AddComponent<Scene3_PaperClicked>();
 			Play.Button("paper1", zoom[3], 0, 0, zoom[3], "Scene3_PaperClicked");
-			Play.Obj("PaperCodeText", O("paperWithCode", zoom[3], 0, 1), 0, 0, typeof(Text));
-			O("PaperInventory 1", zoom[3], 0, 0);
+			Play.Obj("PaperCodeText", Sprite("paperWithCode", zoom[3], 0, 1), 0, 0, typeof(Text));
+			Sprite("PaperInventory 1", zoom[3], 0, 0);
 
-			GameObject cupboardOpen = O("CupboardOpenGO", zoom[4], 0, 0);
+			GameObject cupboardOpen = Sprite("CupboardOpenGO", zoom[4], 0, 0);
 			Keypad(Play.Spot("CupBoard", zoom[4], 0, 1), cupboardOpen);
-			Scene3_Mask mask = S<Scene3_Mask>("Spray", cupboardOpen, -1, 0);
-			mask.Scene3Mask = O("CupBoardMask", cupboardOpen, 0, 0);
+			Scene3_Mask mask = Spot<Scene3_Mask>("Spray", cupboardOpen, -1, 0);
+			mask.Scene3Mask = Sprite("CupBoardMask", cupboardOpen, 0, 0);
 			Play.Obj("Text", mask.Scene3Mask, 0, 0, typeof(Text));
-			mask.Scene3Id = S<AddingInventary>("IDCardPickup", cupboardOpen, 1, 0).gameObject;
+			mask.Scene3Id = Spot<AddingInventary>("IDCardPickup", cupboardOpen, 1, 0).gameObject;
 			mask.Scene3Id.GetComponent<AddingInventary>().InventaryObj = "InventoryIDCard";
 
-			Scene3_Door_Click door = S<Scene3_Door_Click>("DoorArea", zoom[5], 0, 0);
+			Scene3_Door_Click door = Spot<Scene3_Door_Click>("DoorArea", zoom[5], 0, 0);
 			door.PrevScene = Play.Find("DoorZoomBack");
-			foreach (string n in new[] { "IDCard", "DoorClose", "RedBulb", "GreenBulb" }) O(n, door.gameObject, 0, 0);
-			S<NextLevel>("DoorOpen", door.gameObject, 0, 0).GetComponent<BoxCollider2D>().enabled = false;
+			foreach (string n in new[] { "IDCard", "DoorClose", "RedBulb", "GreenBulb" }) Sprite(n, door.gameObject, 0, 0);
+			Spot<NextLevel>("DoorOpen", door.gameObject, 0, 0).GetComponent<BoxCollider2D>().enabled = false;
 		}, typeof(Scene3Camera));
 	}
-
-	static void Use(string item, string on, float wait = 3) { Play.Click(item, 0.1f); Play.Click(on, wait); }
 
 	static void Cup() { Build(); Play.Click("FlaskPickup"); Play.Click("CupBtn"); Use("3InventoryFlask", "Cup"); }
 
@@ -149,7 +147,7 @@ public class Level03Tests
 		string code = Paper().Replace(" ", "");
 		Play.Click("PaperZoomBack", 0.1f);
 		Play.Click("CupBoardBtn", 0.1f);
-		Type("CupBoard", code);
+		Play.Click("CupBoard"); Press(code);
 	}
 
 	static void Mask() { Cupboard(); Play.Click("Spray", 5); Play.Click("IDCardPickup"); }

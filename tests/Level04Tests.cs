@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// Level 4 as HelpScript's hints order it: the guard's talk and countdown, card code behind the computer,
@@ -16,98 +17,77 @@ public class Level04Tests
 {
 	static readonly string[] Items = { "InventoryCardCode", "4Inventory_Screwdriver", "4Inventory_Tape", "InventoryIDCard" };
 
-	internal static GameObject O(string n, GameObject p, float x = 0, float y = 0, params Type[] t) { return Play.Obj(n, p, x, y, t); }
-	internal static GameObject S(string n, GameObject p, float x, float y, params Type[] t) { return Play.Spot(n, p, x, y, t); }
-	internal static GameObject P(string n, GameObject p, float x = 0, float y = 0) { return Play.Obj(n, p, x, y, typeof(SpriteRenderer)); }
 	internal static T C<T>(GameObject g) where T : Component { return g.GetComponent<T>(); }
-	internal static GameObject Off(GameObject g) { g.SetActive(false); return g; }
-	internal static GameObject Go(string n, GameObject p, float x, float y, string to, params Type[] t) { GameObject g = S(n, p, x, y, t.Append(typeof(NetxSubLevel)).ToArray()); C<NetxSubLevel>(g).NextSubLevelName = to; return g; }
-	internal static GameObject Pick(string n, GameObject p, float x, float y, string item) { GameObject g = S(n, p, x, y, typeof(AddingInventary)); C<AddingInventary>(g).InventaryObj = item; return g; }
-	internal static void Pad(GameObject pad, Type key) { for (int i = 0; i < 10; i++) S("" + i, pad, -3.2f + 0.7f * i, -2.5f, key); }
-	internal static void Press(string code) { foreach (char c in code) Play.Click("" + c, 0.1f); }
-	/// <summary>The camera's registration and the inventory; slots already built keep their own scripts.</summary>
-	internal static void Camera(GameObject cam, string parent, string[] names, string[] items, string[] found, params int[] hints)
-	{
-		Scene3Camera c = C<Scene3Camera>(cam);
-		c.parentSceneName = parent;
-		c.names = names;
-		c.InventaryNames = items;
-		c.InventaryFoundName = found;
-		c.InventaryFoundGameObj = items.Select(i => i + "Found").ToArray();
-		C<InventaryClass>(cam).HintIndex = hints.ToList();
-		Play.Items(items.Where(i => Play.Find(i) == null).ToArray(), c.InventaryFoundGameObj);
-	}
-	internal static bool Has(string item) { return Play.Get<InventaryClass>("Main Camera").DisplayInventary.Contains(item); }
-	internal static int Hint() { return GameController.controller.getHintVr(); }
+	internal static GameObject Pick(string n, GameObject p, float x, float y, string item) { GameObject g = Spot(n, p, x, y, typeof(AddingInventary)); C<AddingInventary>(g).InventaryObj = item; return g; }
+	internal static void Pad(GameObject pad, Type key) { for (int i = 0; i < 10; i++) Spot("" + i, pad, -3.2f + 0.7f * i, -2.5f, key); }
 
 	static void Scene()
 	{
-		Play.Boot();
 		Play.Level("Scene_04", 4, (cam, all) =>
 		{
 			all.AddComponent<Scene4_All>();
-			GameObject corridor = O("Corridor", all);
+			GameObject corridor = Obj("Corridor", all);
 			Go("DoorSpot", corridor, -2, 0, "DoorZoom");
 			Go("FrontSpot", corridor, 2, 0, "CorridorFronVIew");
-			P("SecurityGuardCaught", corridor, 0, 1.5f);
+			Sprite("SecurityGuardCaught", corridor, 0, 1.5f);
 
-			GameObject zoom = O("DoorZoom", all, 0, 0, typeof(Scene4_StaffRoomDoorAwake));
-			GameObject door = S("CorStaffDoor", zoom, 0, 0, typeof(Scene4_StaffRoomDoor));
+			GameObject zoom = Obj("DoorZoom", all, 0, 0, typeof(Scene4_StaffRoomDoorAwake));
+			GameObject door = Spot("CorStaffDoor", zoom, 0, 0, typeof(Scene4_StaffRoomDoor));
 			C<Scene4_StaffRoomDoor>(door).AllGO = all;
-			P("GuardAtDoor", door, 0, 0);
-			P("GuardChair", door, 0, 0);
-			Off(S("IDCard", door, 0, 1.2f, typeof(NextLevel), typeof(DisableAutoInc)));
-			P("CorridorStaffroomDoorZoomClose", zoom, 0, 0);
-			O("StaffRoomDoorText", zoom, 0, 2, typeof(UnityEngine.UI.Text));
+			Sprite("GuardAtDoor", door, 0, 0);
+			Sprite("GuardChair", door, 0, 0);
+			Off(Spot("IDCard", door, 0, 1.2f, typeof(NextLevel), typeof(DisableAutoInc)));
+			Sprite("CorridorStaffroomDoorZoomClose", zoom, 0, 0);
+			Obj("StaffRoomDoorText", zoom, 0, 2, typeof(UnityEngine.UI.Text));
 			Go("DoorBack", zoom, 3, 0, "Corridor");
 
-			GameObject talk = O("SecurityConversation", all);
-			P("SecurityGuard", talk, -2, 0);
-			P("Man", talk, 2, 0);
+			GameObject talk = Obj("SecurityConversation", all);
+			Sprite("SecurityGuard", talk, -2, 0);
+			Sprite("Man", talk, 2, 0);
 			Play.Button("StripForText", talk, 0, -2.5f, all, "Scene4_All");
-			O("ConversationText", O("SecurityConversationCanvas", talk), 0, -2.5f, typeof(UnityEngine.UI.Text));
+			Obj("ConversationText", Obj("SecurityConversationCanvas", talk), 0, -2.5f, typeof(UnityEngine.UI.Text));
 
-			GameObject front = O("CorridorFronVIew", all);
+			GameObject front = Obj("CorridorFronVIew", all);
 			Off(Go("ControlRoomDoorOpen", front, 0, 0, "ControlRoom"));
 			Go("FrontBack", front, 3, 0, "Corridor");
 
-			GameObject room = O("ControlRoom", all);
-			P("CaughtSecurityGuard", room, 0, 2);
+			GameObject room = Obj("ControlRoom", all);
+			Sprite("CaughtSecurityGuard", room, 0, 2);
 			Pick("CardCode", room, -2, 1, Items[0]);
 			Go("ComputerSpot", room, -2, -1, "ComputerFront");
 			Go("CircuitSpot", room, 0, -1, "CircuitZoomOuter");
 			Go("CupboardSpot", room, 2, -1, "Cupboard");
 			Go("RoomBack", room, 3, 0, "CorridorFronVIew");
 
-			GameObject computer = S("ComputerFront", all, 0, 0, typeof(Computer_Pin));
-			P("ControlComputerLock", computer, 0, 0);
-			GameObject pad = P("ComputerPinGo", computer, 0, 0);
+			GameObject computer = Spot("ComputerFront", all, 0, 0, typeof(Computer_Pin));
+			Sprite("ControlComputerLock", computer, 0, 0);
+			GameObject pad = Sprite("ComputerPinGo", computer, 0, 0);
 			Pad(pad, typeof(Scene4_Computer_Pin));
-			GameObject open = Off(O("ComputerPinOpen", computer));
+			GameObject open = Off(Obj("ComputerPinOpen", computer));
 			Pick("Screwdriver", open, 2, 1, Items[1]);
 			C<Computer_Pin>(computer).ComputerPinGo = pad;
 			C<Computer_Pin>(computer).ComputerPinOpen = open;
-			P("ControlComputerIcons", computer, 0, 1);
-			P("ComputerScreenLines", computer, 0, 1);
-			Scene4_Computer_Pin_Display cctv = C<Scene4_Computer_Pin_Display>(Off(S("ControlComputerCCTVIcon", computer, -2, 1, typeof(Scene4_Computer_Pin_Display))));
-			cctv.StillImage = P("StillImage", cctv.gameObject, 0, 2);
-			cctv.VideoImage = P("VideoImage", cctv.gameObject, 0, 2);
-			cctv.CodeDisplay = P("CodeDisplay", cctv.gameObject, 0, 2);
+			Sprite("ControlComputerIcons", computer, 0, 1);
+			Sprite("ComputerScreenLines", computer, 0, 1);
+			Scene4_Computer_Pin_Display cctv = C<Scene4_Computer_Pin_Display>(Off(Spot("ControlComputerCCTVIcon", computer, -2, 1, typeof(Scene4_Computer_Pin_Display))));
+			cctv.StillImage = Sprite("StillImage", cctv.gameObject, 0, 2);
+			cctv.VideoImage = Sprite("VideoImage", cctv.gameObject, 0, 2);
+			cctv.CodeDisplay = Sprite("CodeDisplay", cctv.gameObject, 0, 2);
 			Go("ComputerBack", computer, 3, 0, "ControlRoom");
 
-			GameObject circuit = O("CircuitZoomOuter", all);
-			P("CircutCover", circuit, 0, 0);
+			GameObject circuit = Obj("CircuitZoomOuter", all);
+			Sprite("CircutCover", circuit, 0, 0);
 			for (int i = 0; i < 4; i++)
 			{
 				Play.Button("Screw" + i, circuit, -2 + 1.3f * i, -2.6f, all, "Scene4_All");
-				P("ScrewOut" + i, circuit, -2 + 1.3f * i, -2.6f);
+				Sprite("ScrewOut" + i, circuit, -2 + 1.3f * i, -2.6f);
 			}
-			GameObject wires = O("CircuitWire", circuit);
+			GameObject wires = Obj("CircuitWire", circuit);
 			string[] colours = { "Blue", "Green", "Red", "Yellow" };
 			for (int i = 0; i < 4; i++)
 			{
-				P("TapeOnWire" + i, wires, -2.1f + 0.9f * i, 2);
-				Scene4_Wire slot = C<Scene4_Wire>(O(colours[i] + "Wire", wires, -2.1f + 0.9f * i, 0.5f, typeof(Scene4_Wire)));
+				Sprite("TapeOnWire" + i, wires, -2.1f + 0.9f * i, 2);
+				Scene4_Wire slot = C<Scene4_Wire>(Obj(colours[i] + "Wire", wires, -2.1f + 0.9f * i, 0.5f, typeof(Scene4_Wire)));
 				slot.AllGo = all;
 				slot.ClassName = "Scene4_All";
 				slot.MethodName = "WireCollided";
@@ -115,40 +95,40 @@ public class Level04Tests
 			}
 			Go("CircuitBack", circuit, 3, 0, "ControlRoom");
 
-			GameObject cupboard = S("Cupboard", all, 0, 0, typeof(CupBoardPin));
-			GameObject cupPad = P("CupBoardPinGo", cupboard, 0, 0);
+			GameObject cupboard = Spot("Cupboard", all, 0, 0, typeof(CupBoardPin));
+			GameObject cupPad = Sprite("CupBoardPinGo", cupboard, 0, 0);
 			Pad(cupPad, typeof(Scene4_CupBoard_Pin));
-			GameObject cupOpen = Off(O("CupBoardOpen", cupboard));
+			GameObject cupOpen = Off(Obj("CupBoardOpen", cupboard));
 			Pick("Tape", cupOpen, -2, -1, Items[2]);
 			C<CupBoardPin>(cupboard).CupBoardPinGo = cupPad;
 			C<CupBoardPin>(cupboard).CupBoardOpen = cupOpen;
-			GameObject knobs = P("ControlRoomCupboardPuzzle", cupboard, 0, 1.5f);
+			GameObject knobs = Sprite("ControlRoomCupboardPuzzle", cupboard, 0, 1.5f);
 			for (int i = 1; i <= 6; i++) Play.Button("Knob" + i, knobs, -3.5f + i, 0, all, "Scene4_All");
-			Pick("IDCardPick", Off(O("CupBoardGo", cupboard)), 1.5f, -1, Items[3]);
+			Pick("IDCardPick", Off(Obj("CupBoardGo", cupboard)), 1.5f, -1, Items[3]);
 			Go("CupboardBack", cupboard, 3, 0, "ControlRoom");
 
-			GameObject monitor = O("MonitorZoom", all);
-			for (int i = 1; i <= 6; i++) P("TVPic" + i, monitor, 0, 2);
+			GameObject monitor = Obj("MonitorZoom", all);
+			for (int i = 1; i <= 6; i++) Sprite("TVPic" + i, monitor, 0, 2);
 			for (int i = 7; i <= 12; i++) Play.Button("TVPic" + i, monitor, -9.5f + i, -1, all, "Scene4_All");
-			GameObject code = O("MonitorCode", monitor);
-			for (int i = 1; i <= 6; i++) O("Code" + i, code, -3.5f + i, 1, typeof(UnityEngine.UI.Text));
+			GameObject code = Obj("MonitorCode", monitor);
+			for (int i = 1; i <= 6; i++) Obj("Code" + i, code, -3.5f + i, 1, typeof(UnityEngine.UI.Text));
 			Go("MonitorBack", monitor, 3, 0, "ControlRoom");
 
-			O("AutoIncrementText", O("AutoIncrementCanvas", O("AutoIncrementCounter", all)), 0, 2.8f, typeof(UnityEngine.UI.Text));
-			GameObject caught = O("CaughtAnimation", all);
-			O("Text", O("CaughtGO", caught), 0, 1, typeof(UnityEngine.UI.Text));
-			P("RedBg", caught, 0, 0);
-			O("CaughtCanvas", caught);
-			O("ReplayBtn", caught, 0, -1, typeof(SpriteRenderer), typeof(ReplayBtn));
-			O("ReplayLevelText", caught, 0, -2, typeof(UnityEngine.UI.Text));
+			Obj("AutoIncrementText", Obj("AutoIncrementCanvas", Obj("AutoIncrementCounter", all)), 0, 2.8f, typeof(UnityEngine.UI.Text));
+			GameObject caught = Obj("CaughtAnimation", all);
+			Obj("Text", Obj("CaughtGO", caught), 0, 1, typeof(UnityEngine.UI.Text));
+			Sprite("RedBg", caught, 0, 0);
+			Obj("CaughtCanvas", caught);
+			Obj("ReplayBtn", caught, 0, -1, typeof(SpriteRenderer), typeof(ReplayBtn));
+			Obj("ReplayLevelText", caught, 0, -2, typeof(UnityEngine.UI.Text));
 
-			Camera(cam, "Corridor", new[] { "Corridor", "DoorZoom", "SecurityConversation", "CorridorFronVIew", "ControlRoom", "ComputerFront", "CircuitZoomOuter", "Cupboard", "MonitorZoom" },
+			Register(cam, new[] { "Corridor", "DoorZoom", "SecurityConversation", "CorridorFronVIew", "ControlRoom", "ComputerFront", "CircuitZoomOuter", "Cupboard", "MonitorZoom" },
 				Items, new[] { "Crumpled Paper", "ScrewDriver", "Tape", "ID Card" }, 1, 2, -1, 6);
 		}, typeof(Scene3Camera));
 	}
 
 	static void Talk() { Play.Click("DoorSpot", 0.2f); Play.Click("CorStaffDoor", 3.5f); for (int i = 0; i < 3; i++) Play.Click("StripForText", 1.2f); Play.Wait(1.2f); }
-	static void Computer() { Talk(); Play.Click("ControlRoomDoorOpen", 0.2f); Play.Click("CardCode"); Play.Click("ComputerSpot", 0.2f); Play.Click("ComputerFront", 0.2f); Press("1237654"); }
+	static void Computer() { Talk(); Play.Click("ControlRoomDoorOpen", 0.2f); Play.Click("CardCode"); Play.Click("ComputerSpot", 0.2f); Play.Click("ComputerFront", 0.2f); Press("1237654", wait: 0); }
 	static void Screws()
 	{
 		Computer(); Play.Click("Screwdriver"); Play.Click("ComputerBack", 0.2f); Play.Click("CircuitSpot", 0.2f); Play.Click(Items[1], 0.2f);
@@ -156,7 +136,7 @@ public class Level04Tests
 	}
 	static void Wires()
 	{
-		Screws(); Play.Click("CircuitBack", 0.2f); Play.Click("CupboardSpot", 0.2f); Play.Click("Cupboard", 0.2f); Press("8145"); Play.Click("Tape");
+		Screws(); Play.Click("CircuitBack", 0.2f); Play.Click("CupboardSpot", 0.2f); Play.Click("Cupboard", 0.2f); Press("8145", wait: 0); Play.Click("Tape");
 		Play.Click("CupboardBack", 0.2f); Play.Click("CircuitSpot", 0.2f);
 		string[] colours = { "Blue", "Green", "Red", "Yellow" };
 		for (int i = 0; i < 4; i++) Engine.Drag(Play.Find(colours[i] + "Wire1"), new Vector3(-2.1f + 0.9f * i, 2, 0));
@@ -197,7 +177,7 @@ public class Level04Tests
 		Assert.True(Play.Shown("ComputerPinOpen"));
 		Assert.False(Play.Shown("ControlComputerLock"));
 		Assert.False(Has(Items[0]));
-		Assert.Equal(1, Hint());
+		Assert.Equal(1, Hint);
 		Play.NoErrors();
 	}
 
@@ -207,10 +187,10 @@ public class Level04Tests
 		Scene();
 		Talk();
 		Play.Click("ControlRoomDoorOpen", 0.2f); Play.Click("CupboardSpot", 0.2f); Play.Click("Cupboard", 0.2f);
-		Press("8154");
+		Press("8154", wait: 0);
 		Assert.False(Play.Shown("CupBoardOpen"));
 		Play.Click("Cupboard", 0.2f);
-		Press("8145");
+		Press("8145", wait: 0);
 		Play.Click("Tape");
 		Assert.True(Has(Items[2]));
 		Play.NoErrors();
@@ -224,7 +204,7 @@ public class Level04Tests
 		Assert.True(Play.Shown("CircuitWire"));
 		Assert.False(Play.Shown("CircutCover"));
 		Assert.False(Has(Items[1]));
-		Assert.Equal(3, Hint());
+		Assert.Equal(3, Hint);
 		Play.NoErrors();
 	}
 
@@ -236,7 +216,7 @@ public class Level04Tests
 		Assert.False(Play.Shown("ComputerScreenLines"));
 		Assert.True(Play.Find("ControlComputerCCTVIcon").activeSelf);
 		Assert.False(Has(Items[2]));
-		Assert.Equal(4, Hint());
+		Assert.Equal(4, Hint);
 		Play.NoErrors();
 	}
 
@@ -247,7 +227,7 @@ public class Level04Tests
 		Monitor();
 		Assert.True(Play.Shown("MonitorCode"));
 		Assert.Equal("123456", string.Concat(Enumerable.Range(1, 6).Select(i => Play.Text("Code" + i)).OrderBy(s => s)));
-		Assert.Equal(5, Hint());
+		Assert.Equal(5, Hint);
 		Play.NoErrors();
 	}
 
@@ -260,7 +240,7 @@ public class Level04Tests
 		Assert.False(Play.Shown("ControlRoomCupboardPuzzle"));
 		Play.Click("IDCardPick");
 		Assert.True(Has(Items[3]));
-		Assert.Equal(6, Hint());
+		Assert.Equal(6, Hint);
 		Play.NoErrors();
 	}
 

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
+using static Play;
 using static Level04Tests;
 
 /// <summary>
@@ -19,68 +20,67 @@ public class Level05Tests
 
 	static void Scene()
 	{
-		Play.Boot();
 		Play.Level("Scene_05", 5, (cam, all) =>
 		{
 			Scene5_All s5 = all.AddComponent<Scene5_All>();
-			GameObject hall = O("Hall", all);
+			GameObject hall = Obj("Hall", all);
 			Play.Button("FileRackCollider", hall, -3, 1, all, "Scene5_All");
 			Play.Button("StaffDressingRoomDoorCollider", hall, -1, 1, all, "Scene5_All");
 			Play.Button("OperationDoorCollider", hall, 1, 1, all, "Scene5_All");
-			P("WheelchairMan", hall, 3, -1);
+			Sprite("WheelchairMan", hall, 3, -1);
 			Play.Button("WheelchairEmpty", hall, 3, -1, all, "Scene5_All");
-			P("ManWithMask", hall, 3, -1);
-			P("NurseWalk", hall, -6, 0);
-			GameObject talk = O("Converstaion", hall);
-			O("ConversationText", talk, 0, -2, typeof(Text));
+			Sprite("ManWithMask", hall, 3, -1);
+			Sprite("NurseWalk", hall, -6, 0);
+			GameObject talk = Obj("Converstaion", hall);
+			Obj("ConversationText", talk, 0, -2, typeof(Text));
 			Play.Button("StripForText", talk, 0, -2.5f, all, "Scene5_All");
 
-			GameObject rack = O("FileRack", all);
+			GameObject rack = Obj("FileRack", all);
 			Pick("PaperPin", rack, 0, 0, Items[0]);
 			Go("FileRackBack", rack, 3, 0, "Hall");
-			GameObject pin = O("Pin", all);
+			GameObject pin = Obj("Pin", all);
 			pin.transform.localPosition = new Vector3(0, 0, -1);
-			GameObject slot = O(Items[0], Play.Find("InventaryBg"), 0, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Scene5_InventaryPin));
-			Scene5_PinGO pinGo = C<Scene5_PinGO>(S("PinGO", pin, 0, -1, typeof(Scene5_PinGO)));
+			GameObject slot = Obj(Items[0], Play.Find("InventaryBg"), 0, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Scene5_InventaryPin));
+			Scene5_PinGO pinGo = Spot<Scene5_PinGO>("PinGO", pin, 0, -1);
 			pinGo.InventaryPin = slot;
 			pinGo.SpriteArray = new List<Sprite> { null, null, null };
-			S("PinPrev", pin, 3, 0, typeof(Scene5_Pin_Prev));
+			Spot("PinPrev", pin, 3, 0, typeof(Scene5_Pin_Prev));
 
-			GameObject door = O("StaffDressingRoomDoor", all, 0, 0, typeof(Scene5_StaffRoomDoor));
+			GameObject door = Obj("StaffDressingRoomDoor", all, 0, 0, typeof(Scene5_StaffRoomDoor));
 			s5.StaffDressingRoomDoor = door;
 			Play.Button("StaffAcessRoomZoomClose", door, 0, 0, door, "Scene5_StaffRoomDoor");
 			C<CallingParentClass>(Play.Button("UPinOnDoor", door, 1.5f, -1, door, "Scene5_StaffRoomDoor")).MouseDragMethod = "ObjectDrag";
 			Go("StaffAcessRoomZoomOpen", door, -1.5f, -1, "StaffDressingRoom", typeof(Scene5_StaffDoorOpen));
 			Go("DoorBack", door, 3, 0, "Hall");
 
-			GameObject room = O("StaffDressingRoom", all);
+			GameObject room = Obj("StaffDressingRoom", all);
 			Pick("LockerKey1", room, -3, -1.5f, Items[2]);
-			GameObject clothOpen = O("ClothLockerOpen", room, -2, 0);
-			C<Scene5_ClothLocker>(S("ClothLocker", room, -2, 0, typeof(Scene5_ClothLocker))).ClothLockerOpen = clothOpen;
-			Scene5_ClothLockerObj clothes = C<Scene5_ClothLockerObj>(S("ClothesObj", clothOpen, 0, 1, typeof(Scene5_ClothLockerObj)));
+			GameObject clothOpen = Obj("ClothLockerOpen", room, -2, 0);
+			Spot<Scene5_ClothLocker>("ClothLocker", room, -2, 0).ClothLockerOpen = clothOpen;
+			Scene5_ClothLockerObj clothes = Spot<Scene5_ClothLockerObj>("ClothesObj", clothOpen, 0, 1);
 			clothes.Key = Pick("LockerKey2", clothOpen, 0, -1, Items[3]);
 			C<BoxCollider2D>(clothes.Key).enabled = false;
 			Pick("Torch", clothOpen, 1, -1, Items[4]);
-			clothes.ManGreenClothes = P("ManGreenClothes", room);
-			O("ManGreenClothesText", clothes.ManGreenClothes, 0, 0, typeof(Text));
-			clothes.KeyText = P("KeyText", room, 0, 2);
-			O("Text", clothes.KeyText, 0, 0, typeof(Text));
-			Scene5_CodeLocker code = C<Scene5_CodeLocker>(S("CodeLocker", room, 2, 0, typeof(Scene5_CodeLocker)));
-			code.CodeLockerOpen = P("CodeLockerOpen", room, 2, 0);
-			code.TorchLocker = P("TorchLocker", room, 2, 0);
-			code.CodeOperationText = O("CodeOperationText", code.TorchLocker, 0, 0, typeof(Text));
+			clothes.ManGreenClothes = Sprite("ManGreenClothes", room);
+			Obj("ManGreenClothesText", clothes.ManGreenClothes, 0, 0, typeof(Text));
+			clothes.KeyText = Sprite("KeyText", room, 0, 2);
+			Obj("Text", clothes.KeyText, 0, 0, typeof(Text));
+			Scene5_CodeLocker code = Spot<Scene5_CodeLocker>("CodeLocker", room, 2, 0);
+			code.CodeLockerOpen = Sprite("CodeLockerOpen", room, 2, 0);
+			code.TorchLocker = Sprite("TorchLocker", room, 2, 0);
+			code.CodeOperationText = Obj("CodeOperationText", code.TorchLocker, 0, 0, typeof(Text));
 			code.KeyText = clothes.KeyText;
 			Go("DressingBack", room, 3.5f, -2, "Hall");
 
-			GameObject operation = S("OperationDoor", all, 0, 0, typeof(PadKeyLocker));
+			GameObject operation = Spot("OperationDoor", all, 0, 0, typeof(PadKeyLocker));
 			code.OperationDoor = operation;
 			PadKeyLocker locker = C<PadKeyLocker>(operation);
-			locker.NumberPanelGO = P("NumberPanelGO", operation);
+			locker.NumberPanelGO = Sprite("NumberPanelGO", operation);
 			Pad(locker.NumberPanelGO, typeof(PadKeyPin));
 			locker.NumberPin = locker.NumberPanelGO.GetComponentsInChildren<PadKeyPin>(true).Select(k => k.gameObject).ToArray();
-			locker.OpenGO = S("OperationTheatreOpen", operation, 0, 1.5f, typeof(NextLevel));
+			locker.OpenGO = Spot("OperationTheatreOpen", operation, 0, 1.5f, typeof(NextLevel));
 
-			Camera(cam, "Hall", new[] { "Hall", "FileRack", "Pin", "StaffDressingRoomDoor", "StaffDressingRoom", "OperationDoor" },
+			Register(cam, new[] { "Hall", "FileRack", "Pin", "StaffDressingRoomDoor", "StaffDressingRoom", "OperationDoor" },
 				Items, new[] { " Paper Clip", " Paper Clip", "Key", "Key", "Torch" }, -1, 1, 3, 4, -1);
 		}, typeof(Scene3Camera));
 	}
@@ -126,7 +126,7 @@ public class Level05Tests
 		Play.Wait(3);
 		Assert.True(Has(Items[1]) && !Has(Items[0]));
 		Assert.True(Play.Shown("Hall"));
-		Assert.Equal(1, Hint());
+		Assert.Equal(1, Hint);
 		Play.NoErrors();
 	}
 
@@ -137,7 +137,7 @@ public class Level05Tests
 		Door();
 		Assert.True(Play.Shown("StaffAcessRoomZoomOpen"));
 		Assert.False(Has(Items[1]));
-		Assert.Equal(2, Hint());
+		Assert.Equal(2, Hint);
 		Play.Click("StaffAcessRoomZoomOpen", 0.2f);
 		Assert.True(Play.Shown("StaffDressingRoom"));
 		Assert.Equal("StaffDressingRoom", Play.Get<GameClass>("Main Camera").ParentSceneName);
@@ -155,7 +155,7 @@ public class Level05Tests
 		Assert.False(Play.Shown("ManGreenClothes"));
 		Play.Click("LockerKey2");
 		Assert.True(Has(Items[3]));
-		Assert.Equal(4, Hint());
+		Assert.Equal(4, Hint);
 		Play.NoErrors();
 	}
 
@@ -167,7 +167,7 @@ public class Level05Tests
 		Assert.True(Play.Shown("CodeLockerOpen") && Play.Shown("TorchLocker"));
 		Assert.False(Has(Items[3]) || Has(Items[4]));
 		Assert.Matches("^[0-9]{5}$", Play.Text("CodeOperationText"));
-		Assert.Equal(6, Hint());
+		Assert.Equal(6, Hint);
 		Play.NoErrors();
 	}
 
@@ -180,7 +180,7 @@ public class Level05Tests
 		Play.Click("DressingBack", 0.2f);
 		Play.Click("OperationDoorCollider", 0.2f);
 		Play.Click("OperationDoor", 0.2f);
-		Press(code);
+		Press(code, wait: 0);
 		Assert.True(Play.Shown("OperationTheatreOpen"));
 		Play.Click("OperationTheatreOpen");
 		Assert.Equal("Scene_06", Application.loadedLevelName);

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
+using static Play;
 using static Level04Tests;
 
 /// <summary>
@@ -18,85 +19,84 @@ public class Level06Tests
 
 	static GameObject Locker(string name, GameObject parent, string open)
 	{
-		PadKeyLocker locker = C<PadKeyLocker>(S(name, parent, 0, 0, typeof(PadKeyLocker)));
-		locker.NumberPanelGO = P("NumberPanelGO", locker.gameObject);
+		PadKeyLocker locker = Spot<PadKeyLocker>(name, parent, 0, 0);
+		locker.NumberPanelGO = Sprite("NumberPanelGO", locker.gameObject);
 		Pad(locker.NumberPanelGO, typeof(PadKeyPin));
 		locker.NumberPin = locker.NumberPanelGO.GetComponentsInChildren<PadKeyPin>(true).Select(k => k.gameObject).ToArray();
-		locker.OpenGO = O(open, locker.gameObject);
+		locker.OpenGO = Obj(open, locker.gameObject);
 		return locker.gameObject;
 	}
 
 	static void Scene()
 	{
-		Play.Boot();
 		Play.Level("Scene_06", 6, (cam, all) =>
 		{
-			GameObject room = O("Room", all);
-			GameObject spots = O("RoomSpots", room);
+			GameObject room = Obj("Room", all);
+			GameObject spots = Obj("RoomSpots", room);
 			Go("ECGSpot", spots, -3, 1, "ECGZoom");
 			Go("LampSpot", spots, -1, 1, "LampZoom");
 			Go("CupBoardSpot", spots, 1, 1, "CupBoardZoom");
 			Go("MicroscopeSpot", spots, 3, 1, "MicroscopeZoom");
 			GameObject door = Locker("Door", spots, "DoorOpen");
-			S("NextDoor", Play.Find("DoorOpen"), 0, -1.2f, typeof(NextLevel));
-			GameObject talk = S("Conversation", room, 0, 0, typeof(Scene6_Conversation));
+			Spot("NextDoor", Play.Find("DoorOpen"), 0, -1.2f, typeof(NextLevel));
+			GameObject talk = Spot("Conversation", room, 0, 0, typeof(Scene6_Conversation));
 			talk.transform.localPosition = new Vector3(0, 0, -1);
 			Scene6_Conversation c = C<Scene6_Conversation>(talk);
-			foreach (string n in new[] { "ManAlpha", "NurseAlpha", "NurseActive", "ManActive" }) P(n, talk);
-			c.TextGO = O("ConversationText", O("Canvas", talk), 0, -2, typeof(Text));
-			c.CharacterArray = c.CharacterArrangeArray = Enumerable.Range(0, 4).Select(i => P("Line" + i, talk)).ToArray();
+			foreach (string n in new[] { "ManAlpha", "NurseAlpha", "NurseActive", "ManActive" }) Sprite(n, talk);
+			c.TextGO = Obj("ConversationText", Obj("Canvas", talk), 0, -2, typeof(Text));
+			c.CharacterArray = c.CharacterArrangeArray = Enumerable.Range(0, 4).Select(i => Sprite("Line" + i, talk)).ToArray();
 			c.DisablingGameObj = new[] { spots };
 
-			GameObject tab = O("TabZoom", all, 0, 0, typeof(TabSpriteChanged));
+			GameObject tab = Obj("TabZoom", all, 0, 0, typeof(TabSpriteChanged));
 			TabSpriteChanged ticks = C<TabSpriteChanged>(tab);
-			ticks.TabTick = Enumerable.Range(126, 6).Select(i => S("00" + i, tab, -3.5f + (i - 125), 0, typeof(Scene6_TabChangeSprite))).ToArray();
-			ticks.Tab1 = P("Tab1", tab);
-			ticks.Tab2 = P("Tab2", tab);
-			O("CodeText", tab, 0, 2, typeof(Text));
+			ticks.TabTick = Enumerable.Range(126, 6).Select(i => Spot("00" + i, tab, -3.5f + (i - 125), 0, typeof(Scene6_TabChangeSprite))).ToArray();
+			ticks.Tab1 = Sprite("Tab1", tab);
+			ticks.Tab2 = Sprite("Tab2", tab);
+			Obj("CodeText", tab, 0, 2, typeof(Text));
 			Go("TabBack", tab, 3, -1, "Room");
-			GameObject slot = S(Items[0], Play.Find("InventaryBg"), 0, 0, typeof(NetxSubLevel));
+			GameObject slot = Spot(Items[0], Play.Find("InventaryBg"), 0, 0, typeof(NetxSubLevel));
 			C<NetxSubLevel>(slot).InvenataryClick = true;
 			C<NetxSubLevel>(slot).NextSubLevelName = "TabZoom";
 
-			GameObject ecgZoom = O("ECGZoom", all);
+			GameObject ecgZoom = Obj("ECGZoom", all);
 			ticks.ECG = Locker("ECG", ecgZoom, "ECGOpen");
-			Scene6_ECGSheet sheet = C<Scene6_ECGSheet>(S("ECGSheet", Play.Find("ECGOpen"), 0, 1, typeof(Scene6_ECGSheet)));
-			O("ECGText", sheet.gameObject, 0, 1, typeof(Text));
-			sheet.SpriteGameObject = Enumerable.Range(0, 3).Select(i => Off(P("ECGFrame" + i, Play.Find("ECGOpen")))).ToArray();
+			Scene6_ECGSheet sheet = C<Scene6_ECGSheet>(Spot("ECGSheet", Play.Find("ECGOpen"), 0, 1, typeof(Scene6_ECGSheet)));
+			Obj("ECGText", sheet.gameObject, 0, 1, typeof(Text));
+			sheet.SpriteGameObject = Enumerable.Range(0, 3).Select(i => Off(Sprite("ECGFrame" + i, Play.Find("ECGOpen")))).ToArray();
 			Pick("ECGReport", sheet.SpriteGameObject[2], 2, 1, Items[1]);
 			Go("ECGBack", ecgZoom, 3, -1, "Room");
 
-			GameObject lampZoom = O("LampZoom", all);
-			Scene6_Lamp lamp = C<Scene6_Lamp>(S("Lamp", lampZoom, 0, 0, typeof(Scene6_Lamp)));
-			lamp.LampshadeEcgReading = P("LampshadeEcgReading", lampZoom);
-			lamp.ReadingZoom = P("ReadingZoom", lampZoom, 0, 2);
+			GameObject lampZoom = Obj("LampZoom", all);
+			Scene6_Lamp lamp = Spot<Scene6_Lamp>("Lamp", lampZoom, 0, 0);
+			lamp.LampshadeEcgReading = Sprite("LampshadeEcgReading", lampZoom);
+			lamp.ReadingZoom = Sprite("ReadingZoom", lampZoom, 0, 2);
 			Go("LampBack", lampZoom, 3, -1, "Room");
 
-			GameObject cupZoom = O("CupBoardZoom", all);
-			Scene6_CupBoard cupboard = C<Scene6_CupBoard>(S("CupBoard", cupZoom, 0, 0, typeof(Scene6_CupBoard)));
-			cupboard.NumberPanelGO = P("CupBoardPanel", cupboard.gameObject);
-			cupboard.NumberPin = Enumerable.Range(0, 4).Select(i => S("Dial" + i, cupboard.NumberPanelGO, -1.5f + i, -2, typeof(Change_Pin_Sprite))).ToArray();
-			Pick("Card", O("CupboardOpenZoom", cupZoom), 2, 1, Items[2]);
+			GameObject cupZoom = Obj("CupBoardZoom", all);
+			Scene6_CupBoard cupboard = Spot<Scene6_CupBoard>("CupBoard", cupZoom, 0, 0);
+			cupboard.NumberPanelGO = Sprite("CupBoardPanel", cupboard.gameObject);
+			cupboard.NumberPin = Enumerable.Range(0, 4).Select(i => Spot("Dial" + i, cupboard.NumberPanelGO, -1.5f + i, -2, typeof(Change_Pin_Sprite))).ToArray();
+			Pick("Card", Obj("CupboardOpenZoom", cupZoom), 2, 1, Items[2]);
 			Go("CupBoardBack", cupZoom, 3, -1, "Room");
 
-			GameObject scopeZoom = O("MicroscopeZoom", all);
-			C<Scene6_MicroScope>(S("Microscope", scopeZoom, 0, 0, typeof(Scene6_MicroScope))).MicroscopeCard = P("MicroscopeCard", scopeZoom);
+			GameObject scopeZoom = Obj("MicroscopeZoom", all);
+			Spot<Scene6_MicroScope>("Microscope", scopeZoom, 0, 0).MicroscopeCard = Sprite("MicroscopeCard", scopeZoom);
 			Go("MicroscopeBack", scopeZoom, 3, -1, "Room");
-			GameObject top = O("MicroscopeTopView", all, 0, 0, typeof(MicroscopicTopView));
+			GameObject top = Obj("MicroscopeTopView", all, 0, 0, typeof(MicroscopicTopView));
 			C<MicroscopicTopView>(top).Door = door;
-			O("Text", O("MicroCode1", top, 0, 0, typeof(CanvasScaler)), 0, 1, typeof(Text));
+			Obj("Text", Obj("MicroCode1", top, 0, 0, typeof(CanvasScaler)), 0, 1, typeof(Text));
 			Play.Button("LeftKnobTurn", top, -2, -1, top, "MicroscopicTopView");
 			Play.Button("RightKnobTurn", top, 2, -1, top, "MicroscopicTopView");
 			Go("TopBack", top, 3, 1, "Room");
 
-			Camera(cam, "Room", new[] { "Room", "TabZoom", "ECGZoom", "LampZoom", "CupBoardZoom", "MicroscopeZoom", "MicroscopeTopView" },
+			Register(cam, new[] { "Room", "TabZoom", "ECGZoom", "LampZoom", "CupBoardZoom", "MicroscopeZoom", "MicroscopeTopView" },
 				Items, new[] { "Tablet", "ECG Report", "Card" }, -1, 2, 4);
 		}, typeof(Scene3Camera));
 	}
 
 	static void Talk() { Play.Wait(2.2f); for (int i = 0; i < 4; i++) Play.Click("Conversation", 0.2f); Play.Wait(3); }
 	static void Ticks() { Talk(); Play.Click(Items[0], 0.2f); for (int i = 126; i < 132; i++) Play.Click("00" + i, 0.2f); }
-	static void Keypad() { Ticks(); string code = Play.Text("CodeText"); Play.Click("TabBack", 0.2f); Play.Click("ECGSpot", 0.2f); Play.Click("ECG", 0.2f); Press(code); }
+	static void Keypad() { Ticks(); string code = Play.Text("CodeText"); Play.Click("TabBack", 0.2f); Play.Click("ECGSpot", 0.2f); Play.Click("ECG", 0.2f); Press(code, wait: 0); }
 	static void Hold(int fingers, float seconds)
 	{
 		Engine.PointerDown(Engine.Centre(Play.Find("ECGSheet")));
@@ -134,7 +134,7 @@ public class Level06Tests
 		Assert.Equal("TabTickMark", C<SpriteRenderer>(Play.Find("00131")).sprite.name);
 		Assert.True(Play.Shown("CodeText") && !Play.Shown("Tab1"));
 		Assert.Matches("^[0-8]{5}$", Play.Text("CodeText"));
-		Assert.Equal(1, Hint());
+		Assert.Equal(1, Hint);
 		Play.NoErrors();
 	}
 
@@ -159,7 +159,7 @@ public class Level06Tests
 		Assert.True(Play.Shown("ECGFrame2"));
 		Play.Click("ECGReport");
 		Assert.True(Has(Items[1]));
-		Assert.Equal(2, Hint());
+		Assert.Equal(2, Hint);
 		Play.NoErrors();
 	}
 
@@ -170,7 +170,7 @@ public class Level06Tests
 		Lamp();
 		Assert.True(Play.Shown("LampshadeEcgReading"));
 		Assert.False(Has(Items[1]));
-		Assert.Equal(3, Hint());
+		Assert.Equal(3, Hint);
 		Play.Click("Lamp", 0.2f);
 		Assert.True(Play.Shown("ReadingZoom"));
 		Play.NoErrors();
@@ -185,7 +185,7 @@ public class Level06Tests
 		Assert.False(Play.Shown("CupBoardPanel"));
 		Play.Click("Card");
 		Assert.True(Has(Items[2]));
-		Assert.Equal(4, Hint());
+		Assert.Equal(4, Hint);
 		Play.NoErrors();
 	}
 
@@ -200,7 +200,7 @@ public class Level06Tests
 		Assert.True(Play.Shown("MicroscopeTopView"));
 		Assert.Equal(0.8f, Play.Get<CanvasScaler>("MicroCode1").dynamicPixelsPerUnit);
 		Assert.Matches("^[0-8]{6}$", Play.Text("Text"));
-		Assert.Equal(5, Hint());
+		Assert.Equal(5, Hint);
 		Play.NoErrors();
 	}
 
@@ -213,7 +213,7 @@ public class Level06Tests
 		string code = Play.Text("Text");
 		Play.Click("TopBack", 0.2f);
 		Play.Click("Door", 0.2f);
-		Press(code);
+		Press(code, wait: 0);
 		Assert.True(Play.Shown("DoorOpen"));
 		Play.Click("NextDoor");
 		Assert.Equal("Scene_07", Application.loadedLevelName);

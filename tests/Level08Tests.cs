@@ -20,67 +20,67 @@ public class Level08Tests
 		Play.Level("Scene_08", 8, (cam, all) =>
 		{
 			// Assumed: the magnifier leads to "Open cupboard", the key to "Open the door".
-			WardKit.Register(cam, new[] { "Room", "NurseStation", "MagnetZoom", "ComputerZoom", "DrawerZoom", "PaperZoom", "CupboardZoom", "CapsuleZoom" },
+			Play.Register(cam, new[] { "Room", "NurseStation", "MagnetZoom", "ComputerZoom", "DrawerZoom", "PaperZoom", "CupboardZoom", "CapsuleZoom" },
 				new[] { "Inventory_Magnifier", "Inventory_Key" }, new[] { "Magnifying Glass", "Key" }, 3, 5);
-			GameObject room = WardKit.O("Room", all);
+			GameObject room = Play.Sprite("Room", all);
 			string[] zooms = { "NurseStation", "MagnetZoom", "CupboardZoom", "CapsuleZoom" };
-			for (int i = 0; i < zooms.Length; i++) WardKit.Go(zooms[i] + "Btn", room, -3 + 1.5f * i, 0, zooms[i]);
-			WardKit.Go("StickyPaper", room, 2, -2, "PaperZoom");
-			WardKit.O("PaperDrop", room, 0, 2, typeof(S8PaperScirpt)).GetComponent<S8PaperScirpt>().paper = Play.Find("StickyPaper");
-			ShowSubLevelOnInventartCond exit = WardKit.S<ShowSubLevelOnInventartCond>("ExitDoor", room, -2, -2);
+			for (int i = 0; i < zooms.Length; i++) Play.Go(zooms[i] + "Btn", room, -3 + 1.5f * i, 0, zooms[i]);
+			Play.Go("StickyPaper", room, 2, -2, "PaperZoom");
+			Play.Sprite("PaperDrop", room, 0, 2, typeof(S8PaperScirpt)).GetComponent<S8PaperScirpt>().paper = Play.Find("StickyPaper");
+			ShowSubLevelOnInventartCond exit = Play.Spot<ShowSubLevelOnInventartCond>("ExitDoor", room, -2, -2);
 			exit.InventaryCondition = "Inventory_Key"; exit.DestroyBoxCollider = true;
-			exit.ShowGameObject = WardKit.S<NextLevel>("ExitOpen", room, -2, -2).gameObject;
+			exit.ShowGameObject = Play.Spot<NextLevel>("ExitOpen", room, -2, -2).gameObject;
 
-			NurseStation ns = WardKit.Zoom("NurseStation", all).AddComponent<NurseStation>();
-			foreach (string n in new[] { "ManActive", "ManAlpha", "NurseAlpha", "NurseActive" }) WardKit.O(n, ns.gameObject);
-			GameObject talk = WardKit.O("ConversationCanvas", ns.gameObject);
+			NurseStation ns = Play.Zoom("NurseStation", all).AddComponent<NurseStation>();
+			foreach (string n in new[] { "ManActive", "ManAlpha", "NurseAlpha", "NurseActive" }) Play.Sprite(n, ns.gameObject);
+			GameObject talk = Play.Sprite("ConversationCanvas", ns.gameObject);
 			Play.Obj("ConversationText", talk, 0, -2, typeof(Text));
 			Play.Button("NurseTalk", talk, 0, -2.5f, ns.gameObject, "NurseStation");
-			ns.NurseWalk = WardKit.O("NurseWalk", ns.gameObject);
-			ns.ColliderArray = new[] { "ComputerZoom", "DrawerZoom" }.Select((z, i) => { WardKit.Go(z + "Btn", ns.gameObject, -1 + 2 * i, 1.5f, z); return Play.Find(z + "Btn"); }).ToArray();
-			ns.Tray = WardKit.O("Tray", ns.gameObject);
-			S8TrayDrop drop = WardKit.S<S8TrayDrop>("TrayDrop", ns.Tray, 0.6f, -1.5f);
+			ns.NurseWalk = Play.Sprite("NurseWalk", ns.gameObject);
+			ns.ColliderArray = new[] { "ComputerZoom", "DrawerZoom" }.Select((z, i) => { Play.Go(z + "Btn", ns.gameObject, -1 + 2 * i, 1.5f, z); return Play.Find(z + "Btn"); }).ToArray();
+			ns.Tray = Play.Sprite("Tray", ns.gameObject);
+			S8TrayDrop drop = Play.Spot<S8TrayDrop>("TrayDrop", ns.Tray, 0.6f, -1.5f);
 			drop.gameObject.AddComponent<Rigidbody2D>();
 			drop.GetComponent<BoxCollider2D>().isTrigger = true;
 			drop.GetComponent<BoxCollider2D>().size = new Vector2(1.5f, 1.5f);
-			drop.Circle = WardKit.O("Circle", ns.Tray, 0.3f, -1.9f);
+			drop.Circle = Play.Sprite("Circle", ns.Tray, 0.3f, -1.9f);
 			foreach (string n in new[] { "SphygmomanometerOnTray", "ThermometerOnTray" })
 			{
-				S8_ObjectDrag d = WardKit.S<S8_ObjectDrag>(n, ns.Tray, -2.5f, n[0] == 'S' ? 1 : -1);
+				S8_ObjectDrag d = Play.Spot<S8_ObjectDrag>(n, ns.Tray, -2.5f, n[0] == 'S' ? 1 : -1);
 				d.minXValue = -4; d.maxXValue = 4; d.minYValue = -3; d.maxYValue = 3;
 			}
-			drop.ThermometerOnTray = WardKit.Off(Play.Find("ThermometerOnTray"));
+			drop.ThermometerOnTray = Play.Off(Play.Find("ThermometerOnTray"));
 
-			GameObject magnet = WardKit.Zoom("MagnetZoom", all);
-			WardKit.S<MagnetScript>("Magnet", magnet, -1, 0).Paper = WardKit.O("PaperBehind", magnet, -1, 1);
+			GameObject magnet = Play.Zoom("MagnetZoom", all);
+			Play.Spot<MagnetScript>("Magnet", magnet, -1, 0).Paper = Play.Sprite("PaperBehind", magnet, -1, 1);
 
-			GameObject desk = WardKit.Zoom("ComputerZoom", all);
-			S8MouseClick mouse = WardKit.S<S8MouseClick>("Mouse", desk, 1.5f, -1);
-			mouse.ScreenOpen = WardKit.O("ScreenOpen", desk);
-			S8_ComputerMedCode screen = WardKit.O("ComputerScreen", mouse.ScreenOpen, 0, 1, typeof(S8_ComputerMedCode)).GetComponent<S8_ComputerMedCode>();
+			GameObject desk = Play.Zoom("ComputerZoom", all);
+			S8MouseClick mouse = Play.Spot<S8MouseClick>("Mouse", desk, 1.5f, -1);
+			mouse.ScreenOpen = Play.Sprite("ScreenOpen", desk);
+			S8_ComputerMedCode screen = Play.Sprite("ComputerScreen", mouse.ScreenOpen, 0, 1, typeof(S8_ComputerMedCode)).GetComponent<S8_ComputerMedCode>();
 
-			S8_Drawer2BOpen drawer = WardKit.Zoom("DrawerZoom", all).AddComponent<S8_Drawer2BOpen>();
-			CheckingClickChange box = WardKit.O("Drawer2BoxZoom", drawer.gameObject, 0, 0, typeof(CheckingClickChange)).GetComponent<CheckingClickChange>();
+			S8_Drawer2BOpen drawer = Play.Zoom("DrawerZoom", all).AddComponent<S8_Drawer2BOpen>();
+			CheckingClickChange box = Play.Sprite("Drawer2BoxZoom", drawer.gameObject, 0, 0, typeof(CheckingClickChange)).GetComponent<CheckingClickChange>();
 			// Assumed: each dial turns through the six medicines.
-			box.ChangeSpriteGO = Enumerable.Range(0, 5).Select(i => WardKit.S<ClickChangeCode>("Dial" + i, box.gameObject, -2 + i, 0.5f)).Select(c => { c.spriteMethod = 2; c.spriteNameArr = Enumerable.Range(1, 6).Select(m => "Med" + m).ToArray(); return c.gameObject; }).ToArray();
+			box.ChangeSpriteGO = Enumerable.Range(0, 5).Select(i => Play.Spot<ClickChangeCode>("Dial" + i, box.gameObject, -2 + i, 0.5f)).Select(c => { c.spriteMethod = 2; c.spriteNameArr = Enumerable.Range(1, 6).Select(m => "Med" + m).ToArray(); return c.gameObject; }).ToArray();
 			box.CurrentGameObjectActivate = true;
-			box.OpenGameObj = WardKit.O("Drawer2Open", drawer.gameObject);
-			WardKit.S<AddingInventary>("Magnifier", box.OpenGameObj, 0, -1.5f).InventaryObj = "Inventory_Magnifier";
+			box.OpenGameObj = Play.Sprite("Drawer2Open", drawer.gameObject);
+			Play.Spot<AddingInventary>("Magnifier", box.OpenGameObj, 0, -1.5f).InventaryObj = "Inventory_Magnifier";
 			drawer.Drawer2Med = screen.Drawer2BoxZoom = box.gameObject;
 
-			GameObject paper = WardKit.Zoom("PaperZoom", all);
-			GameObject cup = WardKit.Zoom("CupboardZoom", all);
-			Scene8_PaperZoom pz = WardKit.S<Scene8_PaperZoom>("PaperClose", paper, 0, 0);
+			GameObject paper = Play.Zoom("PaperZoom", all);
+			GameObject cup = Play.Zoom("CupboardZoom", all);
+			Scene8_PaperZoom pz = Play.Spot<Scene8_PaperZoom>("PaperClose", paper, 0, 0);
 			pz.InventaryCondition = "Inventory_Magnifier";
-			pz.ShowGameObject = WardKit.O("Magnified", paper);
+			pz.ShowGameObject = Play.Sprite("Magnified", paper);
 			pz.MagnifierText = Play.Obj("MagnifierText", pz.ShowGameObject, 0, 1, typeof(Text));
-			pz.GameLocker = WardKit.Pad("Cupboard", cup, 0, 1, WardKit.O("CupboardOpen", cup)).gameObject;
-			WardKit.O("ColorBook", Play.Find("CupboardOpen"));
+			pz.GameLocker = Play.Keypad(Play.Spot("Cupboard", cup, 0, 1), Play.Sprite("CupboardOpen", cup)).gameObject;
+			Play.Sprite("ColorBook", Play.Find("CupboardOpen"));
 
-			Scene8_CapsuleVerfiy caps = WardKit.Zoom("CapsuleZoom", all).AddComponent<Scene8_CapsuleVerfiy>();
-			caps.CapsuleArray = Enumerable.Range(0, 4).Select(i => WardKit.S<Scene8_CapsuleColor>("Capsule" + i, caps.gameObject, -1.5f + i, 1)).Select(c => { c.initColor = "grey"; return c.gameObject; }).ToArray();
+			Scene8_CapsuleVerfiy caps = Play.Zoom("CapsuleZoom", all).AddComponent<Scene8_CapsuleVerfiy>();
+			caps.CapsuleArray = Enumerable.Range(0, 4).Select(i => Play.Spot<Scene8_CapsuleColor>("Capsule" + i, caps.gameObject, -1.5f + i, 1)).Select(c => { c.initColor = "grey"; return c.gameObject; }).ToArray();
 			caps.AnswerArray = Colours;
-			caps.keyGO = WardKit.S<AddingInventary>("Key", caps.gameObject, 0, -1.5f).gameObject;
+			caps.keyGO = Play.Spot<AddingInventary>("Key", caps.gameObject, 0, -1.5f).gameObject;
 			caps.keyGO.GetComponent<AddingInventary>().InventaryObj = "Inventory_Key";
 		}, typeof(Scene3Camera), typeof(S8Camera));
 	}
@@ -124,12 +124,12 @@ public class Level08Tests
 		Play.Click("Magnifier");
 		Play.Click("Back");
 		Play.Click("StickyPaper");
-		WardKit.Use("Inventory_Magnifier", "PaperClose");
+		Play.Use("Inventory_Magnifier", "PaperClose");
 		string code = Play.Text("MagnifierText");
 		Play.Click("Back");
 		Play.Click("CupboardZoomBtn");
 		Play.Click("Cupboard");
-		WardKit.Dial(code);
+		Play.Press(code);
 		return code;
 	}
 
@@ -140,7 +140,7 @@ public class Level08Tests
 		Assert.Equal(new Vector3(0.84f, -1.39f, 0), Play.Find("SphygmomanometerOnTray").transform.position);
 		Assert.Equal(new Vector3(0.33f, -1.87f, 0), Play.Find("ThermometerOnTray").transform.position);
 		Assert.False(Play.Shown("Circle"));
-		Assert.Equal(WardKit.Line(28), Play.Text("ConversationText"));
+		Assert.Equal(Play.Line(28), Play.Text("ConversationText"));
 		Assert.False(Play.Shown("Tray"));
 		Assert.False(Play.Shown("NurseWalk"));
 		Assert.True(Play.Shown("ComputerZoomBtn"));
@@ -169,7 +169,7 @@ public class Level08Tests
 		string order = Computer();
 		Assert.True(Play.Shown("ScreenOpen"));
 		Assert.Equal(order.Select(c => "Med" + c), Play.Get<CheckingClickChange>("Drawer2BoxZoom").CorrectAnswer);
-		Assert.Equal(3, WardKit.Hint);
+		Assert.Equal(3, Play.Hint);
 		Play.NoErrors();
 	}
 
@@ -184,7 +184,7 @@ public class Level08Tests
 		Play.Click("DrawerZoomBtn");
 		Assert.True(Play.Shown("Drawer2BoxZoom"));
 		Play.Click("Magnifier");
-		Assert.Equal(new[] { "Inventory_Magnifier" }, WardKit.IC.DisplayInventary);
+		Assert.Equal(new[] { "Inventory_Magnifier" }, Play.IC.DisplayInventary);
 		Play.NoErrors();
 	}
 
@@ -210,9 +210,9 @@ public class Level08Tests
 		Assert.True(Play.Shown("Key"));
 		Assert.False(Play.Get<BoxCollider2D>("Capsule0").enabled);
 		Play.Click("Key");
-		Assert.Equal(5, WardKit.Hint);
+		Assert.Equal(5, Play.Hint);
 		Play.Click("Back");
-		WardKit.Use("Inventory_Key", "ExitDoor");
+		Play.Use("Inventory_Key", "ExitDoor");
 		Play.Click("ExitOpen");
 		Assert.Equal("Scene_09", Application.loadedLevelName);
 		Assert.Equal("Level9", Play.Text("LevelText"));

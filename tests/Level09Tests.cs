@@ -12,53 +12,53 @@ public class Level09Tests
 		Play.Level("Scene_09", 9, (cam, all) =>
 		{
 			// Assumed: the plastic card leads to "Soap dispenser", the soapy card to "Door".
-			WardKit.Register(cam, new[] { "Room", "SoapZoom", "CylinderZoom", "MedicalKit", "DoorZoom" },
+			Play.Register(cam, new[] { "Room", "SoapZoom", "CylinderZoom", "MedicalKit", "DoorZoom" },
 				new[] { "InventoryCardPlastic", "InventoryCard" }, new[] { "Card", "Access Card" }, 1, 2);
-			GameObject room = WardKit.O("Room", all);
-			WardKit.S<AddingInventary>("PlasticCard", room, -3.3f, 2).InventaryObj = "InventoryCardPlastic";
+			GameObject room = Play.Sprite("Room", all);
+			Play.Spot<AddingInventary>("PlasticCard", room, -3.3f, 2).InventaryObj = "InventoryCardPlastic";
 			string[] zooms = { "SoapZoom", "CylinderZoom", "MedicalKit", "DoorZoom" };
-			for (int i = 0; i < zooms.Length; i++) WardKit.Go(zooms[i] + "Btn", room, -3 + 1.5f * i, 0, zooms[i]);
+			for (int i = 0; i < zooms.Length; i++) Play.Go(zooms[i] + "Btn", room, -3 + 1.5f * i, 0, zooms[i]);
 			S9Camera s9 = cam.GetComponent<S9Camera>();
 
-			GameObject soap = WardKit.Zoom("SoapZoom", all);
-			ShowSubLevelOnInventartCond dispenser = WardKit.S<ShowSubLevelOnInventartCond>("Dispenser", soap, 0, 1);
+			GameObject soap = Play.Zoom("SoapZoom", all);
+			ShowSubLevelOnInventartCond dispenser = Play.Spot<ShowSubLevelOnInventartCond>("Dispenser", soap, 0, 1);
 			// The soapy card takes the plastic one out of the inventory itself.
 			dispenser.InventaryCondition = "InventoryCardPlastic"; dispenser.removeInventary = false; dispenser.DestroyBoxCollider = true;
-			dispenser.ShowGameObject = WardKit.S<S9PlasticCard>("SoapyCard", soap, 0, -1).gameObject;
+			dispenser.ShowGameObject = Play.Spot<S9PlasticCard>("SoapyCard", soap, 0, -1).gameObject;
 
-			GameObject cyl = WardKit.Zoom("CylinderZoom", all);
+			GameObject cyl = Play.Zoom("CylinderZoom", all);
 			foreach (string n in new[] { "Blue", "Other" })
 			{
-				S9CylinderCode c = WardKit.S<S9CylinderCode>(n + "Cylinder", cyl, n == "Blue" ? -2.5f : 2.5f, 0.5f);
+				S9CylinderCode c = Play.Spot<S9CylinderCode>(n + "Cylinder", cyl, n == "Blue" ? -2.5f : 2.5f, 0.5f);
 				c.blueCyl = n == "Blue";
-				c.Needle = WardKit.O(n + "Needle", c.gameObject, 0, 1);
+				c.Needle = Play.Sprite(n + "Needle", c.gameObject, 0, 1);
 			}
-			s9.CylinderCodeLock = WardKit.Pad("CylinderLock", cyl, 0, 1.5f, WardKit.O("CylinderLockOpen", cyl)).gameObject;
+			s9.CylinderCodeLock = Play.Keypad(Play.Spot("CylinderLock", cyl, 0, 1.5f), Play.Sprite("CylinderLockOpen", cyl)).gameObject;
 
-			MedicalBox kit = WardKit.Zoom("MedicalKit", all).AddComponent<MedicalBox>();
+			MedicalBox kit = Play.Zoom("MedicalKit", all).AddComponent<MedicalBox>();
 			foreach (string n in new[] { "ObjectOnBox", "Stethoscope" })
 			{
 				CallingParentClass call = Play.Button(n, kit.gameObject, n[0] == 'O' ? -1 : 1, -1, kit.gameObject, "MedicalBox").GetComponent<CallingParentClass>();
 				call.MouseDragMethod = "ObjectDrag"; call.MouseReleaseMethod = "ObjectRelease";
 			}
-			HideShowInsideSubLevel lid = WardKit.S<HideShowInsideSubLevel>("BoxClose", kit.gameObject, 0, 1);
+			HideShowInsideSubLevel lid = Play.Spot<HideShowInsideSubLevel>("BoxClose", kit.gameObject, 0, 1);
 			lid.HideGo = lid.gameObject;
-			lid.ShowGo = WardKit.O("BoxOpen", kit.gameObject, 0, 1, typeof(MedicalBoxOpen));
+			lid.ShowGo = Play.Sprite("BoxOpen", kit.gameObject, 0, 1, typeof(MedicalBoxOpen));
 			s9.ThermodMeterText = Play.Obj("ThermometerText", lid.ShowGo, 0, 0, typeof(Text));
 
-			GameObject door = WardKit.Zoom("DoorZoom", all);
-			s9.PrevDoorOpen = WardKit.O("PrevDoor", door);
-			ShowSubLevelOnInventartCond reader = WardKit.S<ShowSubLevelOnInventartCond>("CardReader", door, -2.5f, 1);
+			GameObject door = Play.Zoom("DoorZoom", all);
+			s9.PrevDoorOpen = Play.Sprite("PrevDoor", door);
+			ShowSubLevelOnInventartCond reader = Play.Spot<ShowSubLevelOnInventartCond>("CardReader", door, -2.5f, 1);
 			reader.InventaryCondition = "InventoryCard";
 			// The lights are off in the scene: S9Camera opens the door as soon as both are.
-			reader.ShowGameObject = s9.GreenLight = WardKit.Off(WardKit.O("GreenLight", door, -2.5f, 2));
-			s9.CodeGreenLight = WardKit.Off(WardKit.O("CodeGreenLight", door, 0, 2.5f));
-			s9.DoorOpenNext = WardKit.Pad("DoorPad", door, 0, 1.5f, s9.CodeGreenLight, "DoorOpen").gameObject;
-			s9.FinalDoorOpen = WardKit.S<NextLevel>("FinalDoor", door, 2.5f, 1).gameObject;
+			reader.ShowGameObject = s9.GreenLight = Play.Off(Play.Sprite("GreenLight", door, -2.5f, 2));
+			s9.CodeGreenLight = Play.Off(Play.Sprite("CodeGreenLight", door, 0, 2.5f));
+			s9.DoorOpenNext = Play.Keypad(Play.Spot("DoorPad", door, 0, 1.5f), s9.CodeGreenLight, "DoorOpen").gameObject;
+			s9.FinalDoorOpen = Play.Spot<NextLevel>("FinalDoor", door, 2.5f, 1).gameObject;
 		}, typeof(Scene3Camera), typeof(S9Camera));
 	}
 
-	static void Card() { Build(); Play.Click("PlasticCard"); Play.Click("SoapZoomBtn"); WardKit.Use("InventoryCardPlastic", "Dispenser"); Play.Click("SoapyCard"); }
+	static void Card() { Build(); Play.Click("PlasticCard"); Play.Click("SoapZoomBtn"); Play.Use("InventoryCardPlastic", "Dispenser"); Play.Click("SoapyCard"); }
 
 	static void Kit()
 	{
@@ -79,10 +79,10 @@ public class Level09Tests
 	public void L9_plastic_card_from_the_waste_comes_soapy_out_of_the_dispenser()
 	{
 		Card();
-		Assert.Equal(new[] { "InventoryCard" }, WardKit.IC.DisplayInventary);
+		Assert.Equal(new[] { "InventoryCard" }, Play.IC.DisplayInventary);
 		Assert.False(Play.Shown("SoapyCard"));
 		Assert.True(Play.Shown("Room"));
-		Assert.Equal(2, WardKit.Hint);
+		Assert.Equal(2, Play.Hint);
 		Play.NoErrors();
 	}
 
@@ -95,7 +95,7 @@ public class Level09Tests
 		Play.Click("OtherCylinder", 8);
 		string code = Reading("BlueNeedle") + Reading("OtherNeedle");
 		Play.Click("CylinderLock");
-		WardKit.Dial(code);
+		Play.Press(code);
 		Assert.True(Play.Shown("CylinderLockOpen"));
 		Play.NoErrors();
 	}
@@ -111,7 +111,7 @@ public class Level09Tests
 		Engine.Drag(Play.Find("Stethoscope"), new Vector3(6, -1, 0));
 		Play.Click("BoxClose");
 		Assert.True(Play.Shown("BoxOpen"));
-		Assert.Equal(7, WardKit.Hint);
+		Assert.Equal(7, Play.Hint);
 		Assert.Matches("^[0-3]{3}$", Play.Text("ThermometerText"));
 		Play.NoErrors();
 	}
@@ -124,12 +124,12 @@ public class Level09Tests
 		string temperature = Play.Text("ThermometerText");
 		Play.Click("Back");
 		Play.Click("DoorZoomBtn");
-		WardKit.Use("InventoryCard", "CardReader");
+		Play.Use("InventoryCard", "CardReader");
 		Assert.True(Play.Shown("GreenLight"));
 		Assert.False(Play.Shown("FinalDoor"));
 		Play.Click("DoorPad");
 		// 4, 6 and 7 are fixed in the code (the door's own print); the temperature ends it.
-		WardKit.Dial("467" + temperature, "DoorOpen");
+		Play.Press("467" + temperature, "DoorOpen");
 		Assert.True(Play.Shown("CodeGreenLight"));
 		Assert.True(Play.Shown("FinalDoor"));
 		Assert.False(Play.Shown("PrevDoor"));

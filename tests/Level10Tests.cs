@@ -16,18 +16,9 @@ using static Play;
 /// </summary>
 public class Level10Tests
 {
-	static GameObject S(string n, GameObject p, float x = 0, float y = 0) { return Obj(n, p, x, y, typeof(SpriteRenderer)); }
-
-	internal static GameObject B(string n, GameObject p, float x, float y, GameObject t, string c, bool drag = false)
-	{
-		GameObject b = Button(n, p, x, y, t, c);
-		if (drag) { CallingParentClass k = b.GetComponent<CallingParentClass>(); k.MouseDragMethod = "ObjectDrag"; k.MouseReleaseMethod = "ObjectRelease"; }
-		return b;
-	}
 
 	static void Build()
 	{
-		Boot();
 		Level("Scene_10", 10, (cam, all) =>
 		{
 			GameObject room = Obj("WaitingRoom", all, 0, 0, typeof(S10_MRIScan)), disp = Obj("WaterDispenser", all, 0, 0, typeof(S10_WaterDispenser)),
@@ -35,54 +26,54 @@ public class Level10Tests
 				book = Obj("BookZoom", all, 0, 0, typeof(S10_BookZoom)), cup = Obj("CupboardZoom", all, 0, 0);
 			GameObject tap = Spot("TapZoom", room, -3, 2, typeof(S10_TapZoom));
 			tap.GetComponent<S10_TapZoom>().ColliderObj = tap;
-			foreach (string n in new[] { "CleanerSmall", "WheelChairManSitting", "DoctorCheckingFile", "TextPanel", "InventoryScissor" }) S(n, room);
+			foreach (string n in new[] { "CleanerSmall", "WheelChairManSitting", "DoctorCheckingFile", "TextPanel", "InventoryScissor" }) Sprite(n, room);
 			string[] people = { "BlindGirl", "WheelChairEmpty", "DoctorAskGiveSlip", "DoctorGivingSlip", "MRIDoorZoom" };
-			for (int i = 0; i < people.Length; i++) B(people[i], room, i - 2, 0, room, "S10_MRIScan");
+			for (int i = 0; i < people.Length; i++) Button(people[i], room, i - 2, 0, room, "S10_MRIScan");
 			Obj("ConversationText", Obj("ConversationCanvas", room, 0, 0), 0, -2, typeof(Text));
-			GameObject mri = S("MRIDoorOpen", room);
-			B("Nurse", mri, 3, -1, room, "S10_MRIScan");
+			GameObject mri = Sprite("MRIDoorOpen", room);
+			Button("Nurse", mri, 3, -1, room, "S10_MRIScan");
 			Spot("NurseCollider", mri, 3, 1, typeof(NextLevel));
 			room.GetComponent<S10_MRIScan>().NurseStation = station;
 
-			foreach (string n in new[] { "WaterNormal", "WaterSpilled", "StripForText", "CleanerWaterSpill", "CleanerWaterSpill1", "CleanerWaterSpill2", "CleanerWaterSpill3" }) S(n, disp);
+			foreach (string n in new[] { "WaterNormal", "WaterSpilled", "StripForText", "CleanerWaterSpill", "CleanerWaterSpill1", "CleanerWaterSpill2", "CleanerWaterSpill3" }) Sprite(n, disp);
 			Obj("Text", Obj("WaterConversation", disp, 0, 0), 0, -2, typeof(Text));
 			GameObject tapZoom = Obj("WaterDispenserZoomGO", disp, 0, 0);
-			B("WaterTapOff", tapZoom, 0, 1, disp, "S10_WaterDispenser");
-			disp.GetComponent<S10_WaterDispenser>().WaterTapOn = S("WaterTapOn", tapZoom);
-			B("WaterTapCollider", disp, -1, 1, disp, "S10_WaterDispenser");
-			B("NurseStationCollider", disp, 2, 0, disp, "S10_WaterDispenser").GetComponent<BoxCollider2D>().enabled = false;
+			Button("WaterTapOff", tapZoom, 0, 1, disp, "S10_WaterDispenser");
+			disp.GetComponent<S10_WaterDispenser>().WaterTapOn = Sprite("WaterTapOn", tapZoom);
+			Button("WaterTapCollider", disp, -1, 1, disp, "S10_WaterDispenser");
+			Button("NurseStationCollider", disp, 2, 0, disp, "S10_WaterDispenser").GetComponent<BoxCollider2D>().enabled = false;
 
-			foreach (string n in new[] { "NurseWokeUpFrontView", "ManInTShirtSling", "ManInTShirt", "NurseReceptionDoorOpen3", "NurseReceptionDoorOpen2", "T-Shirt 1" }) S(n, station);
-			B("T-Shirt", S("NurseReceptionDoorOpen1", station), 2, -1, station, "S10_NurseStation");
-			B("NurseReceptionZoom", station, 2, 1, station, "S10_NurseStation", true);
-			B("NurseStationNurseView", station, -2, 1, station, "S10_NurseStation");
-			B("NurseStationCubBoard", station, -2, -1, station, "S10_NurseStation");
-			B("NurseStationPrevScene", station, 0, -2.5f, station, "S10_NurseStation");
+			foreach (string n in new[] { "NurseWokeUpFrontView", "ManInTShirtSling", "ManInTShirt", "NurseReceptionDoorOpen3", "NurseReceptionDoorOpen2", "T-Shirt 1" }) Sprite(n, station);
+			Button("T-Shirt", Sprite("NurseReceptionDoorOpen1", station), 2, -1, station, "S10_NurseStation");
+			Drag("NurseReceptionZoom", station, 2, 1, station, "S10_NurseStation", "ObjectRelease");
+			Button("NurseStationNurseView", station, -2, 1, station, "S10_NurseStation");
+			Button("NurseStationCubBoard", station, -2, -1, station, "S10_NurseStation");
+			Button("NurseStationPrevScene", station, 0, -2.5f, station, "S10_NurseStation");
 			// The scene starts the patient in his own clothes (the fields' code values are true).
 			S10_NurseStation nurse = station.GetComponent<S10_NurseStation>();
 			nurse.TShirtWear = nurse.slingWear = false;
 
-			S("NurseWokeUpZoom", zoom);
+			Sprite("NurseWokeUpZoom", zoom);
 			Spot("PrevScene", zoom, 3, -2.5f, typeof(CloseBtn));
-			B("Book", zoom, -0.2f, -1, zoom, "S10_NurseZoom", true);
+			Drag("Book", zoom, -0.2f, -1, zoom, "S10_NurseZoom", "ObjectRelease");
 			GameObject caught = Obj("CaughtAnimation", zoom, 0, 0);
-			foreach (string n in new[] { "CaughtGO", "RedBg", "CaughtCanvas" }) S(n, caught);
+			foreach (string n in new[] { "CaughtGO", "RedBg", "CaughtCanvas" }) Sprite(n, caught);
 			Obj("ReplayBtn", caught, 0, 0, typeof(SpriteRenderer), typeof(ReplayBtn));
 			Obj("ReplayLevelText", caught, 0, 1, typeof(Text));
 
-			foreach (string n in new[] { "BookCode48956", "BookCode84765", "BookCode95476" }) S(n, book);
+			foreach (string n in new[] { "BookCode48956", "BookCode84765", "BookCode95476" }) Sprite(n, book);
 			Spot("Back", book, 3, -2.5f, typeof(CloseBtn));
 
-			GameObject locker = Spot("CupboardOpen", cup, -2, 1, typeof(PadKeyLocker)), panel = S("NumberPanel", locker), inside = Obj("CupboardInside", cup, 0, 0);
+			GameObject locker = Spot("CupboardOpen", cup, -2, 1, typeof(PadKeyLocker)), panel = Sprite("NumberPanel", locker), inside = Obj("CupboardInside", cup, 0, 0);
 			PadKeyLocker pad = locker.GetComponent<PadKeyLocker>();
 			pad.NumberPanelGO = panel;
 			pad.OpenGO = inside;
 			pad.NumberPin = Enumerable.Range(0, 10).Select(i => Spot("" + i, panel, i % 5, -1 - i / 5, typeof(PadKeyPin))).ToArray();
-			S10_CupBoardZoom sling = Spot("Sling", inside, 1, 1, typeof(S10_CupBoardZoom)).GetComponent<S10_CupBoardZoom>();
+			S10_CupBoardZoom sling = Spot<S10_CupBoardZoom>("Sling", inside, 1, 1);
 			sling.NurseStation = station;
 			sling.ManInTShirtSling = Find("ManInTShirtSling");
-			sling.ManWithSling = S("ManWithSling", cup);
-			Spot("File", inside, 2, 1, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "10Inventory_FileInv";
+			sling.ManWithSling = Sprite("ManWithSling", cup);
+			Spot<AddingInventary>("File", inside, 2, 1).InventaryObj = "10Inventory_FileInv";
 			Spot("Back", cup, 3, -2.5f, typeof(CloseBtn));
 
 			Items(new[] { "10Inventory_FileInv", "10Inventory_MRISlipInv" }, new[] { "FileFound", "SlipFound" });

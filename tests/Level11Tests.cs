@@ -19,14 +19,11 @@ using static Play;
 /// </summary>
 public class Level11Tests
 {
-	static GameObject S(string n, GameObject p, float x = 0, float y = 0) { return Obj(n, p, x, y, typeof(SpriteRenderer)); }
-	static GameObject B(string n, GameObject p, float x, float y, GameObject t, string c, bool drag = false) { return Level10Tests.B(n, p, x, y, t, c, drag); }
 
 	static readonly string[] roomsA = { "DoctorConsultation", "BandageTray", "Drawer2", "Cupboard", "LockerZoom", "Drawer", "XRay", "BP", "Door" };
 
 	static void Build11()
 	{
-		Boot();
 		// Unity's execution order as the scene needs it: the MRI room draws the pattern that the door code box reads.
 		Engine.SetExecutionOrder(typeof(S11_MRIRoom), -17);
 		Level("Scene_11", 11, (cam, all) =>
@@ -35,21 +32,21 @@ public class Level11Tests
 			all.AddComponent<S11_MRIRoom>();
 			GameObject room = Obj("MRIRoom", all, 0, 0), inside = Obj("MRIInside", all, 0, 0), red = Obj("RedButtonBg", all, 0, 0),
 				small = Obj("SmallRoom", all, 0, 0), door = Obj("SmallRoomDoor", all, 0, 0, typeof(S11_DoorCodeBoxZoom));
-			foreach (string n in new[] { "MRIBed", "Wheelchair", "NurseTakingManWheelchair", "NurseWithMan", "ManOnMachine" }) S(n, room);
+			foreach (string n in new[] { "MRIBed", "Wheelchair", "NurseTakingManWheelchair", "NurseWithMan", "ManOnMachine" }) Sprite(n, room);
 			GameObject canvas = Obj("ConversationCanvas", room, 0, 0);
 			Obj("ConversationText", canvas, 0, -2, typeof(Text));
-			B("StripForText", canvas, 0, -2.5f, all, "S11_MRIRoom");
+			Button("StripForText", canvas, 0, -2.5f, all, "S11_MRIRoom");
 			Obj("MRIConversationText", inside, 0, -2, typeof(Text));
-			B("puzzleCollider", inside, 1, 1, all, "S11_MRIRoom");
-			for (int i = 1; i <= 3; i++) S("MRIPuzzle" + i, red);
-			B("RedButtonBgCollider", red, 1, -1, all, "S11_MRIRoom");
-			B("PrevScene", red, 3, -2.5f, all, "S11_MRIRoom");
-			foreach (string n in new[] { "SmallRoomDoorClose", "SmallRoomDoorOpen1", "SmallRoomDoorOpen2", "SmallRoomDoorOpen3", "ManOnWheelchair1", "NurseTakingManWheelchair1" }) S(n, small);
-			B("SmallRoomDoorCollider", small, 2, 0, all, "S11_MRIRoom");
-			B("DoorCodeBoxCollider", door, -3, 0, door, "S11_DoorCodeBoxZoom");
+			Button("puzzleCollider", inside, 1, 1, all, "S11_MRIRoom");
+			for (int i = 1; i <= 3; i++) Sprite("MRIPuzzle" + i, red);
+			Button("RedButtonBgCollider", red, 1, -1, all, "S11_MRIRoom");
+			Button("PrevScene", red, 3, -2.5f, all, "S11_MRIRoom");
+			foreach (string n in new[] { "SmallRoomDoorClose", "SmallRoomDoorOpen1", "SmallRoomDoorOpen2", "SmallRoomDoorOpen3", "ManOnWheelchair1", "NurseTakingManWheelchair1" }) Sprite(n, small);
+			Button("SmallRoomDoorCollider", small, 2, 0, all, "S11_MRIRoom");
+			Button("DoorCodeBoxCollider", door, -3, 0, door, "S11_DoorCodeBoxZoom");
 			GameObject box = Obj("DoorCodeBoxZoom", door, 0, 0);
-			for (int i = 0; i < 9; i++) B("" + (i + 1), box, i % 3 - 1, 1 - i / 3, door, "S11_DoorCodeBoxZoom");
-			B("SmallRoomDoorZoomOpen", door, 3, 0, door, "S11_DoorCodeBoxZoom");
+			for (int i = 0; i < 9; i++) Button("" + (i + 1), box, i % 3 - 1, 1 - i / 3, door, "S11_DoorCodeBoxZoom");
+			Button("SmallRoomDoorZoomOpen", door, 3, 0, door, "S11_DoorCodeBoxZoom");
 			door.GetComponent<S11_DoorCodeBoxZoom>().MRIRoom = all;
 			foreach (string n in roomsA) Obj(n, all, 0, 0);
 		}, typeof(Scene11Script));
@@ -105,7 +102,6 @@ public class Level11Tests
 
 	static void BuildA()
 	{
-		Boot();
 		Level("Scene_11_A", 11, (cam, all) =>
 		{
 			// Unity's execution order as the scene needs it: the BP code and the X-ray numbers are drawn before
@@ -117,54 +113,54 @@ public class Level11Tests
 			GameObject[] r = roomsA.Select((n, i) => Obj(n, all, 0, 0, scripts[i] == null ? new Type[0] : new[] { scripts[i] })).ToArray();
 			foreach (GameObject g in r.Skip(1)) Spot("Back", g, 3.5f, -2.7f, typeof(CloseBtn));
 			GameObject dc = r[0], bandage = r[1], d2 = r[2], cup = r[3], lz = r[4], dr = r[5], xr = r[6], bp = r[7];
-			S("CurtainMove", dc, -3, 1);
+			Sprite("CurtainMove", dc, -3, 1);
 			string[] cols = { "CurtainMoveCollider", "BandageTrayCollider", "Drawer2Collider", "xRayCollider", "GoBackCollider", "CupBoardCollider", "DrawerCollider", "BpCollider" };
-			for (int i = 0; i < cols.Length; i++) B(cols[i], dc, i < 2 ? -3 : i - 4, i == 1 ? -1 : 1, dc, "S11_DoctorConsultation");
+			for (int i = 0; i < cols.Length; i++) Button(cols[i], dc, i < 2 ? -3 : i - 4, i == 1 ? -1 : 1, dc, "S11_DoctorConsultation");
 
 			bandage.AddComponent<SpriteRenderer>(); bandage.AddComponent<BoxCollider2D>();
-			S("BandageZoom", bandage);
+			Sprite("BandageZoom", bandage);
 
 			GameObject pins = Obj("Drawer2PuzzleZoom", d2, 0, 0);
-			for (int i = 0; i < 24; i++) B("" + (i + 1), pins, i % 6 - 2.5f, 1.5f - i / 6, d2, "S11_DrawerScript");
-			B("Drawer2ZoomCollider", d2, -3.5f, 2, d2, "S11_DrawerScript");
-			B("Drawer2Symbol", S("Drawer2Open", d2), 0, 0, d2, "S11_DrawerScript");
+			for (int i = 0; i < 24; i++) Button("" + (i + 1), pins, i % 6 - 2.5f, 1.5f - i / 6, d2, "S11_DrawerScript");
+			Button("Drawer2ZoomCollider", d2, -3.5f, 2, d2, "S11_DrawerScript");
+			Button("Drawer2Symbol", Sprite("Drawer2Open", d2), 0, 0, d2, "S11_DrawerScript");
 
-			S("ManWithCoat", cup);
-			B("CupboardBg", cup, 0, 0, cup, "S11_CupBoard");
-			B("CupboardMedicalSymbol", cup, 1, 0, cup, "S11_CupBoard");
-			B("CoatInCupboard", S("CupboardOpen", cup), -1, 0, cup, "S11_CupBoard");
-			B("LockerZoomCollider", cup, 2, 1, cup, "S11_CupBoard");
+			Sprite("ManWithCoat", cup);
+			Button("CupboardBg", cup, 0, 0, cup, "S11_CupBoard");
+			Button("CupboardMedicalSymbol", cup, 1, 0, cup, "S11_CupBoard");
+			Button("CoatInCupboard", Sprite("CupboardOpen", cup), -1, 0, cup, "S11_CupBoard");
+			Button("LockerZoomCollider", cup, 2, 1, cup, "S11_CupBoard");
 
-			GameObject[] arrows = { B("LockerRedArrow1", lz, -1, 2.04f, lz, "S11_Locker", true), B("LockerRedArrow2", lz, 1, 2.04f, lz, "S11_Locker", true) };
+			GameObject[] arrows = { Drag("LockerRedArrow1", lz, -1, 2.04f, lz, "S11_Locker", "ObjectRelease"), Drag("LockerRedArrow2", lz, 1, 2.04f, lz, "S11_Locker", "ObjectRelease") };
 			Obj("LockerNumbers", lz, 0, 0, typeof(SpriteRenderer), typeof(Scene11LockerScript)).GetComponent<Scene11LockerScript>().gameObjArr = arrows;
-			S("LockerZoom1", lz);
-			Spot("DoorKey", S("LockerOpen", lz), 2.5f, 1, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "11InventoryDCKey";
+			Sprite("LockerZoom1", lz);
+			Spot("DoorKey", Sprite("LockerOpen", lz), 2.5f, 1, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "11InventoryDCKey";
 			lz.GetComponent<S11_Locker>().XRayGo = xr;
 
-			Spot("XRayFilm", S("DrawerOpen", dr), 0, 2, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "11InventoryXRay";
-			B("DrawerZoom", dr, -3, 1, dr, "S11_DrawerXRay");
+			Spot("XRayFilm", Sprite("DrawerOpen", dr), 0, 2, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "11InventoryXRay";
+			Button("DrawerZoom", dr, -3, 1, dr, "S11_DrawerXRay");
 			GameObject keys = Obj("LockerPin", dr, 0, 0);
-			for (int i = 0; i < 10; i++) B("" + i, keys, i % 5 - 2, -i / 5, dr, "S11_DrawerXRay");
+			for (int i = 0; i < 10; i++) Button("" + i, keys, i % 5 - 2, -i / 5, dr, "S11_DrawerXRay");
 			dr.GetComponent<S11_DrawerXRay>().Bp = bp;
 
 			Obj("LeftXRay", xr, -1, 0, typeof(Text)); Obj("RightXRay", xr, 1, 0, typeof(Text));
-			foreach (string n in new[] { "XRayBoardZoom", "XRayLightOff", "XRayLightOn" }) B(n, xr, n == "XRayBoardZoom" ? 0 : 2, n == "XRayBoardZoom" ? 1 : -1, xr, "S11_XRay");
+			foreach (string n in new[] { "XRayBoardZoom", "XRayLightOff", "XRayLightOn" }) Button(n, xr, n == "XRayBoardZoom" ? 0 : 2, n == "XRayBoardZoom" ? 1 : -1, xr, "S11_XRay");
 
-			Obj("BpCodeText", S("CallOutForBpMachine", bp), 0, 2, typeof(Text));
-			foreach (string n in new[] { "BpMan", "BpPump2", "BpPump3", "Band1", "Band2", "Band3", "StatoscopeOnMan", "Mercury" }) S(n, bp);
-			B("BandInBpMachine", bp, 0, 0, bp, "S11_BP", true);
-			B("StatoscopeOnTable", bp, 1, -1, bp, "S11_BP", true);
-			B("BpPump1", bp, 2, 1, bp, "S11_BP");
-			B("BpRelease", bp, 3, 1, bp, "S11_BP");
+			Obj("BpCodeText", Sprite("CallOutForBpMachine", bp), 0, 2, typeof(Text));
+			foreach (string n in new[] { "BpMan", "BpPump2", "BpPump3", "Band1", "Band2", "Band3", "StatoscopeOnMan", "Mercury" }) Sprite(n, bp);
+			Drag("BandInBpMachine", bp, 0, 0, bp, "S11_BP", "ObjectRelease");
+			Drag("StatoscopeOnTable", bp, 1, -1, bp, "S11_BP", "ObjectRelease");
+			Button("BpPump1", bp, 2, 1, bp, "S11_BP");
+			Button("BpRelease", bp, 3, 1, bp, "S11_BP");
 
 			GameObject open = Spot("DoorOpen", r[8], 1, 0, typeof(NextLevel));
-			ShowSubLevelOnInventartCond lockDoor = Spot("DoorLock", r[8], -1, 0, typeof(ShowSubLevelOnInventartCond)).GetComponent<ShowSubLevelOnInventartCond>();
+			ShowSubLevelOnInventartCond lockDoor = Spot<ShowSubLevelOnInventartCond>("DoorLock", r[8], -1, 0);
 			lockDoor.InventaryCondition = "11InventoryDCKey";
 			lockDoor.ShowGameObject = open;
 
 			// Found images under AllGameObject, where Scene11AScript pairs their sprites.
 			string[] items = { "11InventoryXRay", "11InventoryMSymbol", "11InventoryDCKey" };
-			foreach (string n in items) S(n + "Found", all);
+			foreach (string n in items) Sprite(n + "Found", all);
 			Items(items, new string[0]);
 			Scene3Camera reg = cam.GetComponent<Scene3Camera>();
 			reg.parentSceneName = "DoctorConsultation";
@@ -219,7 +215,7 @@ public class Level11Tests
 
 	static void PlayA(int n) { BuildA(); foreach (Action s in stepsA.Take(n)) s(); }
 
-	static List<string> Inventory() { return Get<InventaryClass>("Main Camera").DisplayInventary; }
+	static List<string> Inventory() { return IC.DisplayInventary; }
 
 	[Fact]
 	public void L11_A_consultation_room_opens_each_view_and_the_curtain_uncovers_the_bandage_tray()

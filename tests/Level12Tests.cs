@@ -23,18 +23,18 @@ public class Level12Tests
 		return Play.Level("Scene_12", 12, (cam, all) =>
 		{
 			GameObject room = Room(cam, all, Zooms, new[] { "12Inventory_Injection", "12Inventory_Capsule" }, new[] { "Injection", "Capsule" }, 4, 6);
-			Play.Spot("DoorNextLevel", room, 4f, -2.8f, typeof(NextLevel)).GetComponent<NextLevel>().CurrentLevel = 12;
+			Play.Spot<NextLevel>("DoorNextLevel", room, 4f, -2.8f).CurrentLevel = 12;
 			GameObject nonCollider = Play.Spot("CrossNonCollider", room, 0, 0);
 
 			GameObject z = Play.Obj("ReceptionZoom", all, 0, 0, typeof(ReceptionZoom));
-			Btn("RManSleeping", z, -2, 0, "ReceptionZoom", null);
+			Play.Drag("RManSleeping", z, -2, 0, z, "ReceptionZoom");
 			Art(z, -2, 0, "RManWokeUp");
 			// Books on the line between the man and the sensor hide him; the pen stand sits above it.
-			Btn("RMoveObjectBooks", z, 1.3f, 0, "ReceptionZoom", null).GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 1);
-			Btn("RMoveObjectPenStand", z, 1.3f, 1.5f, "ReceptionZoom", null);
+			Play.Drag("RMoveObjectBooks", z, 1.3f, 0, z, "ReceptionZoom").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 1);
+			Play.Drag("RMoveObjectPenStand", z, 1.3f, 1.5f, z, "ReceptionZoom");
 			Play.Obj("ManSensor", z, 2f, 0, typeof(ManCollided));
 			GameObject drawer = Art(z, -3, -2, "RDrawerOpen");
-			Play.Spot("RPharmacyRepationTopView", z, -3, 2, typeof(HideShowInsideSubLevel)).GetComponent<HideShowInsideSubLevel>().ShowGo = drawer;
+			Play.Spot<HideShowInsideSubLevel>("RPharmacyRepationTopView", z, -3, 2).ShowGo = drawer;
 			GameObject caught = Play.Obj("CaughtAnimation", z, 0, 0);
 			Art(caught, 0, 0, "RedBg");
 			Play.Obj("Text", Play.Obj("CaughtGO", caught, 0, 1), 0, 0, typeof(Text));
@@ -58,29 +58,29 @@ public class Level12Tests
 			foreach (string c in "YGROPB".Select(c => "" + c))
 				Art(z, 0, 2, Enumerable.Range(0, 6).Select(i => "PharmacyDrawerTopOpenM" + c + i).ToArray());
 			for (int i = 0; i < 4; i++) Play.Spot("PinFrefab" + i, z, -2 + i, -1, typeof(Change_Pin_Sprite));
-			Play.Spot("PharmacyDrawerTopOpenFlap", z, 2, 1, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Injection";
+			Play.Spot<AddingInventary>("PharmacyDrawerTopOpenFlap", z, 2, 1).InventaryObj = "12Inventory_Injection";
 
 			z = Play.Obj("SyringeZoom", all, 0, 0, typeof(Syrige));
 			Play.Obj("SyringeText", z, 0, 2.5f, typeof(Text));
-			Btn("SyringyZoom", z, -2, 1, "Syrige", null);
+			Play.Drag("SyringyZoom", z, -2, 1, z, "Syrige");
 			// The press records where the pull starts, so the collider also reports its press.
-			Btn("SyringeCollider", z, 1, 0, "Syrige", "ObjectClick");
+			Play.Drag("SyringeCollider", z, 1, 0, z, "Syrige", "ObjectClick");
 			Art(z, 0, 0, "SyringyBottle", "SyringyFill1", "SyringyFill2", "SyringyFill3", "SyringyBottleLiquid1", "SyringyBottleLiquid2", "SyringyBottleLiquid3");
 			z.GetComponent<Syrige>().CrossMark = Lock(Play.Obj("CrossMarkZoom", all, 0, 0), "CrossMark", "CrossDial", 4, "CrossMarkOpen");
 
 			z = Play.Obj("CrossBg", all, 0, 0, typeof(Scene12_CrossBg));
 			z.GetComponent<Scene12_CrossBg>().NonCollider = nonCollider;
-			Btn("CrossRight", z, 1, 0, "Scene12_CrossBg", "ObjectRelease");
-			Btn("CrossLeft", z, -1, 0, "Scene12_CrossBg", "ObjectRelease");
-			Btn("CrossUp", z, 0, 1, "Scene12_CrossBg", "ObjectRelease");
-			Btn("CrossDown", z, 0, -1, "Scene12_CrossBg", "ObjectRelease");
+			Play.Drag("CrossRight", z, 1, 0, z, "Scene12_CrossBg", "ObjectRelease");
+			Play.Drag("CrossLeft", z, -1, 0, z, "Scene12_CrossBg", "ObjectRelease");
+			Play.Drag("CrossUp", z, 0, 1, z, "Scene12_CrossBg", "ObjectRelease");
+			Play.Drag("CrossDown", z, 0, -1, z, "Scene12_CrossBg", "ObjectRelease");
 			Art(z, 0, 0, "CrossDown1", "CrossRight1", "CrossUp1", "CrossLeft1");
-			Play.Spot("CrossCapsuleFound", z, 3, -2.5f, typeof(AddingInventary)).GetComponent<AddingInventary>().InventaryObj = "12Inventory_Capsule";
+			Play.Spot<AddingInventary>("CrossCapsuleFound", z, 3, -2.5f).InventaryObj = "12Inventory_Capsule";
 
 			Container(all, false);
 
 			z = Play.Obj("MortarZoom", all, 0, 0, typeof(Mortar));
-			Btn("Pestle", z, 0, 1.31f, "Mortar", "ObjectRelease");
+			Play.Drag("Pestle", z, 0, 1.31f, z, "Mortar", "ObjectRelease");
 			Art(z, 0, -1, "MortarPartOpen");
 		}, typeof(Scene3Camera), typeof(Scene12Script));
 	}
@@ -114,7 +114,7 @@ public class Level12Tests
 			for (int c = 0; c < 4; c++)
 				if (n < 4 || Colours[c] == "C")
 				{
-					Btn("4ContainerLDrawerCap" + Colours[c] + n, z, -2.25f + 1.5f * c, 2 - 0.8f * (n - 1), "ContainerBgZoom", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+					Play.Drag("4ContainerLDrawerCap" + Colours[c] + n, z, -2.25f + 1.5f * c, 2 - 0.8f * (n - 1), z, "ContainerBgZoom", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
 					Art(z, 0, -2, "4ContainerLDrawerCapB" + Colours[c] + n);
 				}
 		}
@@ -140,33 +140,16 @@ public class Level12Tests
 	/// </summary>
 	internal static GameObject Room(GameObject cam, GameObject all, string[] zooms, string[] items, string[] found, params int[] hints)
 	{
-		Scene3Camera reg = cam.GetComponent<Scene3Camera>();
-		reg.parentSceneName = "Room";
-		reg.names = new[] { "Room" }.Concat(zooms).ToArray();
-		reg.InventaryNames = items;
-		reg.InventaryFoundGameObj = items.Select(i => i + "Found").ToArray();
-		reg.InventaryFoundName = found;
-		cam.GetComponent<InventaryClass>().HintIndex = hints.ToList();
-		Play.Items(reg.InventaryNames, reg.InventaryFoundGameObj);
-		GameObject room = Play.Obj("Room", all, 0, 0);
-		for (int i = 0; i < zooms.Length; i++) Play.Spot("To" + zooms[i], room, -3.6f + i * 0.6f, -2.8f, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = zooms[i];
+		Play.Register(cam, new[] { "Room" }.Concat(zooms).ToArray(), items, found, hints);
+		GameObject room = Play.Obj("Room", all);
+		for (int i = 0; i < zooms.Length; i++) Play.Go("To" + zooms[i], room, -3.6f + i * 0.6f, -2.8f, zooms[i]);
 		return room;
 	}
 
 	/// <summary>Sprites (no collider) at one place; returns the last.</summary>
 	internal static GameObject Art(GameObject parent, float x, float y, params string[] names)
 	{
-		return names.Select(n => Play.Obj(n, parent, x, y, typeof(SpriteRenderer))).ToArray().Last();
-	}
-
-	/// <summary>A clickable, draggable object whose events CallingParentClass forwards to the zoom's script.</summary>
-	internal static GameObject Btn(string name, GameObject parent, float x, float y, string cls, string release)
-	{
-		GameObject go = Play.Button(name, parent, x, y, parent, cls);
-		CallingParentClass call = go.GetComponent<CallingParentClass>();
-		call.MouseDragMethod = "ObjectDrag";
-		call.MouseReleaseMethod = release ?? "";
-		return go;
+		return names.Select(n => Play.Sprite(n, parent, x, y)).ToArray().Last();
 	}
 
 	/// <summary>A dial lock: CheckingClickChange over digit dials, opening a sprite named open.</summary>
@@ -186,8 +169,6 @@ public class Level12Tests
 	internal static void Enter(string dial, string code) { for (int i = 0; i < code.Length; i++) Clicks(dial + i, code[i] - '0'); Play.Wait(0.2f); }
 
 	static int ShownCount(string prefix, int from) { return Enumerable.Range(from, 6).Count(i => Play.Shown(prefix + i)); }
-
-	internal static InventaryClass IC { get { return Play.Get<InventaryClass>("Main Camera"); } }
 
 	[Fact]
 	public void L12_moving_the_man_lets_the_reception_top_view_open_its_drawer()
@@ -241,7 +222,7 @@ public class Level12Tests
 		Play.Wait(0.2f);
 		Assert.False(Play.Shown("PinFrefab0"));
 		Play.Click("PharmacyDrawerTopOpenFlap");
-		Assert.Contains("12Inventory_Injection", IC.DisplayInventary);
+		Assert.Contains("12Inventory_Injection", Play.IC.DisplayInventary);
 		Assert.Equal(4, GameController.controller.getHintVr());
 		Play.NoErrors();
 	}
@@ -250,13 +231,13 @@ public class Level12Tests
 	public void L12_injection_fills_the_syringe_whose_code_opens_the_cross_mark()
 	{
 		Level();
-		IC.AddInventary("12Inventory_Injection");
+		Play.IC.AddInventary("12Inventory_Injection");
 		Play.Wait(3);
 		Open("SyringeZoom");
 		Play.Click("12Inventory_Injection", 0.2f);
 		Play.Click("SyringyZoom", 0.2f);
 		Assert.True(Play.Shown("SyringyFill1") && !Play.Shown("SyringyZoom"));
-		Assert.DoesNotContain("12Inventory_Injection", IC.DisplayInventary);
+		Assert.DoesNotContain("12Inventory_Injection", Play.IC.DisplayInventary);
 		Engine.Drag(Play.Find("SyringeCollider"), new Vector3(1, -0.5f));
 		Assert.True(Play.Shown("SyringyFill3") && Play.Shown("SyringyBottleLiquid3") && !Play.Shown("SyringyFill1"));
 		Open("CrossMarkZoom");
@@ -276,7 +257,7 @@ public class Level12Tests
 		Assert.False(Play.Find("CrossCapsuleFound").GetComponent<BoxCollider2D>().enabled);
 		Engine.Drag(Play.Find("CrossDown"), new Vector3(0, -2.5f));
 		Play.Click("CrossCapsuleFound");
-		Assert.Contains("12Inventory_Capsule", IC.DisplayInventary);
+		Assert.Contains("12Inventory_Capsule", Play.IC.DisplayInventary);
 		Assert.Equal(6, GameController.controller.getHintVr());
 		Play.NoErrors();
 	}

@@ -21,7 +21,6 @@ public class Level13Tests
 
 	static void Level()
 	{
-		Play.Boot();
 		// The paper's code must be drawn before the locker reads it, both before the room hides their zooms.
 		Engine.SetExecutionOrder(typeof(Scene13_PaperZoom), -30);
 		Engine.SetExecutionOrder(typeof(Scene13_lockerZoom), -29);
@@ -33,34 +32,34 @@ public class Level13Tests
 			door.SetActive(false);
 
 			GameObject z = Play.Obj("VentZoom", all, 0, 0, typeof(Ventilator));
-			Btn("VentilatorZoom1", z, 0, 0, "Ventilator", null);
-			Btn("VentClip1", z, 1.5f, 0, "Ventilator", null);
-			Btn("PaperFlapStuck", z, -1.5f, 0, "Ventilator", null);
+			Play.Drag("VentilatorZoom1", z, 0, 0, z, "Ventilator");
+			Play.Drag("VentClip1", z, 1.5f, 0, z, "Ventilator");
+			Play.Drag("PaperFlapStuck", z, -1.5f, 0, z, "Ventilator");
 			Art(z, 0, 1, "VentClip2", "VentilatorFlap1", "VentilatorFlap2");
 
 			z = Play.Obj("MatZoom", all, 0, 0);
 			GameObject paper = Play.Spot("PaperUnderMat", z, 0.88f, 0, typeof(AddingInventary));
 			paper.GetComponent<AddingInventary>().InventaryObj = "13InventoryPaperP2";
-			Play.Spot("Mat", z, 0.88f, 0, typeof(Scene13_DraggingMat)).GetComponent<Scene13_DraggingMat>().PaperUnderMat = paper;
+			Play.Spot<Scene13_DraggingMat>("Mat", z, 0.88f, 0).PaperUnderMat = paper;
 
 			z = Play.Obj("PaperZoom", all, 0, 0, typeof(Scene13_PaperZoom));
 			z.GetComponent<Scene13_PaperZoom>().InventoryPaper1 = Play.Find("13InventoryPaperP1");
 			z.GetComponent<Scene13_PaperZoom>().InventoryPaper2 = Play.Find("13InventoryPaperP2");
-			Btn("PaperZoom1", z, -1, 0, "Scene13_PaperZoom", null);
-			Btn("PaperZoom2", z, 1, 0, "Scene13_PaperZoom", null);
+			Play.Drag("PaperZoom1", z, -1, 0, z, "Scene13_PaperZoom");
+			Play.Drag("PaperZoom2", z, 1, 0, z, "Scene13_PaperZoom");
 			GameObject canvas = Play.Obj("PaperCanvas", z, 0, 0);
 			foreach (string n in new[] { "RedText", "GreenText", "YellowText" }) Play.Obj(n, canvas, 0, 0, typeof(Text));
 
 			// The rods turn about the world origin; each sits just below the negative x axis.
 			z = Play.Obj("LockerZoom", all, 0, 0, typeof(Scene13_lockerZoom));
 			string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
-			for (int i = 0; i < 3; i++) Btn(rods[i], z, -0.5f - i, -0.001f, "Scene13_lockerZoom", "ObjectRelease");
+			for (int i = 0; i < 3; i++) Play.Drag(rods[i], z, -0.5f - i, -0.001f, z, "Scene13_lockerZoom", "ObjectRelease");
 			Art(z, 0, 2, "HNLockerOpen", "HNLockerClose");
 
 			z = Play.Obj("BoxZoom", all, 0, 0, typeof(Scene13_BoxOpen));
-			Btn("DustOnBox", z, 0, 0, "Scene13_BoxOpen", null);
+			Play.Drag("DustOnBox", z, 0, 0, z, "Scene13_BoxOpen");
 			Art(z, 0, 0, "SmallBoxOpen", "ClothOnBus", "ScannerOnBox");
-			PadKeyLocker pad = Play.Spot("NumberPinDisplay", z, 3, 2, typeof(PadKeyLocker)).GetComponent<PadKeyLocker>();
+			PadKeyLocker pad = Play.Spot<PadKeyLocker>("NumberPinDisplay", z, 3, 2);
 			pad.NumberPanelGO = Art(pad.gameObject, 0, 0, "NumberPanel");
 			pad.NumberPin = Enumerable.Range(1, 9).Select(i => Play.Spot("" + i, pad.NumberPanelGO, -5 + i, -2, typeof(PadKeyPin))).ToArray();
 			pad.OpenGO = Play.Find("SmallBoxOpen");
@@ -68,29 +67,29 @@ public class Level13Tests
 			GameObject monitor = Play.Obj("MonitorBg", all, 0, 0, typeof(Scene13_MonitorBg));
 			Play.Obj("MonitorText", monitor, 0, 2, typeof(Text));
 			Art(monitor, 0, 0, "MonitorWireTaped");
-			Btn("MonitorWireCut", monitor, 0, 0, "Scene13_MonitorBg", null);
+			Play.Drag("MonitorWireCut", monitor, 0, 0, monitor, "Scene13_MonitorBg");
 			monitor.GetComponent<Scene13_MonitorBg>().BoxOpen = z;
 			z.GetComponent<Scene13_BoxOpen>().MonitorBg = monitor;
 
 			z = Play.Obj("BandZoom", all, 0, 0, typeof(Scene13_BandZoom));
 			string[] bands = { "BandGreen", "BandLightBlue", "BandOrange", "BandDarkBlue" };
-			for (int i = 0; i < 4; i++) Btn(bands[i], z, -1.5f + i, 0, "Scene13_BandZoom", null);
+			for (int i = 0; i < 4; i++) Play.Drag(bands[i], z, -1.5f + i, 0, z, "Scene13_BandZoom");
 			Art(z, 0, 2, "BandsDrawerOpen");
 
 			z = Play.Obj("SinkZoom", all, 0, 0, typeof(SinkZoom));
-			Btn("SinkUltrasoundPadB", z, -1, 0, "SinkZoom", null);
-			Btn("SinkUltrasoundPadS", z, 1, 0, "SinkZoom", null);
-			Btn("SinkCollider", z, 0, 2, "SinkZoom", null);
+			Play.Drag("SinkUltrasoundPadB", z, -1, 0, z, "SinkZoom");
+			Play.Drag("SinkUltrasoundPadS", z, 1, 0, z, "SinkZoom");
+			Play.Drag("SinkCollider", z, 0, 2, z, "SinkZoom");
 			Art(z, 0, 1, "SinkWater");
 
 			z = Play.Obj("DryerZoom", all, 0, 0, typeof(Dryer));
-			Btn("DryerCollider", z, 0, 2, "Dryer", null);
-			Btn("DryerUltrasoundPad", z, 0, 0, "Dryer", null);
+			Play.Drag("DryerCollider", z, 0, 2, z, "Dryer");
+			Play.Drag("DryerUltrasoundPad", z, 0, 0, z, "Dryer");
 			Art(z, 0, 1, "DryerAir", "WaterOnPad");
 
 			z = Play.Obj("PowderZoom", all, 0, 0, typeof(Powder));
-			Btn("PadZoom", z, -1, 0, "Powder", null);
-			Btn("PowderSprinkle", z, 1, 0.5f, "Powder", null);
+			Play.Drag("PadZoom", z, -1, 0, z, "Powder");
+			Play.Drag("PowderSprinkle", z, 1, 0.5f, z, "Powder");
 			Art(z, -1, 0, "PowderOnPad");
 			Play.Obj("PowderText", Play.Obj("PowderCanvas", z, 0, 2), 0, 0, typeof(Text));
 			z.GetComponent<Powder>().Drawer = Lock(Play.Obj("PowderDrawerZoom", all, 0, 0), "PowderDrawer", "PowderDial", 4, "PowderDrawerOpen");
@@ -98,7 +97,7 @@ public class Level13Tests
 			Container(all, true);
 
 			z = Play.Obj("TrolleyZoom", all, 0, 0, typeof(Scene13_TrolleyFall));
-			Btn("TrolleyCollider", z, 0, 0, "Scene13_TrolleyFall", null);
+			Play.Drag("TrolleyCollider", z, 0, 0, z, "Scene13_TrolleyFall");
 			foreach (string n in new[] { "SmallTrolley", "TrolleyBig1", "TrolleyFallCupboardHandle1", "TrolleyFallCupboardHandle2", "TrolleyFallCupboardHandle3", "RopeStraight", "TrolleyRopeKnot" })
 				Art(z, 2.48f, 1, n).SetActive(!n.StartsWith("Rope") && !n.EndsWith("Knot"));
 			z.GetComponent<Scene13_TrolleyFall>().DoorOpen = door;
@@ -106,12 +105,12 @@ public class Level13Tests
 	}
 
 	/// <summary>Gives the items as their pick-ups do, one found animation each.</summary>
-	static void Give(params string[] items) { foreach (string i in items) { IC.AddInventary("13Inventory" + i); Play.Wait(3); } }
+	static void Give(params string[] items) { foreach (string i in items) { Play.IC.AddInventary("13Inventory" + i); Play.Wait(3); } }
 
 	/// <summary>Selects the item in the inventory bar, then clicks the object with it.</summary>
-	static void Use(string item, string target) { Play.Click("13Inventory" + item, 0.1f); Play.Click(target, 0.2f); }
+	static void Use(string item, string target) { Play.Use("13Inventory" + item, target, 0.2f); }
 
-	static bool Has(string item) { return IC.DisplayInventary.Contains("13Inventory" + item); }
+	static bool Has(string item) { return Play.Has("13Inventory" + item); }
 
 	[Fact]
 	public void L13_clip_on_the_vent_opens_the_flap_and_frees_the_first_paper_half()

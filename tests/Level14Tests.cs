@@ -24,8 +24,8 @@ public class Level14Tests
 		{
 			Room(cam, all, Zooms, new string[0], new string[0]);
 			GameObject z = Play.Obj("BedZoom", all, 0, 0, typeof(S14_WindowBed));
-			Btn("PWBedMove", z, 0, 0, "S14_WindowBed", null);
-			Play.Spot("WindowZoomCollider", z, 2, 2, typeof(NetxSubLevel)).GetComponent<NetxSubLevel>().NextSubLevelName = "WindowZoom";
+			Play.Drag("PWBedMove", z, 0, 0, z, "S14_WindowBed");
+			Play.Go("WindowZoomCollider", z, 2, 2, "WindowZoom");
 
 			z = Play.Obj("WindowZoom", all, 0, 0, typeof(S14_WindowZoom));
 			Click("PWOpenWindowKnife", z, 2, 2);
@@ -36,12 +36,12 @@ public class Level14Tests
 			z = Play.Obj("ComputerZoom", all, 0, 0, typeof(S14_Computer));
 			Art(z, 0, 2, "MoleculeStructureClue");
 			GameObject puzzle = Play.Obj("Puzzle", z, 0, 0);
-			for (int i = 1; i < 7; i++) Btn("ComputerPuzzle" + i, puzzle, -3.5f + i, 0, "S14_Computer", null).GetComponent<CallingParentClass>().ParentClass = z;
+			for (int i = 1; i < 7; i++) Play.Drag("ComputerPuzzle" + i, puzzle, -3.5f + i, 0, puzzle, "S14_Computer").GetComponent<CallingParentClass>().ParentClass = z;
 
 			z = Play.Obj("BallZoom", all, 0, 0, typeof(S14_BallStructure));
 			for (int i = 0; i < 6; i++)
 			{
-				Btn(Balls[i], z, -2.5f + i, -1.5f, "S14_BallStructure", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+				Play.Drag(Balls[i], z, -2.5f + i, -1.5f, z, "S14_BallStructure", "ObjectRelease").GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
 				GameObject hit = Play.Spot("BallHighlight" + i, z, -2.5f + i, 1.5f, typeof(Rigidbody2D), typeof(S14_HittingBall));
 				hit.GetComponent<S14_HittingBall>().count = i;
 				hit.GetComponent<BoxCollider2D>().isTrigger = true;
@@ -56,7 +56,7 @@ public class Level14Tests
 			z = Play.Obj("DoorZoom", all, 0, 0, typeof(S14_NextLevel));
 			Click("DoorCard", z, -2, 1);
 			Art(z, -2, 2, "GreenBulb", "RedBulb");
-			Play.Spot("DoorNextLevel", z, 1, 0, typeof(NextLevel)).GetComponent<NextLevel>().CurrentLevel = 14;
+			Play.Spot<NextLevel>("DoorNextLevel", z, 1, 0).CurrentLevel = 14;
 			Play.Spot("DoorClose", z, 1, 0);
 		}, typeof(Scene3Camera));
 	}
@@ -64,7 +64,7 @@ public class Level14Tests
 	/// <summary>An object whose clicks and drags both go to the zoom script's ObjectClick.</summary>
 	static void Click(string name, GameObject zoom, float x, float y)
 	{
-		Btn(name, zoom, x, y, zoom.GetComponent<MonoBehaviour>().GetType().Name, null).GetComponent<CallingParentClass>().MouseDragMethod = "ObjectClick";
+		Play.Drag(name, zoom, x, y, zoom, zoom.GetComponent<MonoBehaviour>().GetType().Name).GetComponent<CallingParentClass>().MouseDragMethod = "ObjectClick";
 	}
 
 	[Fact]

@@ -12,16 +12,7 @@ using Xunit;
 /// </summary>
 public class MechanicsTests
 {
-	static InventaryClass IC { get { return Camera.main.GetComponent<InventaryClass>(); } }
 	static GameClass GC { get { return Camera.main.GetComponent<GameClass>(); } }
-
-	/// <summary>An object with a sprite, a collider and script T, whose inspector values set gives.</summary>
-	static GameObject Spot<T>(string name, GameObject parent, float x, float y, Action<T> set = null) where T : Component
-	{
-		GameObject go = Play.Spot(name, parent, x, y, typeof(T));
-		if (set != null) set(go.GetComponent<T>());
-		return go;
-	}
 
 	/// <summary>Enters, in the language given, the generic level; more adds the test's own objects.</summary>
 	static void Level(Action<GameObject, GameObject> more = null, int language = 0, string scene = "Scene_08", int level = 8, params Type[] scripts)
@@ -32,11 +23,11 @@ public class MechanicsTests
 			GameObject room = Play.Obj("Room", all, 0, 0), zoom = Play.Obj("Zoom", all, 0, 0);
 			Play.Obj("Hall", all, 0, 0);
 			Play.Obj("NoteZoom", all, 0, 0);
-			Spot<NetxSubLevel>("ZoomSpot", room, -3, 1, s => s.NextSubLevelName = "Zoom");
-			Spot<AddingInventary>("KeyPick", room, -1, 1, s => s.InventaryObj = "Key");
-			Spot<CloseBtn>("ZoomBack", zoom, 3, -2.5f);
+			Play.Spot<NetxSubLevel>("ZoomSpot", room, -3, 1, s => s.NextSubLevelName = "Zoom");
+			Play.Spot<AddingInventary>("KeyPick", room, -1, 1, s => s.InventaryObj = "Key");
+			Play.Spot<CloseBtn>("ZoomBack", zoom, 3, -2.5f);
 			Play.Items(new[] { "Key", "Card" }, new[] { "KeyFound", "CardFound", "NoteFound" });
-			Spot<InventaryZoomClick>("Note", Play.Find("InventaryBg"), 0, 0, s => s.NextSubLevelName = "NoteZoom");
+			Play.Spot<InventaryZoomClick>("Note", Play.Find("InventaryBg"), 0, 0, s => s.NextSubLevelName = "NoteZoom");
 			Scene3Camera reg = cam.GetComponent<Scene3Camera>();
 			reg.parentSceneName = "Room";
 			reg.names = new[] { "Room", "Zoom", "Hall", "NoteZoom" };
@@ -57,7 +48,7 @@ public class MechanicsTests
 		{
 			cam.GetComponent<GameClass>().ResolutionType = "MDPI";
 			foreach (string n in new[] { "BlueBulbBig1", "PinkBulbBig1", "GreenBulbBig1", "PaperInventory 1", "PaperInventory", "RedBg" })
-				Play.Obj(n, all, 2, 2, typeof(SpriteRenderer));
+				Play.Sprite(n, all, 2, 2);
 		}, 0, "Scene_03", 3, typeof(Scene3Script));
 		Assert.Equal(1.6f, Camera.main.orthographicSize, 3);
 		Assert.Equal(new Vector3(-1.5f, 0.5f, 0), Play.Find("ZoomSpot").transform.localPosition);
@@ -77,12 +68,12 @@ public class MechanicsTests
 		Level((cam, all) =>
 		{
 			GameObject room = Play.Find("Room"), hall = Play.Find("Hall");
-			Spot<ChangeParent>("HallDoor", room, 1, 1, s => s.ParentSceneName = "Hall").AddComponent<NetxSubLevel>().NextSubLevelName = "Hall";
-			Spot<NetxSubLevel>("HallZoomSpot", hall, 1, -1, s => s.NextSubLevelName = "Zoom");
-			Spot<AddingInventary>("NotePick", hall, -1, -1, s => s.InventaryObj = "Note");
-			GameObject curtain = Play.Obj("CurtainClosed", hall, 2, 0, typeof(SpriteRenderer)), open = Play.Obj("CurtainOpen", hall, 2, 0, typeof(SpriteRenderer));
-			Spot<HideShowInsideSubLevel>("Curtain", hall, 2, 0, s => { s.HideGo = curtain; s.ShowGo = open; s.BoxColliderRemoval = true; });
-			Spot<CloseCurrentSubLevel>("NoteBack", Play.Find("NoteZoom"), 3, -2.5f, s => s.ParentGo = Play.Find("Note"));
+			Play.Spot<ChangeParent>("HallDoor", room, 1, 1, s => s.ParentSceneName = "Hall").gameObject.AddComponent<NetxSubLevel>().NextSubLevelName = "Hall";
+			Play.Spot<NetxSubLevel>("HallZoomSpot", hall, 1, -1, s => s.NextSubLevelName = "Zoom");
+			Play.Spot<AddingInventary>("NotePick", hall, -1, -1, s => s.InventaryObj = "Note");
+			GameObject curtain = Play.Sprite("CurtainClosed", hall, 2, 0), open = Play.Sprite("CurtainOpen", hall, 2, 0);
+			Play.Spot<HideShowInsideSubLevel>("Curtain", hall, 2, 0, s => { s.HideGo = curtain; s.ShowGo = open; s.BoxColliderRemoval = true; });
+			Play.Spot<CloseCurrentSubLevel>("NoteBack", Play.Find("NoteZoom"), 3, -2.5f, s => s.ParentGo = Play.Find("Note"));
 		});
 		Play.Click("ZoomSpot");
 		Assert.True(Play.Shown("Zoom") && !Play.Shown("Room"));
@@ -111,7 +102,7 @@ public class MechanicsTests
 		Level((cam, all) =>
 		{
 			GameObject mortar = Play.Obj("Mortar", Play.Find("Room"), 0, 0, typeof(Mortar));
-			Play.Obj("MortarPartOpen", mortar, 2, 0, typeof(SpriteRenderer));
+			Play.Sprite("MortarPartOpen", mortar, 2, 0);
 			CallingParentClass call = Play.Button("Pestle", mortar, 2, 1.5f, mortar, "Mortar").GetComponent<CallingParentClass>();
 			call.MouseDragMethod = "ObjectDrag";
 			call.MouseReleaseMethod = "ObjectRelease";
@@ -132,10 +123,10 @@ public class MechanicsTests
 	{
 		Level((cam, all) =>
 		{
-			GameObject room = Play.Find("Room"), chain = Play.Obj("Chain", room, 1, 1, typeof(SpriteRenderer));
-			Spot<AddingAndDestroy>("Chest", room, 1, 1, s => { s.DGO = chain; s.inventarySelect = "Key"; s.InventaryObj = "Card"; });
-			GameObject open = Play.Obj("DoorOpen", room, 3, -1, typeof(SpriteRenderer));
-			Spot<ShowSubLevelOnInventartCond>("Door", room, 3, -1, s => { s.InventaryCondition = "Card"; s.ShowGameObject = open; });
+			GameObject room = Play.Find("Room"), chain = Play.Sprite("Chain", room, 1, 1);
+			Play.Spot<AddingAndDestroy>("Chest", room, 1, 1, s => { s.DGO = chain; s.inventarySelect = "Key"; s.InventaryObj = "Card"; });
+			GameObject open = Play.Sprite("DoorOpen", room, 3, -1);
+			Play.Spot<ShowSubLevelOnInventartCond>("Door", room, 3, -1, s => { s.InventaryCondition = "Card"; s.ShowGameObject = open; });
 		}, 5);
 		Play.Click("KeyPick", 0.5f);
 		Assert.True(Play.Shown("InventaryFoundBg") && Play.Shown("KeyFound"));
@@ -160,13 +151,13 @@ public class MechanicsTests
 		Assert.False(Play.Shown("Key"));
 		Assert.True(Play.Shown("Card"));
 		Assert.Equal(2.5f, Play.Find("Card").transform.position.y);
-		Assert.Equal(new[] { "Card" }, IC.DisplayInventary);
+		Assert.Equal(new[] { "Card" }, Play.IC.DisplayInventary);
 		Play.Click("Door");
 		Assert.False(Play.Shown("DoorOpen"));
 		Play.Click("Card");
 		Play.Click("Door");
 		Assert.True(Play.Shown("DoorOpen") && !Play.Shown("Card"));
-		Assert.Empty(IC.DisplayInventary);
+		Assert.Empty(Play.IC.DisplayInventary);
 		Play.NoErrors();
 	}
 
@@ -175,8 +166,8 @@ public class MechanicsTests
 	{
 		Level((cam, all) =>
 		{
-			GameObject room = Play.Find("Room"), safe = Play.Obj("Safe", room, 1, -1, typeof(SpriteRenderer));
-			GameObject lockGo = Play.Spot("Lock", room, 1, -1, typeof(PadKeyLocker)), panel = Play.Obj("NumberPanel", lockGo, 0, 0, typeof(SpriteRenderer));
+			GameObject room = Play.Find("Room"), safe = Play.Sprite("Safe", room, 1, -1);
+			GameObject lockGo = Play.Spot("Lock", room, 1, -1, typeof(PadKeyLocker)), panel = Play.Sprite("NumberPanel", lockGo, 0, 0);
 			PadKeyLocker pad = lockGo.GetComponent<PadKeyLocker>();
 			pad.NumberPanelGO = panel;
 			pad.OpenGO = safe;
@@ -208,10 +199,10 @@ public class MechanicsTests
 		Level((cam, all) =>
 		{
 			GameObject room = Play.Find("Room");
-			GameObject[] dials = new[] { -3f, -2f }.Select((x, i) => Spot<ClickChangeCode>("Dial" + i, room, x, -1, s => { s.spriteMethod = 2; s.spriteNameArr = new[] { "Med1", "Med2", "Med3" }; })).ToArray();
-			GameObject open = Play.Obj("DrawerOpen", room, 0, -1, typeof(SpriteRenderer));
-			Spot<CheckingClickChange>("Drawer", room, 0, -1, s => { s.ChangeSpriteGO = dials; s.CorrectAnswer = new[] { "Med3", "Med2" }; s.OpenGameObj = open; });
-			Spot<Change_Pin_Sprite>("Pin", room, 4, -1.5f);
+			GameObject[] dials = new[] { -3f, -2f }.Select((x, i) => Play.Spot<ClickChangeCode>("Dial" + i, room, x, -1, s => { s.spriteMethod = 2; s.spriteNameArr = new[] { "Med1", "Med2", "Med3" }; }).gameObject).ToArray();
+			GameObject open = Play.Sprite("DrawerOpen", room, 0, -1);
+			Play.Spot<CheckingClickChange>("Drawer", room, 0, -1, s => { s.ChangeSpriteGO = dials; s.CorrectAnswer = new[] { "Med3", "Med2" }; s.OpenGameObj = open; });
+			Play.Spot<Change_Pin_Sprite>("Pin", room, 4, -1.5f);
 		});
 		Assert.Equal("Med1", Play.Get<SpriteRenderer>("Dial0").sprite.name);
 		for (int i = 0; i < 4; i++) Play.Click("Dial1", 0);
@@ -232,7 +223,7 @@ public class MechanicsTests
 	[Fact]
 	public void G8_NextLevel_loads_the_two_digit_scene_saves_progress_and_after_level_14_shows_updates()
 	{
-		Action<GameObject, GameObject> exit = (cam, all) => Spot<NextLevel>("ExitDoor", Play.Find("Room"), 2, -1);
+		Action<GameObject, GameObject> exit = (cam, all) => Play.Spot<NextLevel>("ExitDoor", Play.Find("Room"), 2, -1);
 		Level(exit, 0, "Scene_09", 9);
 		Play.Click("ExitDoor");
 		Assert.Equal("Scene_10", Application.loadedLevelName);
@@ -260,7 +251,7 @@ public class MechanicsTests
 			Engine.SetExecutionOrder(typeof(S11_MRIRoom), -1);
 			GameObject mri = Play.Obj("MRI", Play.Find("Room"), 0, 0, typeof(S11_MRIRoom));
 			foreach (string n in "MRIRoom MRIBed SmallRoomDoorCollider ConversationCanvas Wheelchair NurseTakingManWheelchair SmallRoomDoorClose SmallRoomDoorOpen1 SmallRoomDoorOpen2 SmallRoomDoorOpen3 ManOnWheelchair1 NurseTakingManWheelchair1 NurseWithMan ManOnMachine MRIPuzzle1 MRIPuzzle2 MRIPuzzle3".Split(' '))
-				Play.Obj(n, mri, 0, 0, typeof(SpriteRenderer));
+				Play.Sprite(n, mri, 0, 0);
 			Play.Obj("ConversationText", mri, 0, 0, typeof(Text));
 			GameObject box = Play.Obj("CodeBox", Play.Find("Room"), 0, 0, typeof(S11_DoorCodeBoxZoom)), zoom = Play.Obj("DoorCodeBoxZoom", box, 0, 0);
 			box.GetComponent<S11_DoorCodeBoxZoom>().MRIRoom = mri;
@@ -276,7 +267,7 @@ public class MechanicsTests
 		Assert.True(Play.Shown("SmallRoomDoorZoomOpen"));
 		Play.Click("SmallRoomDoorZoomOpen");
 		Assert.Equal("Scene_11_A", Application.loadedLevelName);
-		Level((cam, all) => Spot<S13_NextLevel>("TrolleyExit", Play.Find("Room"), 2, -1), 0, "Scene_13", 13);
+		Level((cam, all) => Play.Spot<S13_NextLevel>("TrolleyExit", Play.Find("Room"), 2, -1), 0, "Scene_13", 13);
 		Play.Click("TrolleyExit");
 		Assert.Equal("Scene_13_A", Application.loadedLevelName);
 		Assert.Equal(1, GameController.controller.getHintVr());
@@ -292,22 +283,22 @@ public class MechanicsTests
 			GameObject room = Play.Find("Room"), timer = Play.Obj("Timer", room, 0, -2);
 			AutoIncrementCounter ac = cam.GetComponent<AutoIncrementCounter>();
 			ac.AutoIncrementStart = false;
-			ac.TextPanel = Play.Obj("TimerPanel", timer, 0, 0, typeof(SpriteRenderer));
+			ac.TextPanel = Play.Sprite("TimerPanel", timer, 0, 0);
 			ac.TextObject = Play.Obj("TimerText", timer, 0, 0, typeof(Text));
-			ac.DoorOpen = Play.Obj("ExitDoorOpen", room, 2, 0, typeof(SpriteRenderer));
+			ac.DoorOpen = Play.Sprite("ExitDoorOpen", room, 2, 0);
 			GameObject talkBg = Play.Obj("ConversationBg", room, 0, 0);
-			Spot<S7Conversation>("Talk", talkBg, 0, -1, s => s.AutoIncrementGo = timer);
+			Play.Spot<S7Conversation>("Talk", talkBg, 0, -1, s => s.AutoIncrementGo = timer);
 			Play.Obj("ConverstaionText", Play.Find("Talk"), 0, 0, typeof(Text));
-			GameObject intercom = Play.Spot("InterCom", room, -2, -1, typeof(PadKeyLocker)), panel = Play.Obj("IPanel", intercom, 0, 0, typeof(SpriteRenderer));
+			GameObject intercom = Play.Spot("InterCom", room, -2, -1, typeof(PadKeyLocker)), panel = Play.Sprite("IPanel", intercom, 0, 0);
 			PadKeyLocker pad = intercom.GetComponent<PadKeyLocker>();
 			pad.NumberPanelGO = panel;
 			pad.OpenGO = talkBg;
 			pad.NumberPin = new[] { Play.Spot("4", panel, 3, -1, typeof(PadKeyPin)) };
 			pad.Change_Pin_No = new[] { "4" };
-			GameObject btn = Spot<S7_InterComText>("InterComBtn", room, -2, -2.5f, s => { s.InterCom = intercom; s.GreenLight = Play.Obj("GreenLight", room, 0, 0); s.InterComText = Play.Obj("InterComText", room, 0, 0); s.ConverstationText = talkBg; });
+			GameObject btn = Play.Spot<S7_InterComText>("InterComBtn", room, -2, -2.5f, s => { s.InterCom = intercom; s.GreenLight = Play.Obj("GreenLight", room, 0, 0); s.InterComText = Play.Obj("InterComText", room, 0, 0); s.ConverstationText = talkBg; }).gameObject;
 			btn.AddComponent<HideShowInsideSubLevel>().ShowGo = intercom;
 			btn.GetComponent<HideShowInsideSubLevel>().BoxColliderRemoval = true;
-			Spot<S7_PostOperative>("PostOperativeDoor", room, 3, -1, s => s.PrevBtn = Play.Obj("PrevScene", room, 0, 0));
+			Play.Spot<S7_PostOperative>("PostOperativeDoor", room, 3, -1, s => s.PrevBtn = Play.Obj("PrevScene", room, 0, 0));
 		}, language, "Scene_07", 7, typeof(AutoIncrementCounter));
 	}
 
@@ -386,9 +377,9 @@ public class MechanicsTests
 		Level((cam, all) =>
 		{
 			GameObject exit = Play.Spot("ExitDoorClick", Play.Find("Room"), 2, -1, typeof(Scene2_Exit_Door_Click));
-			foreach (string n in new[] { "ExitSecurity1", "ExitDoor", "PrevScene", "TextPanel1280" }) Play.Obj(n, exit, 0, 0, typeof(SpriteRenderer));
+			foreach (string n in new[] { "ExitSecurity1", "ExitDoor", "PrevScene", "TextPanel1280" }) Play.Sprite(n, exit, 0, 0);
 			GameObject caught = Play.Obj("CaughtAnimation", exit, -2, 1), said = Play.Obj("CaughtGO", caught, 0, 1);
-			Play.Obj("RedBg", caught, 0, 0, typeof(SpriteRenderer));
+			Play.Sprite("RedBg", caught, 0, 0);
 			Play.Obj("Text", said, 0, 0, typeof(Text));
 			Play.Obj("ReplayLevelText", caught, 0, 0, typeof(Text));
 			Play.Obj("ReplayBtn", caught, 0, 0, typeof(SpriteRenderer), typeof(ReplayBtn));
@@ -415,9 +406,9 @@ public class MechanicsTests
 		Level((cam, all) =>
 		{
 			GameObject room = Play.Find("Room");
-			Spot<AddingInventary>("CardPick", room, 1, 1, s => s.InventaryObj = "Card");
-			Spot<AddingInventary>("NotePick", room, 2, -1, s => s.InventaryObj = "Note");
-			Spot<RemoveInventary>("Bin", room, 0, -1, s => s.InventaryObj = "Key");
+			Play.Spot<AddingInventary>("CardPick", room, 1, 1, s => s.InventaryObj = "Card");
+			Play.Spot<AddingInventary>("NotePick", room, 2, -1, s => s.InventaryObj = "Note");
+			Play.Spot<RemoveInventary>("Bin", room, 0, -1, s => s.InventaryObj = "Key");
 			Play.Spot("Off", room, 0, -2).GetComponent<BoxCollider2D>().enabled = false;
 		});
 		Play.Click("NotePick", 4);
@@ -439,12 +430,12 @@ public class MechanicsTests
 	{
 		Level((cam, all) =>
 		{
-			GameObject room = Play.Find("Room"), plank = Play.Obj("Plank", room, 0, -1, typeof(SpriteRenderer));
-			GameObject hidden = Play.Obj("Hidden", room, 1, -1, typeof(SpriteRenderer)), note = Play.Obj("LockerNote", room, 0, 2);
+			GameObject room = Play.Find("Room"), plank = Play.Sprite("Plank", room, 0, -1);
+			GameObject hidden = Play.Sprite("Hidden", room, 1, -1), note = Play.Obj("LockerNote", room, 0, 2);
 			Play.Obj("text", note, 0, 0, typeof(Text));
-			Spot<DestroyingGameObj>("Saw", room, 0, -1, s => { s.DGO = plank; s.inventarySelect = "Card"; });
-			Spot<changeSprite>("Box", room, 1, -1, s => { s.InventaryCondition = new[] { "Key" }; s.visiblityGameObj = new[] { hidden }; });
-			Spot<NotALockerKey>("Locker", room, 2, -1, s => { s.DisplayText = note; s.InventaryCondition = new[] { "Key" }; });
+			Play.Spot<DestroyingGameObj>("Saw", room, 0, -1, s => { s.DGO = plank; s.inventarySelect = "Card"; });
+			Play.Spot<changeSprite>("Box", room, 1, -1, s => { s.InventaryCondition = new[] { "Key" }; s.visiblityGameObj = new[] { hidden }; });
+			Play.Spot<NotALockerKey>("Locker", room, 2, -1, s => { s.DisplayText = note; s.InventaryCondition = new[] { "Key" }; });
 		}, 3);
 		Play.Click("KeyPick", 4);
 		Play.Click("Key");
@@ -470,7 +461,7 @@ public class MechanicsTests
 		{
 			cam.GetComponent<Scene3Camera>().names = new[] { "Room", "Zoom", "Hall", "WaterDispenser" };
 			Play.Obj("WaterDispenser", all, 0, 0, typeof(AudioSource));
-			Spot<S10_TapZoom>("Tap", Play.Find("Room"), 1, -1, s => s.ColliderObj = Play.Find("Tap"));
+			Play.Spot<S10_TapZoom>("Tap", Play.Find("Room"), 1, -1, s => s.ColliderObj = Play.Find("Tap"));
 			Play.Find("Zoom").AddComponent<AudioSource>();
 		});
 		Play.Click("Tap", 1);
@@ -514,8 +505,8 @@ public class MechanicsTests
 					Play.Obj(n, parent, 0, 0, n.Contains("Text") || n.StartsWith("Code") ? typeof(Text) : typeof(SpriteRenderer));
 			}
 			Play.Button("StripForText", Play.Find("SecurityConversation"), 0, -2.5f, all, "Scene4_All");
-			Spot<NetxSubLevel>("GuardSpot", Play.Find("Room"), 1, -1, s => s.NextSubLevelName = "SecurityConversation");
-			Spot<NetxSubLevel>("EnterControl", Play.Find("CorridorFronVIew"), 1, -1, s => s.NextSubLevelName = "ControlView");
+			Play.Spot<NetxSubLevel>("GuardSpot", Play.Find("Room"), 1, -1, s => s.NextSubLevelName = "SecurityConversation");
+			Play.Spot<NetxSubLevel>("EnterControl", Play.Find("CorridorFronVIew"), 1, -1, s => s.NextSubLevelName = "ControlView");
 			Play.Obj("Guarded", Play.Find("ControlView"), 0, 0, typeof(DisableAutoInc));
 		}, 0, "Scene_04", 4);
 		Play.Click("GuardSpot", 5);

@@ -66,7 +66,35 @@ public static class Play
 		foreach (string f in found) Obj(f, Find("InventaryFound"), 0, 0, typeof(SpriteRenderer));
 	}
 
-	public static GameObject Obj(string name, GameObject parent, float x, float y, params Type[] types) { return Scenes.Make(name, parent, x, y, types); }
+	/// <summary>Scene3Camera's inspector: sub-scenes (the first is the parent) and items, with their found names and hint
+	/// steps; inventory slots already built keep their own scripts.</summary>
+	public static void Register(GameObject cam, string[] scenes, string[] items, string[] found, params int[] hints)
+	{
+		Scene3Camera s = cam.GetComponent<Scene3Camera>();
+		s.parentSceneName = scenes[0];
+		s.names = scenes;
+		s.InventaryNames = items;
+		s.InventaryFoundName = found;
+		s.InventaryFoundGameObj = items.Select(i => i + "Found").ToArray();
+		cam.GetComponent<InventaryClass>().HintIndex = hints.ToList();
+		Items(items.Where(i => Find(i) == null).ToArray(), s.InventaryFoundGameObj);
+	}
+
+	public static InventaryClass IC { get { return Camera.main.GetComponent<InventaryClass>(); } }
+
+	public static bool Has(string item) { return IC.DisplayInventary.Contains(item); }
+
+	public static int Hint { get { return GameController.controller.getHintVr(); } }
+
+	public static string Line(int i) { return GameController.controller.LanguageColumn[i]; }
+
+	public static GameObject Obj(string name, GameObject parent, float x = 0, float y = 0, params Type[] types) { return Scenes.Make(name, parent, x, y, types); }
+
+	/// <summary>An object with a sprite (no collider).</summary>
+	public static GameObject Sprite(string name, GameObject parent, float x = 0, float y = 0, params Type[] types)
+	{
+		return Obj(name, parent, x, y, new[] { typeof(SpriteRenderer) }.Concat(types).ToArray());
+	}
 
 	/// <summary>An object with a sprite and a box collider, that the pointer can press.</summary>
 	public static GameObject Spot(string name, GameObject parent, float x, float y, params Type[] types)
@@ -74,10 +102,68 @@ public static class Play
 		return Obj(name, parent, x, y, new[] { typeof(SpriteRenderer), typeof(BoxCollider2D) }.Concat(types).ToArray());
 	}
 
+	/// <summary>A pressable object with the script T, which is returned (after set, if given) for its inspector values.</summary>
+	public static T Spot<T>(string name, GameObject parent, float x, float y, Action<T> set = null) where T : Component
+	{
+		T script = Spot(name, parent, x, y, typeof(T)).GetComponent<T>();
+		if (set != null) set(script);
+		return script;
+	}
+
+	/// <summary>A NetxSubLevel button (with the other scripts given) to the sub-scene named next.</summary>
+	public static GameObject Go(string name, GameObject parent, float x, float y, string next, params Type[] types)
+	{
+		GameObject go = Spot(name, parent, x, y, types.Append(typeof(NetxSubLevel)).ToArray());
+		go.GetComponent<NetxSubLevel>().NextSubLevelName = next;
+		return go;
+	}
+
+	/// <summary>A sub-scene with its back button.</summary>
+	public static GameObject Zoom(string name, GameObject all, string back = "Back")
+	{
+		GameObject zoom = Sprite(name, all);
+		Spot<CloseBtn>(back, zoom, 4, -2.8f);
+		return zoom;
+	}
+
+	public static GameObject Off(GameObject go) { go.SetActive(false); return go; }
+
+	public static T Off<T>(T script) where T : Component { script.gameObject.SetActive(false); return script; }
+
+	/// <summary>A keypad (PadKeyLocker) on go: a number panel with pins named pin + "0".."9" in a row at y = -2 in the world.</summary>
+	public static PadKeyLocker Keypad(GameObject go, GameObject open, string pin = "")
+	{
+		PadKeyLocker locker = go.AddComponent<PadKeyLocker>();
+		locker.NumberPanelGO = Sprite(go.name + "Panel", go);
+		locker.NumberPin = Enumerable.Range(0, 10).Select(i => Spot(pin + i, locker.NumberPanelGO, -2.25f + 0.5f * i - go.transform.position.x, -2 - go.transform.position.y, typeof(PadKeyPin))).ToArray();
+		foreach (GameObject p in locker.NumberPin) p.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+		locker.OpenGO = open;
+		return locker;
+	}
+
+	/// <summary>Presses the pins pin + each digit of code, then waits.</summary>
+	public static void Press(string code, string pin = "", float wait = 0.2f)
+	{
+		foreach (char c in code) Click(pin + c, 0.1f);
+		if (wait > 0) Wait(wait);
+	}
+
+	/// <summary>Selects the item in the inventory bar, then clicks the target with it.</summary>
+	public static void Use(string item, string target, float wait = 3) { Click(item, 0.1f); Click(target, wait); }
+
 	/// <summary>A clickable object whose clicks CallingParentClass forwards by name to a script of target.</summary>
 	public static GameObject Button(string name, GameObject parent, float x, float y, GameObject target, string className, string method = "ObjectClick")
 	{
 		return Scenes.Button(name, parent, x, y, target, className, method);
+	}
+
+	/// <summary>A button whose drags (and releases, to the method given) go to the script on target.</summary>
+	public static GameObject Drag(string name, GameObject parent, float x, float y, GameObject target, string className, string release = null)
+	{
+		CallingParentClass call = Button(name, parent, x, y, target, className).GetComponent<CallingParentClass>();
+		call.MouseDragMethod = "ObjectDrag";
+		if (release != null) call.MouseReleaseMethod = release;
+		return call.gameObject;
 	}
 
 	public static GameObject Find(string name) { return Engine.FindAny(name); }
