@@ -46,9 +46,9 @@ namespace UnityEngine
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 	}
 
+	/// <summary>Marks a collider that moves: contacts are reported only where one side has a body.</summary>
 	public class Rigidbody2D : Component
 	{
-		public bool isKinematic;
 	}
 
 	public class Collider2D : Behaviour
@@ -110,12 +110,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool mute;
-		public bool loop;
-		public bool isPlaying;
 		/// <summary>Counts the plays; no sound is made.</summary>
 		public int playCount;
-		public void Play() { isPlaying = true; playCount++; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { playCount++; }
 	}
 
 	public class Camera : Behaviour
@@ -159,11 +156,10 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static float fixedDeltaTime { get { return deltaTime; } }
 		public static int frameCount { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Menu, Space, Return, Mouse0 }
+	public enum KeyCode { None, Escape, Menu }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -180,7 +176,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; internal set; }
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 		public static int touchCount { get { return touches.Length; } }
-		public static bool GetMouseButton(int b) { return held[b]; }
 		public static bool GetMouseButtonDown(int b) { return down[b]; }
 		public static bool GetMouseButtonUp(int b) { return up[b]; }
 		public static bool GetKey(KeyCode k) { return keys.Contains(k); }
@@ -199,10 +194,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static string GetString(string key) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
-		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void Save() { }
 	}
 
 	public static class Application
@@ -247,7 +238,6 @@ namespace UnityEngine.UI
 	public class Text : Graphic
 	{
 		public string text = "";
-		public int fontSize = 14;
 	}
 
 	public class CanvasScaler : Behaviour

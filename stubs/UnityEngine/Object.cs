@@ -72,7 +72,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -100,7 +99,6 @@ namespace UnityEngine
 		}
 
 		public string tag = "Untagged";
-		public int layer;
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return tr; } }
 		public bool activeSelf { get { return active; } }
@@ -188,7 +186,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable<Transform>
+	public class Transform : Component
 	{
 		internal Transform parentTr;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -212,7 +210,6 @@ namespace UnityEngine
 			if (p != null) p.children.Add(this); else Engine.roots.Add(this);
 			position = pos;
 		}
-		public Transform root { get { return parentTr == null ? this : parentTr.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public Transform FindChild(string n) { return Find(n); }
@@ -226,8 +223,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public IEnumerator<Transform> GetEnumerator() { return children.ToList().GetEnumerator(); }
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
 		// Positions and angles add up along the parents (scale and rotation are not applied to children).
 		public Vector3 position
