@@ -92,7 +92,11 @@ public class GameClass : MonoBehaviour {
 
 
 		spriteSet = true;
-		GameController.controller.setHintVr (0);
+		// The "_A" variants go on from the hint step their base scene set on leaving.
+		if (sceneName == Application.loadedLevelName)
+		{
+			GameController.controller.setHintVr (0);
+		}
 	}
 
 	/// <summary>

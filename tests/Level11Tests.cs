@@ -95,8 +95,10 @@ public class Level11Tests
 		Click("DoorCodeBoxCollider");
 		for (int i = 0; i < 9; i++) if (pattern[i] != start[i]) Click("" + (i + 1), 0.1f);
 		Assert.True(Shown("SmallRoomDoorZoomOpen"));
+		Engine.RegisterScene("Scene_11_A", () => { Scenes.Camera(typeof(GameClass)); Obj("AllGameObject", null, 0, 0); });
 		Click("SmallRoomDoorZoomOpen");
 		Assert.Equal("Scene_11_A", Application.loadedLevelName);
+		Assert.Equal(1, Hint); // set up, Scene_11_A goes on at "Check your BP"
 		NoErrors();
 	}
 
