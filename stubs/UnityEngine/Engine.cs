@@ -407,8 +407,9 @@ namespace UnityStandIn
 		static void Contact(Collider2D self, Collider2D other)
 		{
 			bool trigger = self.isTrigger || other.isTrigger;
+			// As in Unity, a disabled script still hears of contacts.
 			foreach (MonoBehaviour mb in self.gameObject.components.OfType<MonoBehaviour>().ToList())
-				if (Live(mb))
+				if (!mb.destroyed)
 				{
 					if (trigger) Invoke(mb, "OnTriggerEnter2D", other, true);
 					else Invoke(mb, "OnCollisionEnter2D", new Collision2D { collider = other }, true);
@@ -433,11 +434,12 @@ namespace UnityStandIn
 			}
 		}
 
+		/// <summary>As Unity's mouse messages: to every script of an active object, disabled ones too.</summary>
 		static void Send(GameObject go, string message)
 		{
-			if (go == null) return;
+			if (go == null || !go.activeInHierarchy) return;
 			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
-				if (Live(mb)) Invoke(mb, message, null, false);
+				if (!mb.destroyed) Invoke(mb, message, null, false);
 		}
 	}
 }
