@@ -168,10 +168,10 @@ public class Level02Tests
 		Play.Click("StaffMat");
 	}
 
-	static void Rod()
+	static void Rod(bool mat = true)
 	{
-		Mat();
-		Play.Click("StaffroomDoorZoom", 0.1f);
+		if (mat) { Mat(); Play.Click("StaffroomDoorZoom", 0.1f); }
+		else Glass();
 		Play.Click("InventoryItem_Rod", 0.1f);
 		for (int i = 0; i < 3; i++) Play.Click("Key", 0.1f);
 		Play.Wait(2);
@@ -247,6 +247,18 @@ public class Level02Tests
 		Assert.True(Play.Shown("StaffRoom"));
 		Assert.True(Play.Shown("DoorClose_WOKey"));
 		Assert.DoesNotContain("InventoryItem_Rod", IC.DisplayInventary);
+		Assert.Equal("KeyFallMat", Play.Get<SpriteRenderer>("KeyFallMat").sprite.name);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L2_key_pushed_without_the_mat_falls_out_of_reach()
+	{
+		Rod(false);
+		Assert.True(Play.Shown("KeyFallText"));
+		Assert.Null(Play.Find("KeyFallMat"));
+		Assert.Null(Play.Find("KeyFallPrevScene"));
+		Assert.False(Camera.main.GetComponent<Scene2Camera>().matEnabled);
 		Play.NoErrors();
 	}
 

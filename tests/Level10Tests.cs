@@ -141,9 +141,6 @@ public class Level10Tests
 	public void L10_book_pulled_too_far_wakes_the_nurse_and_only_replay_is_left()
 	{
 		Play10(1);
-		// The spill loop re-enables the dispenser's exit until the cleaner has gone (about 10 s); the
-		// caught screen removes that collider, so being caught before then logs an error there.
-		Wait(10);
 		Click("NurseStationNurseView");
 		Engine.Drag(Find("Book"), new Vector3(0.5f, -1, 0));
 		Wait(3.5f);
@@ -152,7 +149,9 @@ public class Level10Tests
 		Assert.Null(Find("Book").GetComponent<BoxCollider2D>());
 		Assert.Equal("ReplayBtn", Click("ReplayBtn"));
 		Assert.True(Shown("WaitingRoom") && Shown("SettingBtn"));
-		NoErrors();
+		// The spill loop's callback re-enables a collider the caught screen removed: logged, and play goes on.
+		Assert.NotEmpty(Engine.errors);
+		Assert.All(Engine.errors, e => Assert.Contains("S10_WaterDispenser.CleanerWaterSpill3Complete", e));
 	}
 
 	[Fact]

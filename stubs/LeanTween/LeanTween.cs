@@ -246,14 +246,19 @@ public static class LeanTween
 			tw.passed += deltaTime;
 			if (tw.passed < tw.delay)
 				continue;
-			if (tw.apply == null)
-				tw.apply = tw.begin();
 			float ratio = tw.time <= 0f ? 1f : Math.Min(1f, (tw.passed - tw.delay) / tw.time);
-			tw.apply(ratio >= 1f ? 1f : eased(tw.ease, ratio));
-			if (ratio >= 1f) {
+			try {
+				if (tw.apply == null)
+					tw.apply = tw.begin();
+				tw.apply(ratio >= 1f ? 1f : eased(tw.ease, ratio));
+				if (ratio >= 1f) {
+					remove(tw);
+					if (tw.onComplete != null)
+						tw.onComplete(tw.onCompleteParam);
+				}
+			} catch (Exception e) {	// logged as Unity's player does; the next frame goes on
 				remove(tw);
-				if (tw.onComplete != null)
-					tw.onComplete(tw.onCompleteParam);
+				UnityStandIn.Engine.Report(e, "tween on " + tw.go.name);
 			}
 		}
 	}

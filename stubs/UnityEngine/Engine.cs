@@ -328,12 +328,17 @@ namespace UnityStandIn
 			}
 			catch (TargetInvocationException e)
 			{
-				Exception inner = e.InnerException ?? e;
-				string message = inner.GetType().Name + " in " + mb.GetType().Name + "." + name + " (" + mb.name + "): " + inner.Message;
-				errors.Add(message + "\n" + inner.StackTrace);
-				Debug.LogError(message);
+				Report(e.InnerException ?? e, mb.GetType().Name + "." + name + " (" + mb.name + ")");
 			}
 			return true;
+		}
+
+		/// <summary>Records and logs an exception a script threw, as Unity's player does, and lets the frame go on.</summary>
+		internal static void Report(Exception inner, string where)
+		{
+			string message = inner.GetType().Name + " in " + where + ": " + inner.Message;
+			errors.Add(message + "\n" + inner.StackTrace);
+			Debug.LogError(message);
 		}
 
 		static MethodInfo Method(Type type, string name, bool withValue)
