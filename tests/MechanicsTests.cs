@@ -461,13 +461,13 @@ public class MechanicsTests
 		{
 			cam.GetComponent<Scene3Camera>().names = new[] { "Room", "Zoom", "Hall", "WaterDispenser" };
 			Play.Obj("WaterDispenser", all, 0, 0, typeof(AudioSource));
-			Play.Spot<S10_TapZoom>("Tap", Play.Find("Room"), 1, -1, s => s.ColliderObj = Play.Find("Tap"));
+			Play.Spot<S10_TapZoom>("Tap", Play.Find("Room"), 1, -1, s => s.ColliderObj = Play.Spot("TapCollider", Play.Find("Room"), 3, -1));
 			Play.Find("Zoom").AddComponent<AudioSource>();
 		});
 		Play.Click("Tap", 1);
 		Assert.True(Play.Shown("Room") && !Play.Shown("WaterDispenser"));
 		Play.Wait(1);
-		Assert.True(Play.Shown("WaterDispenser") && !Play.Shown("Room") && !Play.Shown("Tap"));
+		Assert.True(Play.Shown("WaterDispenser") && !Play.Shown("Room") && !Play.Shown("TapCollider"));
 		Assert.Equal(1, Play.Get<AudioSource>("WaterDispenser").playCount);
 		GC.HideAndShowObject("Zoom", "WaterDispenser");
 		Assert.True(Play.Shown("Zoom") && !Play.Shown("WaterDispenser"));
