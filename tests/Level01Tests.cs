@@ -62,13 +62,15 @@ public class Level01Tests
 			Sprite("TvCode", tv, 0, 0);
 			Spot<CloseBtn>("TvClose", tvArea, 3.5f, -2.5f);
 
-			Go("RemoteTurn", Sprite("RemoteZoom", all, 0, 0), 2, -2, "RemoteZoomBack");
+			Go("RemoteTurn", Zoom("RemoteZoom", all, "RemoteClose"), 2, -2, "RemoteZoomBack");
 			GameObject remoteBack = Spot<RemoteZoomBack>("RemoteZoomBack", all, 0, 0).gameObject;
+			Spot<CloseBtn>("RemoteBackClose", remoteBack, 3.5f, -2.5f).DifferentOpen = "RemoteZoom";
 			Sprite("BatteryRemoteOne", remoteBack, 0, 0);
 			Sprite("BatteryRemoteTwo", remoteBack, 0, 0);
 
 			RoomOpen door = Spot<RoomOpen>("DoorOpen", all, 0, 0);
 			door.KeyGo = Sprite("Key", door.gameObject, 0, 0);
+			Spot<CloseBtn>("DoorClose", door.gameObject, 3.5f, -2.5f);
 			Spot<NextLevel>("DoorNextLevel", all, 0, 0).CurrentLevel = 1;
 		}, typeof(MainCamera));
 	}
@@ -77,11 +79,13 @@ public class Level01Tests
 
 	static void Remote() { Battery(); Play.Click("ClockBackClose"); Play.Click("ClockClose"); Play.Click("DrawerBtn"); Play.Click("Remote"); Play.Click("1InventoryItem_Battery1"); }
 
+	/// <summary>One battery in, out by the back buttons, and in again by the remote's slot for the other.</summary>
 	static void Batteries()
 	{
 		Remote();
 		Play.Click("DrawerBack");
-		foreach (string n in new[] { "InventoryItem_Remote", "RemoteTurn", "Inventary_Battery", "RemoteZoomBack", "Inventary_Battery1", "RemoteZoomBack" }) Play.Click(n);
+		foreach (string n in new[] { "InventoryItem_Remote", "RemoteTurn", "Inventary_Battery", "RemoteZoomBack", "RemoteBackClose", "RemoteClose",
+			"InventoryItem_Remote", "RemoteTurn", "Inventary_Battery1", "RemoteZoomBack" }) Play.Click(n);
 	}
 
 	/// <summary>Switches the TV on with the remote and reads the digits it shows, one a second.</summary>
@@ -184,6 +188,8 @@ public class Level01Tests
 		Locker();
 		Play.Click("LockerKey");
 		Play.Click("LockerClose");
+		Play.Click("DoorBtn");
+		Play.Click("DoorClose");
 		Play.Click("DoorBtn");
 		Play.Click("InventoryItem_Key");
 		Play.Click("DoorOpen");
