@@ -79,7 +79,9 @@ public class Level07Tests
 			it.InterComText = Play.Sprite("InterComText", inter);
 			it.ConverstationText = talk;
 
-			S7_BookOpenCode book = Play.Sprite("BookOpen", all, 0, 0, typeof(S7_BookOpenCode)).GetComponent<S7_BookOpenCode>();
+			// The book draws the intercom code at load, before the camera hides the cupboard view it sits in.
+			Engine.SetExecutionOrder(typeof(S7_BookOpenCode), -19);
+			S7_BookOpenCode book = Play.Sprite("BookOpen", cup, 0, 0, typeof(S7_BookOpenCode)).GetComponent<S7_BookOpenCode>();
 			Play.Obj("codeText", book.gameObject, 0, 0, typeof(Text));
 			book.InterComDial = pad.gameObject;
 			Play.Spot<HideShowInsideSubLevel>("Book", tw.DoorOpen, -3, 1).ShowGo = book.gameObject;
@@ -90,7 +92,7 @@ public class Level07Tests
 			AutoIncrementCounter ac = cam.GetComponent<AutoIncrementCounter>();
 			// Assumed: unticked in the scene, since the conversation starts the countdown.
 			ac.AutoIncrementStart = false;
-			conv.AutoIncrementGo = Play.Sprite("DoorTimer", all);
+			conv.AutoIncrementGo = Play.Off(Play.Sprite("DoorTimer", all));
 			ac.TextObject = Play.Obj("DoorTimerText", conv.AutoIncrementGo, 0, 2.5f, typeof(Text));
 			ac.TextPanel = Play.Sprite("DoorTimerPanel", conv.AutoIncrementGo, 0, 2.5f);
 			ac.DoorOpen = post.gameObject;
@@ -140,6 +142,9 @@ public class Level07Tests
 	public void L7_hot_scalpel_cools_in_the_sink_under_running_water()
 	{
 		Build();
+		// From the load: no door timer yet, and the intercom holds the book's code, not the keypad's default.
+		Assert.False(Play.Shown("DoorTimer"));
+		Assert.Equal(3, Play.Get<PadKeyLocker>("InterCom").Change_Pin_No.Length);
 		Play.Click("HotKnife");
 		Assert.Equal(2, Play.Hint);
 		Play.Click("SinkZoomBtn");
@@ -213,6 +218,7 @@ public class Level07Tests
 		string code = Intercom();
 		Assert.Matches("^[0-8]{3}$", code);
 		Assert.Equal("Post Operative = " + code, Play.Text("codeText"));
+		Assert.False(Play.Shown("BookOpen"));
 		Assert.True(Play.Shown("Conversation"));
 		Assert.Equal(Play.Line(16), Play.Text("ConverstaionText"));
 		Assert.False(Play.Shown("InterComPanel"));
