@@ -10,7 +10,7 @@ using static Play;
 /// <summary>
 /// Level 10 (hints: distract the cleaner, something in the book, something behind the door, be seated,
 /// MRI scan). Assumed where the code leaves it open: the waiting room is the parent room; the tap's
-/// ColliderObj is the tap itself; the file lies in the locked nurse-station cupboard beside the sling
+/// ColliderObj is an object of its own; the file lies in the locked nurse-station cupboard beside the sling
 /// (hint 2 when found) and the T-shirt behind the reception door; the MRI nurse waits behind the MRI
 /// door, and the exit is a NextLevel collider beside her (NurseCollider, which S10_MRIScan enables).
 /// </summary>
@@ -24,8 +24,7 @@ public class Level10Tests
 			GameObject room = Obj("WaitingRoom", all, 0, 0, typeof(S10_MRIScan)), disp = Obj("WaterDispenser", all, 0, 0, typeof(S10_WaterDispenser)),
 				station = Obj("NurseStation", all, 0, 0, typeof(S10_NurseStation)), zoom = Obj("NurseZoom", all, 0, 0, typeof(S10_NurseZoom)),
 				book = Obj("BookZoom", all, 0, 0, typeof(S10_BookZoom)), cup = Obj("CupboardZoom", all, 0, 0);
-			GameObject tap = Spot("TapZoom", room, -3, 2, typeof(S10_TapZoom));
-			tap.GetComponent<S10_TapZoom>().ColliderObj = tap;
+			Spot<S10_TapZoom>("TapZoom", room, -3, 2).ColliderObj = Obj("ColliderObj", room);
 			foreach (string n in new[] { "CleanerSmall", "WheelChairManSitting", "DoctorCheckingFile", "TextPanel", "InventoryScissor" }) Sprite(n, room);
 			string[] people = { "BlindGirl", "WheelChairEmpty", "DoctorAskGiveSlip", "DoctorGivingSlip", "MRIDoorZoom" };
 			for (int i = 0; i < people.Length; i++) Button(people[i], room, i - 2, 0, room, "S10_MRIScan");
@@ -42,6 +41,7 @@ public class Level10Tests
 			disp.GetComponent<S10_WaterDispenser>().WaterTapOn = Sprite("WaterTapOn", tapZoom);
 			Button("WaterTapCollider", disp, -1, 1, disp, "S10_WaterDispenser");
 			Button("NurseStationCollider", disp, 2, 0, disp, "S10_WaterDispenser").GetComponent<BoxCollider2D>().enabled = false;
+			Spot("DispenserBack", disp, 3, -2.5f, typeof(CloseBtn));
 
 			foreach (string n in new[] { "NurseWokeUpFrontView", "ManInTShirtSling", "ManInTShirt", "NurseReceptionDoorOpen3", "NurseReceptionDoorOpen2", "T-Shirt 1" }) Sprite(n, station);
 			Button("T-Shirt", Sprite("NurseReceptionDoorOpen1", station), 2, -1, station, "S10_NurseStation");
@@ -71,8 +71,9 @@ public class Level10Tests
 			pad.NumberPin = Enumerable.Range(0, 10).Select(i => Spot("" + i, panel, i % 5, -1 - i / 5, typeof(PadKeyPin))).ToArray();
 			S10_CupBoardZoom sling = Spot<S10_CupBoardZoom>("Sling", inside, 1, 1);
 			sling.NurseStation = station;
-			sling.ManInTShirtSling = Find("ManInTShirtSling");
-			sling.ManWithSling = Sprite("ManWithSling", cup);
+			// The figures that the sling's click shows, in the cupboard view where their animation plays.
+			sling.ManInTShirtSling = Off(Sprite("ManInTShirtSling", cup));
+			sling.ManWithSling = Off(Sprite("ManWithSling", cup));
 			Spot<AddingInventary>("File", inside, 2, 1).InventaryObj = "10Inventory_FileInv";
 			Spot("Back", cup, 3, -2.5f, typeof(CloseBtn));
 
@@ -199,7 +200,13 @@ public class Level10Tests
 	[Fact]
 	public void L10_seated_patient_trades_the_file_for_the_MRI_slip_which_opens_the_MRI_and_the_exit()
 	{
-		Play10(6);
+		// T-shirt first, out to the waiting room, and in again by the tap (twice) for the book, the sling and the file.
+		Play10(1);
+		Engine.Drag(Find("NurseReceptionZoom"), new Vector3(0.5f, 1, 0));
+		foreach (string n in new[] { "T-Shirt", "NurseStationPrevScene", "TapZoom", "DispenserBack", "TapZoom", "NurseStationCollider" }) Click(n);
+		steps[1](); steps[2]();
+		Assert.True(Shown("ManInTShirtSling") && !Shown("ManWithSling"));
+		Click("Back"); steps[5]();
 		Assert.True(Shown("WheelChairManSitting"));
 		Assert.Equal(4, GameController.controller.getHintVr());
 		Click("10Inventory_FileInv");
