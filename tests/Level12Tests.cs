@@ -10,7 +10,7 @@ using Xunit;
 /// Assumed where the code leaves it open: each zoom is reached from the room by a NetxSubLevel spot; the
 /// code locks are CheckingClickChange dials showing the digit sprites "0".."9"; the reception top view
 /// opens RDrawerOpen (HideShowInsideSubLevel); the flap gives the injection (hint 4), the freed capsule
-/// is picked up (hint 6); the room's exit door is a NextLevel of level 12.
+/// is picked up (hint 6); the room's exit door is a NextLevel of level 12. Every zoom has its back button.
 /// </summary>
 public class Level12Tests
 {
@@ -20,6 +20,9 @@ public class Level12Tests
 
 	static GameObject Level()
 	{
+		// The codes are drawn before the room hides the zooms, so their locks may be visited first.
+		Engine.SetExecutionOrder(typeof(TabScript), -19);
+		Engine.SetExecutionOrder(typeof(Syrige), -19);
 		return Play.Level("Scene_12", 12, (cam, all) =>
 		{
 			GameObject room = Room(cam, all, Zooms, new[] { "12Inventory_Injection", "12Inventory_Capsule" }, new[] { "Injection", "Capsule" }, 4, 6);
@@ -39,7 +42,7 @@ public class Level12Tests
 			Art(caught, 0, 0, "RedBg");
 			Play.Obj("Text", Play.Obj("CaughtGO", caught, 0, 1), 0, 0, typeof(Text));
 			Play.Obj("ReplayLevelText", caught, 0, -1, typeof(Text));
-			Art(caught, 3.5f, -2, "ReplayBtn");
+			Play.Sprite("ReplayBtn", caught, 3.5f, -2, typeof(ReplayBtn));
 
 			z = Play.Obj("TabZoom", all, 0, 0, typeof(TabScript));
 			Play.Obj("DrawerCodeText", z, 0, 2.5f, typeof(Text));
@@ -82,6 +85,7 @@ public class Level12Tests
 			z = Play.Obj("MortarZoom", all, 0, 0, typeof(Mortar));
 			Play.Drag("Pestle", z, 0, 1.31f, z, "Mortar", "ObjectRelease");
 			Art(z, 0, -1, "MortarPartOpen");
+			Backs(Zooms);
 		}, typeof(Scene3Camera), typeof(Scene12Script));
 	}
 
@@ -162,7 +166,11 @@ public class Level12Tests
 		return check.gameObject;
 	}
 
-	internal static void Open(string zoom) { Play.Get<GameClass>("Main Camera").showParent(); Play.Click("To" + zoom, 0.2f); }
+	/// <summary>Each zoom's back button (CloseBtn).</summary>
+	internal static void Backs(string[] zooms) { foreach (string z in zooms) Play.Spot<CloseBtn>("Back", Play.Find(z), 4, -2.8f); }
+
+	/// <summary>Goes back to the room (by the back button) when a zoom is open, then opens the zoom.</summary>
+	internal static void Open(string zoom) { if (!Play.Shown("Room")) Play.Click("Back", 0.2f); Play.Click("To" + zoom, 0.2f); }
 
 	internal static void Clicks(string name, int times) { for (int i = 0; i < times; i++) Engine.Click(Play.Find(name)); }
 
@@ -191,8 +199,10 @@ public class Level12Tests
 		Play.Wait(3);
 		Assert.True(Play.Shown("RManWokeUp") && Play.Shown("CaughtGO") && !Play.Shown("RManSleeping"));
 		Assert.Null(Play.Find("RPharmacyRepationTopView").GetComponent<BoxCollider2D>());
-		Assert.Equal("ReplayBtn", Play.Click("ReplayBtn"));
 		Assert.False(Play.Shown("SettingBtn"));
+		Assert.Equal("ReplayBtn", Play.Click("ReplayBtn"));
+		Assert.Equal("Scene_12", Application.loadedLevelName);
+		Assert.True(Play.Shown("Room") && Play.Shown("SettingBtn") && Play.Shown("HelpBtn"));
 		Play.NoErrors();
 	}
 
@@ -200,6 +210,7 @@ public class Level12Tests
 	public void L12_tablet_pins_set_to_the_stock_counts_show_the_code_that_opens_the_drawer()
 	{
 		Level();
+		Open("DrawerCodeZoom");
 		Open("TabZoom");
 		int[] counts = { ShownCount("PainOintment", 1), ShownCount("Mask", 1), ShownCount("TripleOintment", 1), ShownCount("IVbottle", 1) };
 		for (int i = 0; i < 4; i++) Clicks("Pin" + i, counts[i]);
@@ -212,16 +223,22 @@ public class Level12Tests
 		Play.NoErrors();
 	}
 
-	[Fact]
-	public void L12_marker_pins_set_to_the_yellow_green_rose_orange_counts_open_the_flap_with_the_injection()
+	/// <summary>Sets the marker pins to the marker counts and takes the injection from the flap.</summary>
+	static void Injection()
 	{
-		Level();
 		Open("PharmacyDrawerTopOpen");
 		string[] c = { "Y", "G", "R", "O" };
 		for (int i = 0; i < 4; i++) Clicks("PinFrefab" + i, ShownCount("PharmacyDrawerTopOpenM" + c[i], 0));
 		Play.Wait(0.2f);
 		Assert.False(Play.Shown("PinFrefab0"));
 		Play.Click("PharmacyDrawerTopOpenFlap");
+	}
+
+	[Fact]
+	public void L12_marker_pins_set_to_the_yellow_green_rose_orange_counts_open_the_flap_with_the_injection()
+	{
+		Level();
+		Injection();
 		Assert.Contains("12Inventory_Injection", Play.IC.DisplayInventary);
 		Assert.Equal(4, GameController.controller.getHintVr());
 		Play.NoErrors();
@@ -231,8 +248,8 @@ public class Level12Tests
 	public void L12_injection_fills_the_syringe_whose_code_opens_the_cross_mark()
 	{
 		Level();
-		Play.IC.AddInventary("12Inventory_Injection");
-		Play.Wait(3);
+		Injection();
+		Open("CrossMarkZoom");
 		Open("SyringeZoom");
 		Play.Click("12Inventory_Injection", 0.2f);
 		Play.Click("SyringyZoom", 0.2f);
@@ -284,7 +301,7 @@ public class Level12Tests
 		}
 		Assert.True(Play.Shown("MortarPartOpen"));
 		Assert.Equal(1.31f, Play.Find("Pestle").transform.position.y, 3);
-		Play.Get<GameClass>("Main Camera").showParent();
+		Play.Click("Back", 0.2f);
 		Play.Click("DoorNextLevel");
 		Assert.Equal("Scene_13", Application.loadedLevelName);
 		Assert.Equal(13, GameController.controller.getCurrentLevel());

@@ -12,7 +12,9 @@ using static Level12Tests;
 /// the papers' zoom reads the halves' inventory slots; the box keypad is a PadKeyLocker with pins "1".."9"
 /// opening SmallBoxOpen; the powder drawer is a dial lock; the bottles are level 12's capsule board with
 /// Scene13_BottleCollider triggers sending to ContainerBgZoom.BottleCollider (the one receiver of that
-/// message); items move no hint (-1), as the level has no hint row of its own.
+/// message); items move no hint (-1), as the level has no hint row of its own. Items no script gives are
+/// picked up where the chain opens a part before their step: the clip in the room, the cloth, scanner and
+/// tape in the locker, the stuck pads and powder in the bands drawer, the rope in the capsules' right drawer.
 /// </summary>
 public class Level13Tests
 {
@@ -24,10 +26,12 @@ public class Level13Tests
 		// The paper's code must be drawn before the locker reads it, both before the room hides their zooms.
 		Engine.SetExecutionOrder(typeof(Scene13_PaperZoom), -30);
 		Engine.SetExecutionOrder(typeof(Scene13_lockerZoom), -29);
+		Engine.SetExecutionOrder(typeof(Powder), -19);
 		Play.Level("Scene_13", 13, (cam, all) =>
 		{
 			string[] items = Items.Select(i => "13Inventory" + i).ToArray();
-			GameObject room = Room(cam, all, Zooms, items, items, Items.Select(i => -1).ToArray());
+			GameObject room = Room(cam, all, Zooms, items, Items.Select(i => i == "Clip" ? " Paper Clip" : i).ToArray(), Items.Select(i => -1).ToArray());
+			Pick(room, -2, 1, "Clip");
 			GameObject door = Play.Spot("DoorOpen", room, 2, 1, typeof(S13_NextLevel));
 			door.SetActive(false);
 
@@ -54,7 +58,8 @@ public class Level13Tests
 			z = Play.Obj("LockerZoom", all, 0, 0, typeof(Scene13_lockerZoom));
 			string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
 			for (int i = 0; i < 3; i++) Play.Drag(rods[i], z, -0.5f - i, -0.001f, z, "Scene13_lockerZoom", "ObjectRelease");
-			Art(z, 0, 2, "HNLockerOpen", "HNLockerClose");
+			Pick(Art(z, 0, 2, "HNLockerOpen"), -1, 2, "Cloth", "Scanner", "Tape");
+			Art(z, 0, 2, "HNLockerClose");
 
 			z = Play.Obj("BoxZoom", all, 0, 0, typeof(Scene13_BoxOpen));
 			Play.Drag("DustOnBox", z, 0, 0, z, "Scene13_BoxOpen");
@@ -74,7 +79,7 @@ public class Level13Tests
 			z = Play.Obj("BandZoom", all, 0, 0, typeof(Scene13_BandZoom));
 			string[] bands = { "BandGreen", "BandLightBlue", "BandOrange", "BandDarkBlue" };
 			for (int i = 0; i < 4; i++) Play.Drag(bands[i], z, -1.5f + i, 0, z, "Scene13_BandZoom");
-			Art(z, 0, 2, "BandsDrawerOpen");
+			Pick(Art(z, 0, 2, "BandsDrawerOpen"), -1, 2, "PadsStuck", "Powder");
 
 			z = Play.Obj("SinkZoom", all, 0, 0, typeof(SinkZoom));
 			Play.Drag("SinkUltrasoundPadB", z, -1, 0, z, "SinkZoom");
@@ -95,17 +100,63 @@ public class Level13Tests
 			z.GetComponent<Powder>().Drawer = Lock(Play.Obj("PowderDrawerZoom", all, 0, 0), "PowderDrawer", "PowderDial", 4, "PowderDrawerOpen");
 
 			Container(all, true);
+			Pick(Play.Find("4ContainerRDrawerOpen"), 3.5f, 2, "Rope");
 
 			z = Play.Obj("TrolleyZoom", all, 0, 0, typeof(Scene13_TrolleyFall));
 			Play.Drag("TrolleyCollider", z, 0, 0, z, "Scene13_TrolleyFall");
 			foreach (string n in new[] { "SmallTrolley", "TrolleyBig1", "TrolleyFallCupboardHandle1", "TrolleyFallCupboardHandle2", "TrolleyFallCupboardHandle3", "RopeStraight", "TrolleyRopeKnot" })
 				Art(z, 2.48f, 1, n).SetActive(!n.StartsWith("Rope") && !n.EndsWith("Knot"));
+			Play.Find("RopeStraight").transform.localScale = new Vector3(2.5f, 1, 1);
 			z.GetComponent<Scene13_TrolleyFall>().DoorOpen = door;
+			Backs(Zooms);
 		}, typeof(Scene3Camera));
 	}
 
-	/// <summary>Gives the items as their pick-ups do, one found animation each.</summary>
-	static void Give(params string[] items) { foreach (string i in items) { Play.IC.AddInventary("13Inventory" + i); Play.Wait(3); } }
+	/// <summary>Pick-ups (AddingInventary) of the items, named after them, in a row from x in the part.</summary>
+	static void Pick(GameObject part, float x, float y, params string[] items)
+	{
+		foreach (string i in items) Play.Spot<AddingInventary>(i, part, x++, y).InventaryObj = "13Inventory" + i;
+	}
+
+	/// <summary>Picks up the items, one found animation each.</summary>
+	static void Take(params string[] items) { foreach (string i in items) Play.Click(i); }
+
+	/// <summary>The clip on the vent and the mat slid away: both paper halves taken.</summary>
+	static void Papers()
+	{
+		Take("Clip");
+		Open("VentZoom");
+		Use("Clip", "VentilatorZoom1");
+		Play.Click("VentClip1", 0.2f);
+		Play.Click("PaperFlapStuck");
+		Open("MatZoom");
+		Engine.Drag(Play.Find("Mat"), new Vector3(-2, 0));
+		Play.Click("PaperUnderMat");
+	}
+
+	/// <summary>The rods turned to the paper's red, green and yellow digits.</summary>
+	static void Locker()
+	{
+		string[] code = { Play.Text("RedText"), Play.Text("GreenText"), Play.Text("YellowText") };
+		Open("LockerZoom");
+		// A rod turned to 36(10 - d) degrees reads d; the pointer is taken round the origin to that angle.
+		string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.False(Play.Shown("HNLockerOpen"));
+			float a = (36 * (10 - int.Parse(code[i])) - 180) * Mathf.Deg2Rad;
+			Engine.Drag(Play.Find(rods[i]), new Vector3(2 * Mathf.Cos(a), 2 * Mathf.Sin(a)));
+		}
+		Play.Wait(0.1f);
+	}
+
+	/// <summary>The bands swapped into orange, green, dark blue, light blue.</summary>
+	static void Bands()
+	{
+		Open("BandZoom");
+		foreach (string[] swap in new[] { new[] { "BandGreen", "BandOrange" }, new[] { "BandLightBlue", "BandGreen" }, new[] { "BandLightBlue", "BandDarkBlue" } })
+		{ Assert.False(Play.Shown("BandsDrawerOpen")); Play.Click(swap[0], 0.1f); Play.Click(swap[1], 0.1f); }
+	}
 
 	/// <summary>Selects the item in the inventory bar, then clicks the object with it.</summary>
 	static void Use(string item, string target) { Play.Use("13Inventory" + item, target, 0.2f); }
@@ -116,7 +167,8 @@ public class Level13Tests
 	public void L13_clip_on_the_vent_opens_the_flap_and_frees_the_first_paper_half()
 	{
 		Level();
-		Give("Clip");
+		Take("Clip");
+		Assert.Equal("Paper Clip", Play.Text("InventaryFoundText"));
 		Open("VentZoom");
 		Assert.False(Play.Find("PaperFlapStuck").GetComponent<BoxCollider2D>().enabled);
 		Use("Clip", "VentilatorZoom1");
@@ -145,7 +197,7 @@ public class Level13Tests
 	public void L13_paper_halves_joined_show_the_three_locker_digits()
 	{
 		Level();
-		Give("PaperP1", "PaperP2");
+		Papers();
 		Open("PaperZoom");
 		Assert.True(Play.Shown("PaperZoom1") && !Play.Shown("PaperZoom2") && !Play.Shown("PaperCanvas"));
 		Use("PaperP2", "PaperZoom1");
@@ -158,17 +210,7 @@ public class Level13Tests
 	public void L13_locker_rods_turned_to_the_red_green_yellow_paper_digits_open_the_locker()
 	{
 		Level();
-		string[] code = { Play.Text("RedText"), Play.Text("GreenText"), Play.Text("YellowText") };
-		Open("LockerZoom");
-		// A rod turned to 36(10 - d) degrees reads d; the pointer is taken round the origin to that angle.
-		string[] rods = { "HNLockerRedRod", "HNLockerGreenRod", "HNLockerYellowRod" };
-		for (int i = 0; i < 3; i++)
-		{
-			Assert.False(Play.Shown("HNLockerOpen"));
-			float a = (36 * (10 - int.Parse(code[i])) - 180) * Mathf.Deg2Rad;
-			Engine.Drag(Play.Find(rods[i]), new Vector3(2 * Mathf.Cos(a), 2 * Mathf.Sin(a)));
-		}
-		Play.Wait(0.1f);
+		Locker();
 		Assert.True(Play.Shown("HNLockerOpen") && !Play.Shown("HNLockerClose"));
 		Play.NoErrors();
 	}
@@ -177,7 +219,9 @@ public class Level13Tests
 	public void L13_dust_wiped_scanner_placed_and_wire_taped_show_the_code_that_opens_the_small_box()
 	{
 		Level();
-		Give("Cloth", "Scanner", "Tape");
+		Locker();
+		Take("Cloth", "Scanner", "Tape");
+		Assert.Equal("Tape", Play.Text("InventaryFoundText"));
 		Open("BoxZoom");
 		Use("Cloth", "DustOnBox");
 		Assert.True(Play.Shown("ClothOnBus") && !Has("Cloth"));
@@ -205,12 +249,7 @@ public class Level13Tests
 	public void L13_bands_swapped_into_orange_green_dark_blue_light_blue_open_the_drawer()
 	{
 		Level();
-		Open("BandZoom");
-		foreach (string[] swap in new[] { new[] { "BandGreen", "BandOrange" }, new[] { "BandLightBlue", "BandGreen" } })
-		{ Play.Click(swap[0], 0.1f); Play.Click(swap[1], 0.1f); }
-		Play.Click("BandLightBlue", 0.1f);
-		Assert.False(Play.Shown("BandsDrawerOpen"));
-		Play.Click("BandDarkBlue", 0.1f);
+		Bands();
 		Assert.True(Play.Shown("BandsDrawerOpen"));
 		Play.NoErrors();
 	}
@@ -219,7 +258,8 @@ public class Level13Tests
 	public void L13_stuck_pads_soaked_in_the_running_sink_and_dried_give_the_pad()
 	{
 		Level();
-		Give("PadsStuck");
+		Bands();
+		Take("PadsStuck");
 		Open("SinkZoom");
 		Use("PadsStuck", "SinkUltrasoundPadS");
 		Assert.True(Play.Shown("SinkUltrasoundPadB") && !Play.Find("SinkUltrasoundPadB").GetComponent<BoxCollider2D>().enabled);
@@ -240,7 +280,9 @@ public class Level13Tests
 	public void L13_powder_sprinkled_six_times_shows_the_code_that_opens_the_drawer()
 	{
 		Level();
-		Give("Powder");
+		Bands();
+		Take("Powder");
+		Open("PowderDrawerZoom");
 		Open("PowderZoom");
 		Use("Powder", "PadZoom");
 		Assert.True(Play.Shown("PowderSprinkle") && !Has("Powder"));
@@ -270,12 +312,15 @@ public class Level13Tests
 	public void L13_rope_tied_and_trolley_pulled_seven_times_opens_the_door_to_scene_13_A()
 	{
 		Level();
-		Give("Rope");
+		Open("ContainerBg");
+		SortCapsules();
+		Take("Rope");
 		Open("TrolleyZoom");
 		Use("Rope", "TrolleyCollider");
 		Assert.True(Play.Shown("RopeStraight") && Play.Shown("TrolleyRopeKnot"));
 		for (int i = 0; i < 6; i++) Play.Click("TrolleyCollider", 0.1f);
 		Assert.Equal(0.45f, Play.Find("TrolleyBig1").transform.position.x, 3);
+		Assert.Equal(2.5f - 7 * 1.5f / 8, Play.Find("RopeStraight").transform.localScale.x, 3);
 		Assert.False(Play.Shown("DoorOpen"));
 		Play.Click("TrolleyCollider", 0.1f);
 		Assert.True(Play.Shown("DoorOpen") && Play.Shown("Room"));

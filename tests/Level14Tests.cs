@@ -11,7 +11,7 @@ using static Level12Tests;
 /// open: zooms are reached from the room, the bed's WindowZoomCollider leads to the window; handlers with
 /// only ObjectClick also get the drags (CallingParentClass MouseDragMethod "ObjectClick"); the ball hit
 /// zones are the BallHighlight objects (trigger, kinematic body); the open door behind DoorClose is a
-/// NextLevel of level 14.
+/// NextLevel of level 14. Every zoom has its back button.
 /// </summary>
 public class Level14Tests
 {
@@ -58,6 +58,7 @@ public class Level14Tests
 			Art(z, -2, 2, "GreenBulb", "RedBulb");
 			Play.Spot<NextLevel>("DoorNextLevel", z, 1, 0).CurrentLevel = 14;
 			Play.Spot("DoorClose", z, 1, 0);
+			Backs(Zooms);
 		}, typeof(Scene3Camera));
 	}
 
