@@ -30,6 +30,7 @@ public class Level04Tests
 			Go("DoorSpot", corridor, -2, 0, "DoorZoom");
 			Go("FrontSpot", corridor, 2, 0, "CorridorFronVIew");
 			Sprite("SecurityGuardCaught", corridor, 0, 1.5f);
+			Sprite("CorStaffDoor 1", corridor, -2, 0);
 
 			GameObject zoom = Obj("DoorZoom", all, 0, 0, typeof(Scene4_StaffRoomDoorAwake));
 			GameObject door = Spot("CorStaffDoor", zoom, 0, 0, typeof(Scene4_StaffRoomDoor));
@@ -42,6 +43,8 @@ public class Level04Tests
 			Go("DoorBack", zoom, 3, 0, "Corridor");
 
 			GameObject talk = Obj("SecurityConversation", all);
+			Sprite("ConvControlRoomDoorZoom", talk);
+			Sprite("ConvControlRoomDoorOpen", talk);
 			Sprite("SecurityGuard", talk, -2, 0);
 			Sprite("Man", talk, 2, 0);
 			Play.Button("StripForText", talk, 0, -2.5f, all, "Scene4_All");
@@ -108,6 +111,7 @@ public class Level04Tests
 			Go("CupboardBack", cupboard, 3, 0, "ControlRoom");
 
 			GameObject monitor = Obj("MonitorZoom", all);
+			Sprite("MoniterZoomInner", monitor);
 			for (int i = 1; i <= 6; i++) Sprite("TVPic" + i, monitor, 0, 2);
 			for (int i = 7; i <= 12; i++) Play.Button("TVPic" + i, monitor, -9.5f + i, -1, all, "Scene4_All");
 			GameObject code = Obj("MonitorCode", monitor);
@@ -124,7 +128,7 @@ public class Level04Tests
 
 			Register(cam, new[] { "Corridor", "DoorZoom", "SecurityConversation", "CorridorFronVIew", "ControlRoom", "ComputerFront", "CircuitZoomOuter", "Cupboard", "MonitorZoom" },
 				Items, new[] { "Crumpled Paper", "ScrewDriver", "Tape", "ID Card" }, 1, 2, -1, 6);
-		}, typeof(Scene3Camera));
+		}, typeof(Scene3Camera), typeof(Scene4Script), typeof(Scene4_DuplicateImageScript));
 	}
 
 	static void Talk() { Play.Click("DoorSpot", 0.2f); Play.Click("CorStaffDoor", 3.5f); for (int i = 0; i < 3; i++) Play.Click("StripForText", 1.2f); Play.Wait(1.2f); }
@@ -160,6 +164,7 @@ public class Level04Tests
 		Talk();
 		Assert.Equal(GameController.controller.LanguageColumn[6], Play.Text("ConversationText"));
 		Assert.True(Play.Shown("CorridorFronVIew") && Play.Shown("ControlRoomDoorOpen"));
+		Assert.Equal("ControlRoomDoorOpen", C<SpriteRenderer>(Play.Find("ConvControlRoomDoorOpen")).sprite.name);
 		Assert.Matches("^Security guard will come in 4:5[0-9] seconds$", Play.Text("AutoIncrementText"));
 		Play.Click("FrontBack", 0.2f);
 		Play.Click("DoorSpot", 0.2f);
