@@ -22,6 +22,8 @@ public class Level05Tests
 	{
 		Play.Level("Scene_05", 5, (cam, all) =>
 		{
+			// Execution order: the code locker draws the door's code before Scene3Camera hides the dressing room.
+			Engine.SetExecutionOrder(typeof(Scene5_CodeLocker), -19);
 			Scene5_All s5 = all.AddComponent<Scene5_All>();
 			GameObject hall = Obj("Hall", all);
 			Play.Button("FileRackCollider", hall, -3, 1, all, "Scene5_All");
@@ -79,6 +81,7 @@ public class Level05Tests
 			Pad(locker.NumberPanelGO, typeof(PadKeyPin));
 			locker.NumberPin = locker.NumberPanelGO.GetComponentsInChildren<PadKeyPin>(true).Select(k => k.gameObject).ToArray();
 			locker.OpenGO = Spot("OperationTheatreOpen", operation, 0, 1.5f, typeof(NextLevel));
+			Go("OperationBack", operation, 3, 0, "Hall");
 
 			Register(cam, new[] { "Hall", "FileRack", "Pin", "StaffDressingRoomDoor", "StaffDressingRoom", "OperationDoor" },
 				Items, new[] { " Paper Clip", " Paper Clip", "Key", "Key", "Torch" }, -1, 1, 3, 4, -1);
@@ -168,6 +171,20 @@ public class Level05Tests
 		Assert.False(Has(Items[3]) || Has(Items[4]));
 		Assert.Matches("^[0-9]{5}$", Play.Text("CodeOperationText"));
 		Assert.Equal(6, Hint);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L5_operation_door_keeps_shut_on_the_default_code_and_leads_back()
+	{
+		Scene();
+		Intro();
+		Play.Click("OperationDoorCollider", 0.2f);
+		Play.Click("OperationDoor", 0.2f);
+		Press("85416", wait: 0);
+		Assert.Equal(Play.Text("CodeOperationText") == "85416", Play.Shown("OperationTheatreOpen"));
+		Play.Click("OperationBack", 0.2f);
+		Assert.True(Play.Shown("Hall"));
 		Play.NoErrors();
 	}
 
