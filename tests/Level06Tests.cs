@@ -31,6 +31,9 @@ public class Level06Tests
 	{
 		Play.Level("Scene_06", 6, (cam, all) =>
 		{
+			// Execution order: the tablet and the microscope draw the ECG and door codes before Scene3Camera hides their views.
+			Engine.SetExecutionOrder(typeof(TabSpriteChanged), -19);
+			Engine.SetExecutionOrder(typeof(MicroscopicTopView), -19);
 			GameObject room = Obj("Room", all);
 			GameObject spots = Obj("RoomSpots", room);
 			Go("ECGSpot", spots, -3, 1, "ECGZoom");
@@ -74,7 +77,7 @@ public class Level06Tests
 
 			GameObject cupZoom = Obj("CupBoardZoom", all);
 			Scene6_CupBoard cupboard = Spot<Scene6_CupBoard>("CupBoard", cupZoom, 0, 0);
-			cupboard.NumberPanelGO = Sprite("CupBoardPanel", cupboard.gameObject);
+			cupboard.NumberPanelGO = Sprite("CupBoardPin", cupboard.gameObject);
 			cupboard.NumberPin = Enumerable.Range(0, 4).Select(i => Spot("Dial" + i, cupboard.NumberPanelGO, -1.5f + i, -2, typeof(Change_Pin_Sprite))).ToArray();
 			Pick("Card", Obj("CupboardOpenZoom", cupZoom), 2, 1, Items[2]);
 			Go("CupBoardBack", cupZoom, 3, -1, "Room");
@@ -91,7 +94,7 @@ public class Level06Tests
 
 			Register(cam, new[] { "Room", "TabZoom", "ECGZoom", "LampZoom", "CupBoardZoom", "MicroscopeZoom", "MicroscopeTopView" },
 				Items, new[] { "Tablet", "ECG Report", "Card" }, -1, 2, 4);
-		}, typeof(Scene3Camera));
+		}, typeof(Scene3Camera), typeof(Scene6Script));
 	}
 
 	static void Talk() { Play.Wait(2.2f); for (int i = 0; i < 4; i++) Play.Click("Conversation", 0.2f); Play.Wait(3); }
@@ -139,6 +142,21 @@ public class Level06Tests
 	}
 
 	[Fact]
+	public void L6_ecg_and_door_keypads_keep_shut_on_the_default_code()
+	{
+		Scene();
+		Talk();
+		Play.Click("Door", 0.2f);
+		Press("85416", wait: 0);
+		Assert.False(Play.Shown("DoorOpen"));
+		Play.Click("ECGSpot", 0.2f);
+		Play.Click("ECG", 0.2f);
+		Press("85416", wait: 0);
+		Assert.Equal(Play.Text("CodeText") == "85416", Play.Shown("ECGOpen"));
+		Play.NoErrors();
+	}
+
+	[Fact]
 	public void L6_ecg_keypad_takes_the_tablet_code()
 	{
 		Scene();
@@ -182,7 +200,8 @@ public class Level06Tests
 		Scene();
 		Dials();
 		Assert.True(Play.Shown("CupboardOpenZoom"));
-		Assert.False(Play.Shown("CupBoardPanel"));
+		Assert.False(Play.Shown("CupBoardPin"));
+		Assert.Equal("CodePanel4Num", C<SpriteRenderer>(Play.Find("CupBoardPin")).sprite.name);
 		Play.Click("Card");
 		Assert.True(Has(Items[2]));
 		Assert.Equal(4, Hint);
