@@ -19,6 +19,9 @@ public class Level08Tests
 	{
 		Play.Level("Scene_08", 8, (cam, all) =>
 		{
+			// Execution order: the computer and the paper draw the drawer's order and the cupboard's code before Scene3Camera hides their views.
+			Engine.SetExecutionOrder(typeof(S8_ComputerMedCode), -19);
+			Engine.SetExecutionOrder(typeof(Scene8_PaperZoom), -19);
 			// Assumed: the magnifier leads to "Open cupboard", the key to "Open the door".
 			Play.Register(cam, new[] { "Room", "NurseStation", "MagnetZoom", "ComputerZoom", "DrawerZoom", "PaperZoom", "CupboardZoom", "CapsuleZoom" },
 				new[] { "Inventory_Magnifier", "Inventory_Key" }, new[] { "Magnifying Glass", "Key" }, 3, 5);
@@ -185,6 +188,20 @@ public class Level08Tests
 		Assert.True(Play.Shown("Drawer2BoxZoom"));
 		Play.Click("Magnifier");
 		Assert.Equal(new[] { "Inventory_Magnifier" }, Play.IC.DisplayInventary);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void L8_drawer_and_cupboard_visited_before_their_clues_stay_shut()
+	{
+		Nurse();
+		Play.Click("DrawerZoomBtn", 0.5f);
+		Assert.False(Play.Shown("Drawer2Open"));
+		Play.Click("Back");
+		Play.Click("CupboardZoomBtn");
+		Play.Click("Cupboard");
+		Play.Press("85416");
+		Assert.Equal(Play.Text("MagnifierText") == "85416", Play.Shown("CupboardOpen"));
 		Play.NoErrors();
 	}
 
