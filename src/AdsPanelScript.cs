@@ -112,9 +112,9 @@ public class AdsPanelScript : MonoBehaviour
             GameObject touchObj = getTouchObject(Input.mousePosition);
             if (touchObj == adsIcons)
             {
-                // Remembers the press x and the icon under it so the release can tell a swipe from
-                // a tap.
-                adx = Input.mousePosition.x;
+                // Remembers the press x, in the world as the icons are laid out, and the icon under
+                // it so the release can tell a swipe from a tap.
+                adx = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
 
                 ourAdClickedindx = getClickIndex(Input.mousePosition);
             }
@@ -133,14 +133,15 @@ public class AdsPanelScript : MonoBehaviour
             GameObject touchObj = getTouchObject(Input.mousePosition);
             if (touchObj == adsIcons)
             {
-                // A release counts as a swipe if it moved more than convertWidth(6.0f)
+                // A release counts as a swipe if it moved more than convertWidth(6.0f) world units
                 // horizontally; otherwise it counts as a tap on the remembered icon.
-                if (Mathf.Abs(adx - Input.mousePosition.x) > spriteResolver.convertWidth(6.0f))
+                float upx = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
+                if (Mathf.Abs(adx - upx) > spriteResolver.convertWidth(6.0f))
                 {
                     // A left swipe steps adSetindx down to at least -3, a right swipe up to at
                     // most 0. The strip moves to adSetindx × convertWidth(8.9f), so page -2 sits
                     // at -2 × convertWidth(8.9f).
-                    if (adx > Input.mousePosition.x)
+                    if (adx > upx)
                     {
                         if (adSetindx > -3)
                         {

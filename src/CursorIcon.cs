@@ -13,8 +13,9 @@ public class CursorIcon : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector3 v3 = Input.mousePosition;
-		// The screen position has z 0, so the converted world point lies on the camera's near
-		// plane rather than at the z captured in Start.
-		transform.position = Camera.main.ScreenToWorldPoint(v3);
+		// The screen position has z 0, so the converted point keeps x and y and takes the z
+		// captured in Start.
+		Vector3 p = Camera.main.ScreenToWorldPoint(v3);
+		transform.position = new Vector3(p.x, p.y, z);
 	}
 }

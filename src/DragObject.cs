@@ -16,15 +16,15 @@ public class DragObject : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Converts all four bounds once, in Start, and all of them through resolverX. Calling it again
+    /// Converts all four bounds once, in Start, x through resolverX and y through resolverY. Calling it again
     /// would convert values that are already converted.
     /// </summary>
     protected void changePosition()
     {
         minXValue = EscapeGame.screenResolver.resolverX(minXValue);
         maxXValue = EscapeGame.screenResolver.resolverX(maxXValue);
-        minYValue = EscapeGame.screenResolver.resolverX(minYValue);
-        maxYValue = EscapeGame.screenResolver.resolverX(maxYValue);
+        minYValue = EscapeGame.screenResolver.resolverY(minYValue);
+        maxYValue = EscapeGame.screenResolver.resolverY(maxYValue);
 
     }
 

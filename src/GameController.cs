@@ -92,9 +92,10 @@ public class GameController : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-		// Reassigns the static reference even on a duplicate that Awake already marked for
-		// destruction.
-		controller = this;
+		// A duplicate that Awake marked for destruction leaves the static reference alone.
+		if (controller == null) {
+			controller = this;
+		}
 	}
 
 	void Awake()
@@ -441,6 +442,9 @@ public class GameController : MonoBehaviour
 			FileStream file = File.Open (Application.persistentDataPath + "/inventory.dat", FileMode.Open);
 			try {
 				data = (Config)bf.Deserialize (file);
+			} catch (SerializationException) {
+				// A refused, corrupt or partial file keeps the defaults.
+				return;
 			} finally {
 				// Closed even when the file is refused, so the next save can replace it.
 				file.Close ();

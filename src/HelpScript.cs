@@ -73,9 +73,8 @@ public class HelpScript : MonoBehaviour
 	};
 	
 	/// <summary>
-	/// Only twelve rows, so while French is selected, levels 13 and 14 index past the end and throw
-	/// IndexOutOfRangeException in OnMouseDown. The same holds for the German, Portuguese, Russian
-	/// and Spanish tables.
+	/// Fourteen rows, like the English table: levels 13 and 14 repeat level 12's hints. The same
+	/// holds for the German, Italian, Portuguese, Russian and Spanish tables.
 	/// </summary>
 	string[,] FrenchHintText =
 	{
@@ -90,13 +89,11 @@ public class HelpScript : MonoBehaviour
 		{"Quelque chose d'utile dans les déchets","savon", "porte","lectures de cylindres d'oxygène","Couper la boîte","ventilateur ouvert","ouvrir kit médical", "Vérifiez votre température","Ouvrez la Door ", " "}, 
 		{"Distraire Cleaner","Il y a quelque chose dans le livre","Quelque chose se cache derrière la porte", "S'il vous plaît être assis", "Time for IRM", "", "", "", "", " "}, 
 		{"Rappelez-vous le motif","Vérifiez votre Bp","ouvrir le tiroir", "lire xray", "trouver symbole", "Ouvrir Placard","déverrouiller casier","Open Door", "", ""}, 
+		{"Déplacer lui","porte ouverte","mettre à jour des stocks", "Count", "Obtenez la seringue prête", "Trouver la capsule", "lieu de la capsule", "remplir des comprimés","médecine Grind","ouvre la porte"},
+		{"Déplacer lui","porte ouverte","mettre à jour des stocks", "Count", "Obtenez la seringue prête", "Trouver la capsule", "lieu de la capsule", "remplir des comprimés","médecine Grind","ouvre la porte"},
 		{"Déplacer lui","porte ouverte","mettre à jour des stocks", "Count", "Obtenez la seringue prête", "Trouver la capsule", "lieu de la capsule", "remplir des comprimés","médecine Grind","ouvre la porte"}
 	};
 	
-	/// <summary>
-	/// The step order in row 11 differs from the other languages, so hint step N here may not match
-	/// step N elsewhere.
-	/// </summary>
 	string[,] GermanHintText =
 	{
 		{"Find Batterie","Einrichten der Fernbedienung","TV einschalten", "den Schlüssel", "Öffnen Sie die Tür", "", "", "", "", ""},
@@ -109,13 +106,12 @@ public class HelpScript : MonoBehaviour
 		{"Sticky Papier","Computer entsperren", "offene Schublade","offenen Schrank","Buch der Farben","die Tür öffnen", "", "", "", ""},
 		{"Etwas Nützliches im Abfall","Seifenspender", "Tür","Sauerstoffflasche Lesungen","Cut the Box","offen Ventilator","Medical Kit öffnen", "Prüfen Sie die Temperatur","Öffnen Sie die Tür ", " "}, 
 		{"Lenkt die Cleaner","Es ist etwas in dem Buch","Etwas hinter der Tür versteckt", "Bitte Platz nehmen", "Zeit für MRT-Untersuchung", "", "", "", "", " "}, 
-		{"Denken Sie daran, das Muster","Überprüfen Sie Ihre Bp","öffnen Sie die Schublade", "read xray", "Open Schrank", "entsperren Spind","Open Door", "", "", "Symbol finden"}, 
+		{"Denken Sie daran, das Muster","Überprüfen Sie Ihre Bp","öffnen Sie die Schublade", "read xray", "Symbol finden", "Open Schrank", "entsperren Spind","Open Door", "", ""}, 
+		{"Move ihn","offene Tür","die Bestände zu aktualisieren", "Count", "Holen Sie die Spritze bereit", "Finden Sie die Kapsel", "Ort, um die Kapsel", "füllen Tabletten","Grind Medizin","öffne die Tür"},
+		{"Move ihn","offene Tür","die Bestände zu aktualisieren", "Count", "Holen Sie die Spritze bereit", "Finden Sie die Kapsel", "Ort, um die Kapsel", "füllen Tabletten","Grind Medizin","öffne die Tür"},
 		{"Move ihn","offene Tür","die Bestände zu aktualisieren", "Count", "Holen Sie die Spritze bereit", "Finden Sie die Kapsel", "Ort, um die Kapsel", "füllen Tabletten","Grind Medizin","öffne die Tür"}
 	};
 	
-	/// <summary>
-	/// Twelve rows; the trailing comma after the last row is allowed by C# and adds no row.
-	/// </summary>
 	string[,] ItalianHintText =
 	{
 		{"Trova batteria","Set up a distanza","Accensione TV", "prendere la chiave", "Apri la porta", "", "", "", "", ""},
@@ -130,28 +126,26 @@ public class HelpScript : MonoBehaviour
 		{"Distrarre il Cleaner","C'è qualcosa nel libro","Qualcosa di nascosto dietro la porta", "Si prega di essere seduti", "Tempo per risonanza magnetica","", "", "", "", " "}, 
 		{"Ricordate il modello","Controlla il tuo Bp","aprire il cassetto", "leggere raggi X", "trovare il simbolo", "Open Armadio","sbloccare l'armadio","Open Door", "", ""}, 
 		{"Lo Move","porta aperta","aggiornare le scorte", "Count", "Get the siringa pronta", "Trova la capsula", "luogo della capsula", "riempire compresse","medicina Grind","apri la porta"},
+		{"Lo Move","porta aperta","aggiornare le scorte", "Count", "Get the siringa pronta", "Trova la capsula", "luogo della capsula", "riempire compresse","medicina Grind","apri la porta"},
+		{"Lo Move","porta aperta","aggiornare le scorte", "Count", "Get the siringa pronta", "Trova la capsula", "luogo della capsula", "riempire compresse","medicina Grind","apri la porta"}
 	};
 	
-	/// <summary>
-	/// Fourteen rows, but from the second row on the entries are shifted relative to the other
-	/// tables, and the last two rows are English text.
-	/// </summary>
 	string[,] JapaniesHintText =
 	{
-		{"バッテリーを見つけ","リモートセットアップ","リモート設定", "テレビのスイッチを入れる", "バッテリーの検索", "", "", "", "", ""},
-		{"ボールの動きを観察","カッターを探す","ボックスを開く", "ガラスを割っ", "ランチョンマット", "キーの取得", "「ドアを開く", " ", "","カップを埋めます"},
-		{"ブックを開く","ソリューションを探す","ソリューションを使用してコードを取得", "アクセスカードを探す", "ドアを開く", "", "", "", "", "コンピュータの背後にあるもの"},
-		{"オープン引き出し","ネジを外します","回線の修正", "CCTV", "ノブを固定する", "ドアを開けます", "", "", "","紙ピン"},
-		{"ドアを開ける","別のロッカーを開く","オープンロッカー", "キーを見つける", "その暗い", "ドアを開きます", "", "", "","ティック"},
-		{"ECGレポートの取得","マシン上の場所 ", "食器棚のロックを解除 ", "使用顕微鏡", "ドアを開きます ", " ", " ", " ", " ","シザース"},
-		{"ナイフを取得","クールなナイフ", "アクセスカード ","オープン滅菌器マシン","手袋","鉗子", "オープン食器棚", " 番号をダイヤル", " ","付箋紙"},
-		{"コンピュータのロックを解除","オープン引き出し", "オープン食器棚","ブックの色","ドアを開きます", "", " ", " ", "","廃棄物に有用なもの"},
-		{"ソープディスペンサー","ドア", "酸素ボンベの読み","ボックスを切り取り","オープン人工呼吸器","医療キットを開く", "あなたの温度を確認してください","廃棄物で有用な何か","開きますドア", " "}, 
+		{"バッテリーを見つけ","リモートセットアップ","テレビのスイッチを入れる", "キーの取得", "ドアを開く", "", "", "", "", ""},
+		{"ボールの動きを観察","カッターを探す","ボックスを開く", "ガラスを割っ", "ランチョンマット", "キーの取得", "「ドアを開く", " ", "",""},
+		{"カップを埋めます","ブックを開く","ソリューションを探す","ソリューションを使用してコードを取得", "アクセスカードを探す", "ドアを開く", "", "", "", ""},
+		{"コンピュータの背後にあるもの","オープン引き出し","ネジを外します","回線の修正", "CCTV", "ノブを固定する", "ドアを開けます", "", "", ""},
+		{"紙ピン","ドアを開ける","キーを見つける","オープンロッカー", "別のロッカーを開く", "その暗い", "ドアを開きます", "", "", ""},
+		{"ティック","ECGレポートの取得","マシン上の場所 ", "食器棚のロックを解除 ", "使用顕微鏡", "ドアを開きます ", " ", " ", " ", " "},
+		{"シザース","ナイフを取得","クールなナイフ", "アクセスカード ","オープン滅菌器マシン","手袋","鉗子", "オープン食器棚", " 番号をダイヤル", " "},
+		{"付箋紙","コンピュータのロックを解除","オープン引き出し", "オープン食器棚","ブックの色","ドアを開きます", "", " ", " ", ""},
+		{"廃棄物に有用なもの","ソープディスペンサー","ドア", "酸素ボンベの読み","ボックスを切り取り","オープン人工呼吸器","医療キットを開く", "あなたの温度を確認してください","開きますドア", " "}, 
 		{"クリーナーをそらします","何かが本にあり","何かドアの後ろに隠れて", "着席してください", "MRIスキャンのための時間", "", "", "", "", " "}, 
 		{"パターンを覚えておいてください","あなたのBpをチェック","引き出しを開きます", "XRAYを読みます", "シンボルを見つけます", "オープン食器棚","ロッカーのロックを解除","オープンドア", "", ""}, 
 		{"彼を移動します","開いたドア","株式を更新", "カウント", "シリンジが準備をしなさい", "カプセルを探します", "カプセルを配置", "タブレットを埋めます","グラインド医学","ドアを開ける"},
-		{"Move him","open door","update the stocks", "Count", "Get the syringe ready", "Find the capsule", "place the capsule", "fill tablets","Grind medicine","open the door"},
-		{"Move him","open door","update the stocks", "Count", "Get the syringe ready", "Find the capsule", "place the capsule", "fill tablets","Grind medicine","open the door"} 
+		{"彼を移動します","開いたドア","株式を更新", "カウント", "シリンジが準備をしなさい", "カプセルを探します", "カプセルを配置", "タブレットを埋めます","グラインド医学","ドアを開ける"},
+		{"彼を移動します","開いたドア","株式を更新", "カウント", "シリンジが準備をしなさい", "カプセルを探します", "カプセルを配置", "タブレットを埋めます","グラインド医学","ドアを開ける"} 
 	};
 	
        string[,] PortugeseHintText =
@@ -167,6 +161,8 @@ public class HelpScript : MonoBehaviour
 		{"Algo útil para os resíduos","dispensador de sabão", "porta","leituras Cilindro de oxigênio","Cut the Box","ventilador aberto","abrir Jogo médico", "Verifique a sua temperatura","Abra a Door ", " "}, 
 		{"Distrair o Cleaner","Há algo no livro","algo escondido atrás da porta", "Por favor, estar sentado", "Hora de ressonância magnética", "", "", "", "", " "}, 
 		{"Lembre-se o padrão","Verifique se o seu Bp","abrir a gaveta", "ler o raio X", "encontrar o símbolo", "Open Armário","desbloquear armário","Open Door", "", ""}, 
+		{"Mova-lo","porta aberta","atualizar os stocks", "Contagem", "Get a seringa pronta", "Encontrar a cápsula", "lugar da cápsula", "preencher tablets","medicina Moer","abra a porta"},
+		{"Mova-lo","porta aberta","atualizar os stocks", "Contagem", "Get a seringa pronta", "Encontrar a cápsula", "lugar da cápsula", "preencher tablets","medicina Moer","abra a porta"},
 		{"Mova-lo","porta aberta","atualizar os stocks", "Contagem", "Get a seringa pronta", "Encontrar a cápsula", "lugar da cápsula", "preencher tablets","medicina Moer","abra a porta"}
        };
 	   
@@ -184,6 +180,8 @@ public class HelpScript : MonoBehaviour
 		{"Отвлеките Чистильщик","Существует что-то в книге","Что-то скрывается за дверью", "Садитесь, пожалуйста", "Время для МРТ", "", "", "", "", " "}, 
 		{"Помните рисунок","Проверка Вр","открыть ящик", "читать Xray", "найти символ", "Открыть Тумба","разблокировать шкафчик","Открытая дверь", "", ""}, 
 		{"Переместить его","открытых дверей","обновить запасы", "Граф", "Получить шприц готов", "Найти капсулу", "место капсулу", "заполнить таблетки","Grind лекарство","Открой дверь"},
+		{"Переместить его","открытых дверей","обновить запасы", "Граф", "Получить шприц готов", "Найти капсулу", "место капсулу", "заполнить таблетки","Grind лекарство","Открой дверь"},
+		{"Переместить его","открытых дверей","обновить запасы", "Граф", "Получить шприц готов", "Найти капсулу", "место капсулу", "заполнить таблетки","Grind лекарство","Открой дверь"}
        };
 	   
        string[,] SpanishHintText =
@@ -199,6 +197,8 @@ public class HelpScript : MonoBehaviour
 		{"Algo útil en los residuos","dispensador de jabón", "puerta","lecturas Cilindro de oxígeno","Cut the Box","ventilador abierta","abrir Kit médico", "Tómese la temperatura","Abre la puerta ", " "}, 
 		{"Distraer al limpiador","Hay algo en el libro","Algo escondido detrás de la puerta", "Por favor, estar sentado", "La hora de resonancia magnética", "", "", "", "", " "}, 
 		{"Recuerde que el patrón","revise su presión","abrir el cajón", "leer radiografía", "encontrar el símbolo", "Abrir Armario","abrir el armario","Open Door", "", ""}, 
+		{"Le Mover","puerta abierta","actualizar las existencias", "Count", "Obtener la jeringa preparada", "Encuentra la cápsula", "lugar de la cápsula", "llenar las tabletas","medicina Grind","abre la puerta"},
+		{"Le Mover","puerta abierta","actualizar las existencias", "Count", "Obtener la jeringa preparada", "Encuentra la cápsula", "lugar de la cápsula", "llenar las tabletas","medicina Grind","abre la puerta"},
 		{"Le Mover","puerta abierta","actualizar las existencias", "Count", "Obtener la jeringa preparada", "Encuentra la cápsula", "lugar de la cápsula", "llenar las tabletas","medicina Grind","abre la puerta"}
        };
        

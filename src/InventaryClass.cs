@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class InventaryClass : MonoBehaviour
 {
-	int dupindx;
+	List<int> dupindx = new List<int>();
     List<string> InventaryNames = new List<string>();
     List<GameObject> InventaryGameObj = new List<GameObject>();
     List<BoxCollider2D> CurrentSubLevelGameObj = new List<BoxCollider2D>();
@@ -235,8 +235,8 @@ public class InventaryClass : MonoBehaviour
     }
     
     /// <summary>
-    /// Returns true for -1 (no hint). For a hint shared by several items, only the first call in
-    /// this component's life returns true. For example, with HintIndex {2,2}, the first item found
+    /// Returns true for -1 (no hint). For a hint shared by several items, only the first call for
+    /// that hint in this component's life returns true. For example, with HintIndex {2,2}, the first item found
     /// skips and the second unlocks.
     /// </summary>
     bool checkDuplicate(int indx)
@@ -254,9 +254,9 @@ public class InventaryClass : MonoBehaviour
                 count++;
             }
         }
-        if(count > 1 && dupindx < 1)
+        if(count > 1 && !dupindx.Contains(indx))
         {
-			dupindx = 1;
+			dupindx.Add(indx);
             return true;
         }
         return false;
@@ -306,8 +306,10 @@ public class InventaryClass : MonoBehaviour
                 InventaryGameObj[i].SetActive(false);
                 showSelectedInv(InvName);
                 DisplayInventary.Remove(InvName);
-                // The highlight is hidden here whichever branch showSelectedInv took.
+                // The highlight is hidden and the selection cleared here whichever branch
+                // showSelectedInv took.
                 SelectedInvGameObj.GetComponent<SpriteRenderer>().enabled = false;
+                SelectedInventary = string.Empty;
                 RearrangeInventary();
             }
         }

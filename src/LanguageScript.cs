@@ -30,9 +30,9 @@ public class LanguageScript : MonoBehaviour
         {"Key", "Key", "キー", "ключ","Chave","Clé","Schlüssel","Chiave","Llave"},
         { "Battery", "Battery", "電池","аккумулятор","Bateria","Batterie","Batterie","Batteria","Batería"},
         {"Cutter Knife " ,"Cutter Knife", "カッターナイフ", "Резак нож","cortador de faca","Cutter Knife","Cuttermesser","Cutter Knife", "Cuchillo del cortador"},
-        { "Hammer", "Hammer", "ハンマー","молоток", "Металлический стержень","Martelo","Marteau","Hammer","Martello" },
-        {"MetalRod"," Metal Rod", "金属ロッド","Дверь Мат", "Haste de metal","Barre metallique","Metall-Stab","Asta di metallo","Barra de metal"},
-        {"DoorMat", " Door Mat", "ドアマット","Mat porta", "Paillasson", "Fußmatte","zerbino", "felpudo", "Martillo"},
+        { "Hammer", "Hammer", "ハンマー","молоток","Martelo","Marteau","Hammer","Martello","Martillo" },
+        {"MetalRod"," Metal Rod", "金属ロッド","Металлический стержень", "Haste de metal","Barre metallique","Metall-Stab","Asta di metallo","Barra de metal"},
+        {"DoorMat", " Door Mat", "ドアマット","Дверь Мат","Mat porta", "Paillasson", "Fußmatte","zerbino", "felpudo"},
         { "Liquid Bottle", "Liquid Bottle", "液体ボトル", "Жидкость бутылки", "Garrafa líquido", "Bouteille liquide","Flüssige Flasche", "Bottiglia Liquido", "Botella líquida"},
         {"Thermo Flask","Thermo Flask","サーモフラスコ","Thermo Колба","Thermo Flask","Thermo Flask","Thermo Flask","Thermo Flask","Thermo Frasco"},
         { "Access Card","Access Card","アクセスカード","Карта доступа","Cartão de acesso","Carte d'accès","Zugangskarte","Scheda di accesso","Tarjeta de acceso"},
@@ -62,7 +62,7 @@ public class LanguageScript : MonoBehaviour
         { "HeadnurseDoor","HeadnurseDoor","ヘッドナースドア","HeadnurseDoor","HeadnurseDoor","HeadnurseDoor","HeadnurseDoor","HeadnurseDoor","HeadnurseDoor"},
         {"Injection","Injection","注入","впрыскивание","injeção","Injection","Injektion ","Iniezione","Inyección"},
         { "Pestle","Pestle","乳棒","пестик","Pilão","Pilon","Stößel ","Pestello","Majadero"},
-        {"PharmacyDoor","PharmacyDoor","薬局ドア","PharmacyDoor","PharmacyDoor","PharmacyDoor","PharmacyDoor","PharmacyDoor","Capsule"},
+        {"PharmacyDoor","PharmacyDoor","薬局ドア","PharmacyDoor","PharmacyDoor","PharmacyDoor","PharmacyDoor","PharmacyDoor","PharmacyDoor"},
         { "Capsule","Capsule", "カプセル","капсула", "Cápsula","Capsule","Kapsel","Capsula","Cápsula"},
         { "Clip Key","Clip Key", "クリップキー", "Зажим Ключ","chave clipe","Key Clip","Clip Key","chiave clip","Tecla de Muestra"} 
     };

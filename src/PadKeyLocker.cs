@@ -33,7 +33,7 @@ public class PadKeyLocker : MonoBehaviour
 		OpenGO.SetActive(false);
 		NumberPanelGO.SetActive(false);
 		// The collider's size and offset are saved so ResetValue can rebuild it after a correct
-		// code destroys it.
+		// code destroys it; a collider still there is kept.
 		BoxSize = GetComponent<BoxCollider2D>().size;
 		BoxOffet = GetComponent<BoxCollider2D>().offset;
 		
@@ -84,6 +84,8 @@ public class PadKeyLocker : MonoBehaviour
 	public void ResetValue()
 	{
 		checkPinCalc = false;
+		LockerPinCount = 0;
+		UserPinCode.Clear();
 		OpenGO.SetActive(false);
 		NumberPanelGO.SetActive(false);
 		
@@ -94,7 +96,10 @@ public class PadKeyLocker : MonoBehaviour
 		}
 		NumberPanelGO.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 		
-		BoxCollider2D BC = this.gameObject.AddComponent<BoxCollider2D>();
+		BoxCollider2D BC = GetComponent<BoxCollider2D>();
+		if (BC == null) {
+			BC = this.gameObject.AddComponent<BoxCollider2D>();
+		}
 		GetComponent<BoxCollider2D>().enabled = true;
 		BC.size = BoxSize;
 		BC.offset = BoxOffet;

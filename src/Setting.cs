@@ -270,6 +270,8 @@ public class Setting : MonoBehaviour {
                  // Called whenever a dialog opens; NoBtn and the Yes buttons later call
                  // EnableGameCollider to hand input back to the scene.
                  IC.GetCurrentGameObj();
+                // A flag tapped but not confirmed does not change the prompt's language.
+                languageNo = GameController.controller.getLangSelVr();
                 ReplayTextChange();
                 break;
             case "NoBtn":

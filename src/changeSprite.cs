@@ -41,9 +41,10 @@ public class changeSprite : MonoBehaviour
 		if(changeSpriteEnabled){
 			bool flag=false;
 			// Past the last sprite, no swap or unconditional reveal happens, but an
-			// inventory-gated reveal below can still fire.
+			// inventory-gated reveal below can still fire. A step with a condition swaps only
+			// with its item selected.
 			if(spriteCount<greaterCount){
-				if (ChangeSpriteOnClick [spriteCount] != null) {
+				if (ChangeSpriteOnClick [spriteCount] != null && (spriteCount>=InventaryCondition.Length || IC.SelectedInventary==InventaryCondition[spriteCount])) {
 					gameObject.GetComponent<SpriteRenderer>().sprite = ChangeSpriteOnClick[spriteCount];
 					flag=true;
 				}
@@ -83,15 +84,16 @@ public class changeSprite : MonoBehaviour
 			}
 		}else{
 			// Here there is no upper bound check, so clicking after the last object is revealed
-			// would index past the array; disabling the collider is what prevents further clicks.
+			// would index past the array; disabling the collider once the last step is taken is
+			// what prevents further clicks.
 			if(visiblityGameObj[spriteCount]!=null){
 				visiblityGameObj[spriteCount].SetActive(true);
-				GetComponent<BoxCollider2D>().enabled=false;
 				if(visiblityGameObj[spriteCount].GetComponent<AudioSource>()!=null) {
 					Sc.playSound(visiblityGameObj[spriteCount]);
 				}
 			}
 			spriteCount=spriteCount + 1;
+			GetComponent<BoxCollider2D>().enabled=spriteCount<greaterCount;
 		}
 	}
 }

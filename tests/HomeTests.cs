@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using Soomla.Store;
 using UnityEngine;
@@ -11,10 +12,10 @@ public class HomeTests
 {
 	static GameController GC { get { return GameController.controller; } }
 
-	/// <summary>Level 1 with a room whose door opens a zoom view that plays a sound; Back returns.</summary>
-	static void Ward()
+	/// <summary>Level 1 (or the one given) with a room whose door opens a zoom view that plays a sound; Back returns.</summary>
+	static void Ward(string scene = "Scene_01", int level = 1)
 	{
-		Play.Level("Scene_01", 1, (cam, all) =>
+		Play.Level(scene, level, (cam, all) =>
 		{
 			GameObject room = Play.Obj("Room", all, 0, 0);
 			GameObject zoom = Play.Obj("Zoom", all, 0, 0, typeof(AudioSource));
@@ -118,6 +119,13 @@ public class HomeTests
 		Assert.StartsWith("Wollen", Play.Text("ReplayCamvasText"));
 		Assert.False(Play.Shown("SettingHome")); // the choice closed the menu
 		Play.Click("SettingBtn");
+		Play.Click("SettingLanguage");
+		Play.Click("Language2");
+		Play.Click("LanguageNoBtn");
+		Play.Click("SettingBtn");
+		Play.Click("SettingReplay");
+		Assert.StartsWith("Wollen", Play.Text("ReplayCamvasText")); // not the flag left unconfirmed
+		Play.Click("NoBtn");
 		Play.Click("SettingHome");
 		Assert.Equal("LevelScene", Application.loadedLevelName);
 		Assert.False(Play.Shown("SettingBtn"));
@@ -137,8 +145,28 @@ public class HomeTests
 		GC.changeLanguage(4); // French, as the intro's choice
 		Play.Click("HintButton");
 		Assert.Equal("Obtenir la clé", Play.Text("HelpText"));
+		GC.changeLanguage(1);
+		GC.setHintVr(3);
+		Play.Click("HintButton");
+		Assert.Equal("キーの取得", Play.Text("HelpText"));
 		Play.Click("CloseBtn");
 		Assert.False(Play.Shown("HintAll"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void G11_hints_of_levels_13_and_14_show_in_each_language()
+	{
+		Ward("Scene_14", 14);
+		Play.Click("HelpBtn");
+		string[] hints = new[] { 2, 1, 7 }.Select(language =>
+		{
+			GC.changeLanguage(language);
+			GC.setHintVr(0);
+			Play.Click("HintButton");
+			return Play.Text("HelpText");
+		}).ToArray();
+		Assert.Equal(new[] { "Переместить его", "彼を移動します", "Le Mover" }, hints);
 		Play.NoErrors();
 	}
 
@@ -154,8 +182,10 @@ public class HomeTests
 		Assert.True(Play.Shown("GamesPanel") && File.Exists(save));
 		Engine.Click(Play.Find("GymEscape1"));
 		Play.Click("HouseOnTree");
+		Engine.Drag(Play.Find("Bank"), Play.Find("Bank").transform.position + new Vector3(0.2f, 0)); // a tap that slid a little
 		Assert.Equal(new[] { "market://details?id=com.galsavel.EscapeGameGymEscape&hl=en",
-			"market://details?id=com.galsavel.EscapeGameHouseonTreeAdventureFree&hl=en" }, Application.openedURLs);
+			"market://details?id=com.galsavel.EscapeGameHouseonTreeAdventureFree&hl=en",
+			"market://details?id=com.galsavel.EscapeGameBankEscape&hl=en" }, Application.openedURLs);
 		Engine.Drag(Play.Find("AdsIcons"), new Vector3(-7, 0.5f));
 		Play.Wait(2.1f);
 		Assert.Equal(-8.9f, Play.Find("AdsIcons").transform.position.x, 3);
@@ -199,13 +229,19 @@ public class HomeTests
 	public class Forged { public string completedLevel = "Level13"; }
 
 	[Fact]
-	public void G14_a_save_file_holding_another_type_is_refused()
+	public void G14_a_save_file_holding_another_type_or_cut_short_is_refused_and_the_defaults_kept()
 	{
 		Play.Boot();
-		using (FileStream f = File.Create(Path.Combine(Play.SaveFolder, "inventory.dat"))) new BinaryFormatter().Serialize(f, new Forged());
+		string save = Path.Combine(Play.SaveFolder, "inventory.dat");
+		using (FileStream f = File.Create(save)) new BinaryFormatter().Serialize(f, new Forged());
 		Play.Boot(Play.SaveFolder);
-		Assert.StartsWith("SerializationException in GameController.Awake", Assert.Single(Engine.errors));
+		Play.NoErrors();
 		Assert.Equal("Level0", GC.getcompletedLevel());
 		Assert.Equal(49, GC.LanguageColumn.Count);
+		GC.setCurrentLevel(4);
+		File.WriteAllBytes(save, File.ReadAllBytes(save)[..100]);
+		Play.Boot(Play.SaveFolder);
+		Play.NoErrors();
+		Assert.Equal("Level0", GC.getcompletedLevel());
 	}
 }

@@ -162,6 +162,41 @@ public class MechanicsTests
 	}
 
 	[Fact]
+	public void G6_found_names_of_hammer_rod_and_mat_read_the_chosen_language()
+	{
+		Level((cam, all) =>
+		{
+			Play.Spot<AddingInventary>("CardPick", Play.Find("Room"), 1, 1, s => s.InventaryObj = "Card");
+			Play.Spot<AddingInventary>("NotePick", Play.Find("Room"), 2, -1, s => s.InventaryObj = "Note");
+			cam.GetComponent<Scene3Camera>().InventaryFoundName = new[] { "Hammer", "MetalRod", "DoorMat" };
+		}, 3);
+		Play.Click("KeyPick", 0.5f);
+		Assert.Equal("Martelo", Play.Text("InventaryFoundText"));
+		Play.Wait(3);
+		GameController.controller.changeLanguage(2);
+		Play.Click("CardPick", 0.5f);
+		Assert.Equal("Металлический стержень", Play.Text("InventaryFoundText"));
+		Play.Wait(3);
+		GameController.controller.changeLanguage(7);
+		Play.Click("NotePick", 0.5f);
+		Assert.Equal("felpudo", Play.Text("InventaryFoundText"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void DragObject_box_is_scaled_per_axis_on_a_screen_class_of_other_proportions()
+	{
+		Level((cam, all) =>
+		{
+			cam.GetComponent<GameClass>().ResolutionType = "HDPI";
+			Play.Spot<S8_ObjectDrag>("Thermometer", Play.Find("Room"), 0, 0, d => { d.minXValue = -4; d.maxXValue = 4; d.minYValue = -2; d.maxYValue = 2; });
+		});
+		Engine.Drag(Play.Find("Thermometer"), new Vector3(6, 6, 0));
+		Assert.Equal(new Vector3(4 * 800 / 980f, 2 * 480 / 640f, 0), Play.Find("Thermometer").transform.position);
+		Play.NoErrors();
+	}
+
+	[Fact]
 	public void G7_keypad_wrong_code_resets_the_pins_right_code_opens_and_takes_the_item()
 	{
 		Level((cam, all) =>
@@ -419,8 +454,10 @@ public class MechanicsTests
 		Play.Click("CardPick", 4);
 		Assert.Equal(3, GameController.controller.getHintVr());
 		Assert.Equal(new[] { 2.5f, 1.25f, 0f }, new[] { "Note", "Key", "Card" }.Select(n => Play.Find(n).transform.position.y));
+		Play.Click("Card");
 		Play.Click("Bin");
 		Assert.False(Play.Shown("Key"));
+		Assert.Equal("", Play.IC.SelectedInventary); // not the item taken away
 		Assert.Equal(1.25f, Play.Find("Card").transform.position.y);
 		Play.NoErrors();
 	}
@@ -434,7 +471,8 @@ public class MechanicsTests
 			GameObject hidden = Play.Sprite("Hidden", room, 1, -1), note = Play.Obj("LockerNote", room, 0, 2);
 			Play.Obj("text", note, 0, 0, typeof(Text));
 			Play.Spot<DestroyingGameObj>("Saw", room, 0, -1, s => { s.DGO = plank; s.inventarySelect = "Card"; });
-			Play.Spot<changeSprite>("Box", room, 1, -1, s => { s.InventaryCondition = new[] { "Key" }; s.visiblityGameObj = new[] { hidden }; });
+			Play.Spot<changeSprite>("Box", room, 1, -1, s => { s.InventaryCondition = new[] { "Key" }; s.visiblityGameObj = new[] { hidden }; s.ChangeSpriteOnClick = new[] { new Sprite("BoxOpen") }; });
+			Play.Spot<changeSprite>("Shelf", room, -2, -1, s => { s.changeSpriteEnabled = false; s.visiblityGameObj = new[] { Play.Off(Play.Sprite("Jar", room)), Play.Off(Play.Sprite("Pot", room)) }; });
 			Play.Spot<NotALockerKey>("Locker", room, 2, -1, s => { s.DisplayText = note; s.InventaryCondition = new[] { "Key" }; });
 		}, 3);
 		Play.Click("KeyPick", 4);
@@ -446,9 +484,17 @@ public class MechanicsTests
 		Assert.Equal("O Key não abrir este armário.", Play.Text("text"));
 		Play.Wait(1);
 		Assert.False(Play.Shown("LockerNote"));
+		Play.Click("Key");
+		Play.Click("Box");
+		Assert.Equal(0, Play.Get<changeSprite>("Box").spriteCount); // no item, no step
+		Play.Click("Key");
 		Play.Click("Box");
 		Assert.True(Play.Shown("Hidden") && !Play.Shown("Key"));
+		Assert.Equal("BoxOpen", Play.Get<SpriteRenderer>("Box").sprite.name);
 		Assert.Equal(1, Play.Get<changeSprite>("Box").spriteCount);
+		Play.Click("Shelf");
+		Play.Click("Shelf");
+		Assert.True(Play.Shown("Jar") && Play.Shown("Pot") && !Enabled("Shelf"));
 		Play.Click("Locker", 0.5f);
 		Assert.False(Play.Shown("LockerNote"));
 		Play.NoErrors();

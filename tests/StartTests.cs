@@ -16,4 +16,15 @@ public class StartTests
 		Assert.Equal(49, GameController.controller.LanguageColumn.Count);
 		Play.NoErrors();
 	}
+
+	[Fact]
+	public void G1_home_screen_loaded_again_keeps_the_first_controller()
+	{
+		Play.Boot();
+		GameController first = GameController.controller;
+		UnityStandIn.Engine.LoadScene("HomeScene");
+		Play.Wait(0.2f);
+		Assert.Same(first, GameController.controller);
+		Play.NoErrors();
+	}
 }

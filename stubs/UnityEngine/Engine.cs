@@ -290,6 +290,7 @@ namespace UnityStandIn
 				if (go.activeInHierarchy) Deactivate(go);
 				foreach (Transform t in Walk(go.transform).ToList())
 				{
+					foreach (MonoBehaviour mb in t.gameObject.components.OfType<MonoBehaviour>().Where(m => m.awoken)) Invoke(mb, "OnDestroy", null, false);
 					t.gameObject.destroyed = true;
 					foreach (Component c in t.gameObject.components) c.destroyed = true;
 				}
@@ -298,6 +299,7 @@ namespace UnityStandIn
 			}
 			Component comp = (Component)o;
 			if (comp is MonoBehaviour) Disable((MonoBehaviour)comp);
+			if (comp is MonoBehaviour && ((MonoBehaviour)comp).awoken) Invoke((MonoBehaviour)comp, "OnDestroy", null, false);
 			comp.destroyed = true;
 			comp.gameObject.components.Remove(comp);
 		}

@@ -34,7 +34,8 @@ namespace Soomla.Store.Example
     
         /// <summary>
         /// Handlers are attached before Initialize so the initialized callback is not missed. Start
-        /// runs again if this component is re-created, which adds the handlers a second time.
+        /// runs again if this component is re-created; a destroyed copy takes its handlers off in
+        /// OnDestroy.
         /// </summary>
         void Start() {
             // First, register the store events so that we can receive
@@ -47,6 +48,13 @@ namespace Soomla.Store.Example
             // Second, initialize the store
             SoomlaStore.Initialize(new InAppAssets());
 			SoomlaStore.StartIabServiceInBg();
+        }
+
+        void OnDestroy() {
+            StoreEvents.OnSoomlaStoreInitialized -= onSoomlaStoreInitialized;
+            StoreEvents.OnUnexpectedStoreError -= onUnexpectedStoreError;
+            StoreEvents.OnGoodBalanceChanged -= onGoodBalanceChanged;
+            StoreEvents.OnItemPurchased -= onItemPurchased;
         }
         
         public void onUnexpectedStoreError(int errorCode) {
