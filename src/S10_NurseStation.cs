@@ -23,8 +23,8 @@ public class S10_NurseStation : MonoBehaviour {
 	InventaryClass IC;
 
 	int DoorCount = 1;
-	public bool TShirtWear = true;
-	public bool slingWear=true;
+	public bool TShirtWear = false;
+	public bool slingWear=false;
 
 	// Use this for initialization
 	void Start () {

@@ -49,9 +49,6 @@ public class Level10Tests
 			Button("NurseStationNurseView", station, -2, 1, station, "S10_NurseStation");
 			Button("NurseStationCubBoard", station, -2, -1, station, "S10_NurseStation");
 			Button("NurseStationPrevScene", station, 0, -2.5f, station, "S10_NurseStation");
-			// The scene starts the patient in his own clothes (the fields' code values are true).
-			S10_NurseStation nurse = station.GetComponent<S10_NurseStation>();
-			nurse.TShirtWear = nurse.slingWear = false;
 
 			Sprite("NurseWokeUpZoom", zoom);
 			Spot("PrevScene", zoom, 3, -2.5f, typeof(CloseBtn));
@@ -194,6 +191,12 @@ public class Level10Tests
 		Click("WheelChairEmpty", 0.5f);
 		Assert.False(Shown("WheelChairManSitting"));
 		Assert.Equal(GameController.controller.LanguageColumn[32], Text("ConversationText"));
+		// The T-shirt alone is not enough either.
+		Wait(2);
+		steps[0](); steps[3](); steps[4]();
+		Assert.True(Shown("ManInTShirt") && !Shown("ManInTShirtSling"));
+		steps[5]();
+		Assert.False(Shown("WheelChairManSitting"));
 		NoErrors();
 	}
 
