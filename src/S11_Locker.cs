@@ -41,10 +41,14 @@ public class S11_Locker : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Limits are converted for the screen, but ValueInBetween is not, so the snap heights stay
-        // in unconverted units.
+        // Limits and snap heights are converted for the screen alike, so ValueInBetween[0] stays
+        // equal to maxY and the loops below never read index -1.
         maxY = screenResolver.resolverY(maxY);
         minY = screenResolver.resolverY(minY);
+        for (int i = 0; i < ValueInBetween.Count; i++)
+        {
+            ValueInBetween[i] = screenResolver.resolverY(ValueInBetween[i]);
+        }
         float yUp = maxY - minY;
         // Divides the range by 9, e.g. (2.04 - -0.74) / 9 ≈ 0.309 with the unconverted limits.
         diffCount = yUp / 9;

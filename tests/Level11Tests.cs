@@ -102,10 +102,11 @@ public class Level11Tests
 		NoErrors();
 	}
 
-	static void BuildA()
+	static void BuildA(string screen = "XDPI")
 	{
 		Level("Scene_11_A", 11, (cam, all) =>
 		{
+			cam.GetComponent<GameClass>().ResolutionType = screen;
 			// Unity's execution order as the scene needs it: the BP code and the X-ray numbers are drawn before
 			// the drawer keypad and the locker read them, all before the room registration hides their rooms.
 			Engine.SetExecutionOrder(typeof(Scene3Camera), -10);
@@ -215,7 +216,7 @@ public class Level11Tests
 		() => { Click("Back"); Click("GoBackCollider"); Click("11InventoryDCKey"); Click("DoorLock"); Click("DoorOpen"); },
 	};
 
-	static void PlayA(int n) { BuildA(); foreach (Action s in stepsA.Take(n)) s(); }
+	static void PlayA(int n, string screen = "XDPI") { BuildA(screen); foreach (Action s in stepsA.Take(n)) s(); }
 
 	static List<string> Inventory() { return IC.DisplayInventary; }
 
@@ -290,6 +291,18 @@ public class Level11Tests
 		Assert.True(Shown("LockerOpen"));
 		Assert.Contains("11InventoryDCKey", Inventory());
 		Assert.Equal(7, GameController.controller.getHintVr());
+		NoErrors();
+	}
+
+	[Fact]
+	public void L11_A_locker_slots_are_scaled_with_the_screen()
+	{
+		// On a half-size screen the slots' heights are halved too: 0.89 lies in the second slot.
+		PlayA(5, "MDPI");
+		Assert.True(Shown("LockerZoom"));
+		Engine.Drag(Find("LockerRedArrow1"), new Vector3(-0.5f, 0.89f, 0));
+		Assert.Equal(2, Get<S11_Locker>("LockerZoom").LeftCount);
+		Assert.Equal(0.865f, Find("LockerRedArrow1").transform.localPosition.y, 3);
 		NoErrors();
 	}
 
