@@ -86,8 +86,8 @@ public class Scene2_Key_Click : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Without the mat the key lands out of reach: the mat and back button are destroyed and a
-	/// message plays.
+	/// Without the mat the key lands out of reach: the mat is destroyed, the back button hidden and a
+	/// message plays; either way the back button's tween then leads back to the staff room.
 	/// </summary>
 	void onAnimationComplete(){
 
@@ -100,7 +100,7 @@ public class Scene2_Key_Click : MonoBehaviour {
 		}
 		else{
 			Destroy(KeyFallMat.gameObject);
-			Destroy(PrevScene.gameObject);
+			PrevScene.SetActive(false);
 			KeyFallText.SetActive(true);
 			Sc.playSound(KeyOnMat);
 		}

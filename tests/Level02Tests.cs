@@ -255,10 +255,14 @@ public class Level02Tests
 	public void L2_key_pushed_without_the_mat_falls_out_of_reach()
 	{
 		Rod(false);
-		Assert.True(Play.Shown("KeyFallText"));
 		Assert.Null(Play.Find("KeyFallMat"));
-		Assert.Null(Play.Find("KeyFallPrevScene"));
 		Assert.False(Camera.main.GetComponent<Scene2Camera>().matEnabled);
+		// The fall view leads back to the staff room, where the mat laid now lowers the key.
+		Assert.True(Play.Shown("StaffRoom"));
+		Play.Click("InventoryItem_Mat", 0.1f);
+		Play.Click("StaffMat");
+		Play.Click("KeyOnMat");
+		Assert.Contains("InventoryItem_StaffroomKey", IC.DisplayInventary);
 		Play.NoErrors();
 	}
 
