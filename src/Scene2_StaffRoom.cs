@@ -43,6 +43,7 @@ public class Scene2_StaffRoom : MonoBehaviour {
         //If key take worked
         if (MC.keyTaken==true)
         {
+            DoorCloseWkey.SetActive(false);
             DoorCloseWokey.SetActive(true);
             StaffroomDoorZoom.GetComponent<BoxCollider2D>().enabled = false;
         }

@@ -245,7 +245,7 @@ public class Level02Tests
 		Assert.Null(Play.Find("Key"));
 		Assert.True(Camera.main.GetComponent<Scene2Camera>().keyTaken);
 		Assert.True(Play.Shown("StaffRoom"));
-		Assert.True(Play.Shown("DoorClose_WOKey"));
+		Assert.True(Play.Shown("DoorClose_WOKey") && !Play.Shown("DoorClose_WKey"));
 		Assert.DoesNotContain("InventoryItem_Rod", IC.DisplayInventary);
 		Assert.Equal("KeyFallMat", Play.Get<SpriteRenderer>("KeyFallMat").sprite.name);
 		Play.NoErrors();
