@@ -118,16 +118,16 @@ public class ContainerBgZoom : MonoBehaviour {
 
         Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // The drag stays within a clamped rectangle, with bounds scaled by screenResolver.
-        mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverX(-1.41f),screenResolver.resolverY(2.25f));
-        mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverY(2.59f));
+        mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverY(-1.41f),screenResolver.resolverY(2.25f));
+        mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverX(2.59f));
         Dic[name].transform.position = new Vector2(mousePos.x, mousePos.y);
     }
 
     public void ObjectDrag(string name){
 
     Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-    mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverX(-1.41f),screenResolver.resolverY(2.25f));
-    mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverY(2.59f));
+    mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverY(-1.41f),screenResolver.resolverY(2.25f));
+    mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverX(2.59f));
     Dic[name].transform.position = new Vector2(mousePos.x, mousePos.y);
     }
 

@@ -41,7 +41,7 @@ public class Scene13_BoxOpen : MonoBehaviour
 
         MonitorScript = MonitorBg.GetComponent<Scene13_MonitorBg>();
 
-        minX = screenResolver.resolverY(minX);
+        minX = screenResolver.resolverX(minX);
 
         SmallBoxOpen = transform.Search("SmallBoxOpen").gameObject;
         ClothOnBus = transform.Search("ClothOnBus").gameObject;
