@@ -98,14 +98,19 @@ public class S14_WindowZoom : MonoBehaviour {
 			break;
 
 		}
+		// Checked again once the moved obstacle's flag is set, so the move that finishes the set
+		// shows the jump collider at once.
+		if(obstacle1 && obstacle2 && obstacle3 && obstacle4) {
+			jumpCollider.SetActive(true);
+		}
 	}
 
 
 
     /// <summary>
     /// This clamps the pointer x into the given range and moves the obstacle. The jump collider is
-    /// enabled only when all four flags were already set before this move, so the obstacle that
-    /// finishes the set needs one more click.
+    /// enabled here when all four flags were already set before this move; ObjectClick checks
+    /// again after setting the moved obstacle's flag.
     /// </summary>
     void checkObstaclesMoved(GameObject Go, float minx, float maxX) {
         Vector2 MousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);

@@ -92,7 +92,6 @@ public class Level14Tests
 		Assert.Equal(-3.95f, Play.Find("PWWindowSlide").transform.position.x);
 		Assert.False(Play.Shown("jumpCollider"));
 		for (int i = 1; i < 5; i++) Engine.Drag(Play.Find("PWObstacles" + i), new Vector3(i < 3 ? -3 : 3, 2 - i));
-		// The set is checked before each move: the last drag's next frame at its stop shows the collider.
 		Assert.True(Play.Shown("jumpCollider"));
 		Play.NoErrors();
 	}
