@@ -72,9 +72,8 @@ public class Scene13_TrolleyFall : MonoBehaviour
         finalScaleX = screenResolver.resolverX(finalScaleX);
         initScaleX = screenResolver.resolverX(initScaleX);
 
-        // Divided by 8 while only seven steps happen, so the rope stops at 2.5 minus 7/8 of the
-        // difference, not at 1.
-        totalDiffScaleX = (initScaleX - finalScaleX) / 8;
+        // Seven equal steps, as for the trolley, so the rope ends at the final scale.
+        totalDiffScaleX = (initScaleX - finalScaleX) / 7;
 
         RopeStraight = transform.Search("RopeStraight").gameObject;
         SmallTrolley = transform.Search("SmallTrolley").gameObject;

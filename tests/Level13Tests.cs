@@ -320,7 +320,7 @@ public class Level13Tests
 		Assert.True(Play.Shown("RopeStraight") && Play.Shown("TrolleyRopeKnot"));
 		for (int i = 0; i < 6; i++) Play.Click("TrolleyCollider", 0.1f);
 		Assert.Equal(0.45f, Play.Find("TrolleyBig1").transform.position.x, 3);
-		Assert.Equal(2.5f - 7 * 1.5f / 8, Play.Find("RopeStraight").transform.localScale.x, 3);
+		Assert.Equal(1f, Play.Find("RopeStraight").transform.localScale.x, 3);
 		Assert.False(Play.Shown("DoorOpen"));
 		Play.Click("TrolleyCollider", 0.1f);
 		Assert.True(Play.Shown("DoorOpen") && Play.Shown("Room"));
