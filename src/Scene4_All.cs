@@ -126,8 +126,8 @@ public class Scene4_All : MonoBehaviour {
             newObj.SetActive(false);
         }
         // TvColliderGo order matters: indexes 0..5 are the clickable TVPic7..TVPic12, indexes
-        // 6..11 are TVPic1..TVPic6. ComputerFrontClickCode and checkMonitorComplete turn on only
-        // the first six.
+        // 6..11 are TVPic1..TVPic6. ComputerFrontClickCode turns on, and checkMonitorComplete off,
+        // only the first six.
         TvColliderGo.Add(TVPic2);
         TvColliderGo.Add(TVPic3);
         TvColliderGo.Add(TVPic4);
@@ -830,7 +830,7 @@ public class Scene4_All : MonoBehaviour {
             LeanTween.alpha(TVPic6, 0f, 1f);
             for(int i=0;i< 6;i++)
             {
-                TvColliderGo[i].SetActive(true);
+                TvColliderGo[i].SetActive(false);
             }
         }
     }
