@@ -23,7 +23,7 @@ public class Scene8_CapsuleVerfiy : MonoBehaviour
             Scene8_CapsuleColor Sc = CapsuleArray[i].GetComponent<Scene8_CapsuleColor>();
             CapsuleColorArray.Add(Sc);
         }
-        initY = keyGO.transform.position.y;
+        initY = keyGO.transform.localPosition.y;
     }
 
     void Update()
