@@ -21,9 +21,9 @@ public class MagnetScript : MonoBehaviour {
     void Start () {
         minXValue = screenResolver.resolverX(minXValue);
         maxXValue = screenResolver.resolverX(maxXValue);
-        // All bounds, including the Y ones, go through resolverX.
-        minYValue = screenResolver.resolverX(minYValue);
-        maxYValue = screenResolver.resolverX(maxYValue);
+        // The Y bounds go through resolverY; both limits clamp x, so they go through resolverX.
+        minYValue = screenResolver.resolverY(minYValue);
+        maxYValue = screenResolver.resolverY(maxYValue);
 
         limitXValue = screenResolver.resolverX(limitXValue);
         limitYValue = screenResolver.resolverX(limitYValue);
