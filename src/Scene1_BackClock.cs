@@ -30,6 +30,8 @@ public class Scene1_BackClock : MonoBehaviour {
 		// The tick loop stops for good once the battery is in the display inventory, has been
 		// taken, or this object is disabled.
 		if(!IC.DisplayInventary.Contains ("Inventary_Battery") && BatteryRemoved == false && enabled){
+			// Cancels any running tween so a restart from OnEnable does not leave two tick loops.
+			LeanTween.cancel(this.gameObject);
 			SC.playSound(this.gameObject);
 			// A full-alpha tween changes nothing visible; it only serves as a 0.9 second timer
 			// before the next tick.
