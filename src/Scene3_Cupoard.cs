@@ -31,10 +31,11 @@ public class Scene3_Cupoard : MonoBehaviour {
 	}
 
     void OnEnable()
-    { NumberPanelGO.SetActive(false);
-        //if pin check - active box collider
+    {
+        //if pin check - hide panel (destroyed once solved), active box collider
         if (checkPinCalc != true)
         {
+            NumberPanelGO.SetActive(false);
             GetComponent<BoxCollider2D>().enabled = true;
         }
         

@@ -38,11 +38,10 @@ public class Scene3_Medikit : MonoBehaviour {
 
     void OnEnable()
     {
-        NumberPanelGO.SetActive(false);//Hide panel
-
-        //if pin check
+        //if pin check (the panel is destroyed once solved)
         if (checkPinCalc != true)
         {
+            NumberPanelGO.SetActive(false);//Hide panel
             MediaKitClose.GetComponent<BoxCollider2D>().enabled = true;//Active colliider
             // Resets the closed lid sprite while still locked so reentering the view starts from
             // the first frame.
