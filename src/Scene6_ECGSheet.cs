@@ -31,15 +31,15 @@ public class Scene6_ECGSheet : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (mousePressed && !once) {
+		if (mousePressed && !once && count < SpriteGameObject.Length) {
 
 						int finger_count = 0;
-						// Only touches still on the screen count; the animation starts when a
-						// second finger is found.
+						// Only touches still on the screen count; the animation starts once, when a
+						// second finger is found, and not after the last frame has played.
 						foreach (Touch t in Input.touches) {
 								if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled) {
 										finger_count++;
-										if (finger_count > 1) {
+										if (finger_count == 2) {
 												// Keeps this from starting again each frame while
 												// the fingers stay down.
 												once = true;
