@@ -10,8 +10,8 @@ public class S14_Capsule : MonoBehaviour {
 	float xPos;
 	void Start () {
 
-		// minY is derived with resolverX even though it limits y.
-		minY = screenResolver.resolverX (1.37f);
+		// minY limits y, so it is derived with resolverY.
+		minY = screenResolver.resolverY (1.37f);
 		SCapsuleBoxCapsule = transform.Search ("SCapsuleBoxCapsule").gameObject;
 		SCapsuleBoxOpen = transform.Search ("SCapsuleBoxOpen").gameObject;
 		SCapsuleBoxOpen.SetActive (false);

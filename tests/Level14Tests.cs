@@ -18,10 +18,11 @@ public class Level14Tests
 	static readonly string[] Zooms = { "BedZoom", "WindowZoom", "ComputerZoom", "BallZoom", "CapsuleZoom", "DoorZoom" };
 	static readonly string[] Balls = { "BlueBall", "GreenBall", "OrangeBall", "PinkBall", "RedBall", "YellowBall" };
 
-	static void Level()
+	static void Level(string screen = "XDPI")
 	{
 		Play.Level("Scene_14", 14, (cam, all) =>
 		{
+			cam.GetComponent<GameClass>().ResolutionType = screen;
 			Room(cam, all, Zooms, new string[0], new string[0]);
 			GameObject z = Play.Obj("BedZoom", all, 0, 0, typeof(S14_WindowBed));
 			Play.Drag("PWBedMove", z, 0, 0, z, "S14_WindowBed");
@@ -126,12 +127,13 @@ public class Level14Tests
 	[Fact]
 	public void L14_capsule_slid_down_to_its_stop_opens_the_box()
 	{
-		Level();
+		Level("HDPI");
 		Open("CapsuleZoom");
 		Engine.Drag(Play.Find("SCapsuleBoxCapsule"), new Vector3(0, 2));
 		Assert.False(Play.Shown("SCapsuleBoxOpen"));
 		Engine.Drag(Play.Find("SCapsuleBoxCapsule"), new Vector3(0, 0));
 		Assert.True(Play.Shown("SCapsuleBoxOpen"));
+		Assert.Equal(1.37f * 480 / 640, Play.Find("SCapsuleBoxCapsule").transform.position.y, 3); // its stop, scaled as a height
 		Play.NoErrors();
 	}
 
