@@ -221,9 +221,10 @@ public class Scene4_All : MonoBehaviour {
     }
     public void ComputerFrontClickCode()
     {
+        // Once the monitor code shows, the controls stay off, as checkMonitorComplete left them.
         for (int i = 0; i < 6; i++)
         {
-            TvColliderGo[i].SetActive(true);
+            TvColliderGo[i].SetActive(!MonitorCode.activeSelf);
         }
     }
     private void SecurityCodeClick(string name)

@@ -233,6 +233,8 @@ public class Level04Tests
 		Assert.True(Play.Shown("MonitorCode"));
 		Assert.Equal("123456", string.Concat(Enumerable.Range(1, 6).Select(i => Play.Text("Code" + i)).OrderBy(s => s)));
 		Assert.Equal(5, Hint);
+		Play.Click("MonitorBack", 0.2f); Play.Click("ComputerSpot", 0.2f); Play.Click("ControlComputerCCTVIcon", 2.5f);
+		Assert.True(Play.Shown("MonitorCode") && !Play.Shown("TVPic9")); // back again, the solved controls stay off
 		Play.NoErrors();
 	}
 
