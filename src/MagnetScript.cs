@@ -21,7 +21,8 @@ public class MagnetScript : MonoBehaviour {
     void Start () {
         minXValue = screenResolver.resolverX(minXValue);
         maxXValue = screenResolver.resolverX(maxXValue);
-        // The Y bounds go through resolverY; both limits clamp x, so they go through resolverX.
+        // The Y bounds go through resolverY; limitXValue and limitYValue both clamp x, so they go
+        // through resolverX.
         minYValue = screenResolver.resolverY(minYValue);
         maxYValue = screenResolver.resolverY(maxYValue);
 
