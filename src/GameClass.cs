@@ -105,15 +105,14 @@ public class GameClass : MonoBehaviour {
 	/// </summary>
 	private GameObject Align(Transform AllGameObj)
 	{
-		GameObject vv = null;
 		for (int i = 0; i < AllGameObj.transform.childCount; i++) 
 		{
 			
-			GameObject flower = Align (AllGameObj.GetChild(i));
-			if (flower != null) 
+			GameObject child = Align (AllGameObj.GetChild(i));
+			if (child != null) 
 			{
-				BoxCollider2D boxCol = flower.GetComponent<BoxCollider2D> ();
-				Vector3 pos = flower.transform.localPosition;
+				BoxCollider2D boxCol = child.GetComponent<BoxCollider2D> ();
+				Vector3 pos = child.transform.localPosition;
 				
 				if (boxCol != null) {
 					if(ResolutionType == "MDPI")
@@ -159,19 +158,19 @@ public class GameClass : MonoBehaviour {
 
 				}
 
-				SpriteRenderer sprite = flower.gameObject.GetComponent<SpriteRenderer>();
+				SpriteRenderer sprite = child.gameObject.GetComponent<SpriteRenderer>();
 				if(sprite != null)
 				{
-					spriteNameText = spriteNameText + flower.gameObject.name + ":" + sprite.name;
+					spriteNameText = spriteNameText + child.gameObject.name + ":" + sprite.name;
 					spriteNameText = spriteNameText + " ";
 
-					gameObjectsArr.Add(flower.gameObject);
+					gameObjectsArr.Add(child.gameObject);
 
 					// A game-wide sprite with the same name is checked second, so it overrides the
 					// scene sprite.
 					for(int j = 0 ; j < SceneSprites.Length ; j++)
 					{
-						if(flower.gameObject.name == SceneSprites[j].name)
+						if(child.gameObject.name == SceneSprites[j].name)
 						{
 							sprite.sprite = null;
 							sprite.sprite = SceneSprites[j];
@@ -181,7 +180,7 @@ public class GameClass : MonoBehaviour {
 
 					for(int j = 0 ; j < gameSprites.Length ; j++)
 					{
-						if(flower.gameObject.name == gameSprites[j].name)
+						if(child.gameObject.name == gameSprites[j].name)
 						{
 							sprite.sprite = null;
 							sprite.sprite = gameSprites[j];
@@ -190,12 +189,11 @@ public class GameClass : MonoBehaviour {
 
 
 				}
-				flower.transform.localPosition = pos;
+				child.transform.localPosition = pos;
 			} 
 		}
 		print ("gameObjectsArr: Count " + gameObjectsArr.Count);
-		vv = AllGameObj.gameObject;
-		return vv;
+		return AllGameObj.gameObject;
 
 	}
 	// Update is called once per frame
