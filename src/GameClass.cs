@@ -103,12 +103,12 @@ public class GameClass : MonoBehaviour {
 	/// Recurses depth first, so children are scaled before their parent; every call returns a
 	/// non-null object, so every descendant below the root is scaled.
 	/// </summary>
-	private GameObject Align(Transform AllGameObj)
+	private GameObject Align(Transform parent)
 	{
-		for (int i = 0; i < AllGameObj.transform.childCount; i++) 
+		for (int i = 0; i < parent.childCount; i++) 
 		{
 			
-			GameObject child = Align (AllGameObj.GetChild(i));
+			GameObject child = Align (parent.GetChild(i));
 			if (child != null) 
 			{
 				BoxCollider2D boxCol = child.GetComponent<BoxCollider2D> ();
@@ -158,19 +158,19 @@ public class GameClass : MonoBehaviour {
 
 				}
 
-				SpriteRenderer sprite = child.gameObject.GetComponent<SpriteRenderer>();
+				SpriteRenderer sprite = child.GetComponent<SpriteRenderer>();
 				if(sprite != null)
 				{
-					spriteNameText = spriteNameText + child.gameObject.name + ":" + sprite.name;
+					spriteNameText = spriteNameText + child.name + ":" + sprite.name;
 					spriteNameText = spriteNameText + " ";
 
-					gameObjectsArr.Add(child.gameObject);
+					gameObjectsArr.Add(child);
 
 					// A game-wide sprite with the same name is checked second, so it overrides the
 					// scene sprite.
 					for(int j = 0 ; j < SceneSprites.Length ; j++)
 					{
-						if(child.gameObject.name == SceneSprites[j].name)
+						if(child.name == SceneSprites[j].name)
 						{
 							sprite.sprite = null;
 							sprite.sprite = SceneSprites[j];
@@ -180,7 +180,7 @@ public class GameClass : MonoBehaviour {
 
 					for(int j = 0 ; j < gameSprites.Length ; j++)
 					{
-						if(child.gameObject.name == gameSprites[j].name)
+						if(child.name == gameSprites[j].name)
 						{
 							sprite.sprite = null;
 							sprite.sprite = gameSprites[j];
@@ -193,7 +193,7 @@ public class GameClass : MonoBehaviour {
 			} 
 		}
 		print ("gameObjectsArr: Count " + gameObjectsArr.Count);
-		return AllGameObj.gameObject;
+		return parent.gameObject;
 
 	}
 	// Update is called once per frame
