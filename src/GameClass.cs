@@ -65,7 +65,6 @@ public class GameClass : MonoBehaviour {
 		}
 		else 
 		{
-			Camera.main.orthographicSize = (Camera.main.orthographicSize);
 			Camera.main.aspect = 1.5f;
 		}
 
@@ -130,11 +129,6 @@ public class GameClass : MonoBehaviour {
 					{
 						boxCol.size = new Vector2 (boxCol.size.x/980.0f * 320.0f, boxCol.size.y/640.0f * 240.0f);
 					}
-					else 
-					{
-						boxCol.size = new Vector2 (boxCol.size.x, boxCol.size.y);
-				
-					}
 				}
 					
 
@@ -151,11 +145,6 @@ public class GameClass : MonoBehaviour {
 				else if (ResolutionType == "LDPI") 
 				{
 					pos = new Vector3 (pos.x /980.0f* 320.0f, pos.y /640.0f* 240.0f, pos.z);
-				}
-				else 
-				{
-					pos = new Vector3 (pos.x, pos.y, pos.z);
-
 				}
 
 				SpriteRenderer sprite = child.GetComponent<SpriteRenderer>();
