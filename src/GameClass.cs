@@ -253,7 +253,7 @@ public class GameClass : MonoBehaviour {
 	/// </summary>
 	public Sprite[] getSceneSprites(string[] sceneTextureArr)
 	{
-		Sprite[] tempSprites = new Sprite[sceneTextureArr.Length];
+		Sprite[] sprites = new Sprite[sceneTextureArr.Length];
 
 		for(int j = 0 ; j < sceneTextureArr.Length; j++)
 		{
@@ -263,13 +263,13 @@ public class GameClass : MonoBehaviour {
 			{
 				if(sceneTextureArr[j] == SceneSprites[i].name)
 				{
-					tempSprites[j] = SceneSprites[i];
+					sprites[j] = SceneSprites[i];
 				}
 			}
 
 		}
 
-		return tempSprites;
+		return sprites;
 	}
 
 	/// <summary>
