@@ -15,7 +15,7 @@ public class CallingParentClass : MonoBehaviour {
     
     private SpriteResolver spriteResolver;
     private Sprite[] numberSprites;
-    private bool value;
+    private bool releaseBorrowed;
 
 	// Use this for initialization
 	void Start () {
@@ -46,10 +46,10 @@ public class CallingParentClass : MonoBehaviour {
         if (MouseReleaseMethod != string.Empty)
         {
             ParentClass.GetComponent(ClassName).SendMessage(MouseReleaseMethod, this.gameObject.name);
-            if (value)
+            if (releaseBorrowed)
             {
                 MouseReleaseMethod = string.Empty;
-                value = false;
+                releaseBorrowed = false;
             }
         }
     }
@@ -77,7 +77,7 @@ public class CallingParentClass : MonoBehaviour {
             else
             {
                 MouseReleaseMethod = MethodName;
-                value = true;
+                releaseBorrowed = true;
             }
 
         }
