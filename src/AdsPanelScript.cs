@@ -20,7 +20,7 @@ public class AdsPanelScript : MonoBehaviour
     private string[] adsIconNameArr = { "MysteryRooms", "GrandOakEscape", "GymEscape1", "HauntedHouse", "HospitalEscape2Big", "garage", "Bank", "Library", "FireHouse", "Christmas", "DarkCave", "ToyStore", "Hospital" };
     private string[] ourAdLinkArr = { "EscapeGameMysteryRoomsEscape", "EscapeGameHouseonTreeAdventureFree", "EscapeGameGymEscape", "EscapeGameHauntedMansionEscape", "EscapeGameHospitalEscapeAdventure", "EscapeGameGarageEscape", "EscapeGameBankEscape", "EscapeGameLibraryEscape", "EscapeGameFireHouseEscapeFree", "EscapeGameChristmasSantaEscape", "EscapeGameDarkCaveEscape", "ToyEscape", "HospitalEscape" };
     private Rect[] adsIconrectArr = new Rect[13];
-    private float adx;
+    private float pressX;
     private int ourAdClickedindx = 0;
     private Sprite[] adSprites;
 
@@ -114,7 +114,7 @@ public class AdsPanelScript : MonoBehaviour
             {
                 // Remembers the press x, in the world as the icons are laid out, and the icon under
                 // it so the release can tell a swipe from a tap.
-                adx = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
+                pressX = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
 
                 ourAdClickedindx = getClickIndex(Input.mousePosition);
             }
@@ -135,13 +135,13 @@ public class AdsPanelScript : MonoBehaviour
             {
                 // A release counts as a swipe if it moved more than convertWidth(6.0f) world units
                 // horizontally; otherwise it counts as a tap on the remembered icon.
-                float upx = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
-                if (Mathf.Abs(adx - upx) > spriteResolver.convertWidth(6.0f))
+                float releaseX = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
+                if (Mathf.Abs(pressX - releaseX) > spriteResolver.convertWidth(6.0f))
                 {
                     // A left swipe steps adSetindx down to at least -3, a right swipe up to at
                     // most 0. The strip moves to adSetindx × convertWidth(8.9f), so page -2 sits
                     // at -2 × convertWidth(8.9f).
-                    if (adx > upx)
+                    if (pressX > releaseX)
                     {
                         if (adSetindx > -3)
                         {
