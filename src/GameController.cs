@@ -50,7 +50,7 @@ public class GameController : MonoBehaviour
 	private int langSelVr = -1;
 	private bool rateUsSet=false;
 	private bool thnksPrchsShow = false;
-	private GameObject HPETitle;
+	private GameObject introScene;
 	private Sprite[] spriteArr;
 	private Config data;
 	public string currentlanguage = "English";
@@ -78,7 +78,7 @@ public class GameController : MonoBehaviour
 
 	public void showIntro()
 	{
-		HPETitle.SetActive(true);
+		introScene.SetActive(true);
 	}
 	public bool getDisplayIntro()
 	{
@@ -122,8 +122,8 @@ public class GameController : MonoBehaviour
 		inAppPurchase = gameObject.GetComponent<Soomla.Store.Example.InAppPurchase>();
 
 		GameObject.Find("Title").SetActive(true);
-		HPETitle = GameObject.Find("IntroScene");
-		HPETitle.SetActive(false);
+		introScene = GameObject.Find("IntroScene");
+		introScene.SetActive(false);
 		adsPanel = GameObject.Find("GamesPanel");
 		adsPanelScript = adsPanel.GetComponent<AdsPanelScript>();
 		caveWay = GameObject.Find("CaveWay");
