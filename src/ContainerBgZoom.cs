@@ -29,7 +29,7 @@ public class ContainerBgZoom : MonoBehaviour {
     /// Draggable capsules by name; Count is the total that must be placed (3 white, 3 rose, 3
     /// yellow, 4 "C" = 13).
     /// </summary>
-    Dictionary<String,GameObject> Dic = new Dictionary<string, GameObject>();
+    Dictionary<String,GameObject> Capsules = new Dictionary<string, GameObject>();
 
     /// <summary>
     /// Starting local positions, used to snap a capsule back when it is released.
@@ -76,33 +76,33 @@ public class ContainerBgZoom : MonoBehaviour {
             GameObject CapsuleW = transform.Search("4ContainerLDrawerCapW" + i).gameObject;
             // Dictionary.Add throws on a duplicate key, so each capsule name must be unique in the
             // hierarchy.
-            Dic.Add("4ContainerLDrawerCapW" + i,CapsuleW);
+            Capsules.Add("4ContainerLDrawerCapW" + i,CapsuleW);
             InitPos.Add("4ContainerLDrawerCapW" + i,CapsuleW.transform.localPosition);
 
             GameObject CapsuleR = transform.Search("4ContainerLDrawerCapR" + i).gameObject;
-            Dic.Add("4ContainerLDrawerCapR" + i,CapsuleR);
+            Capsules.Add("4ContainerLDrawerCapR" + i,CapsuleR);
             InitPos.Add("4ContainerLDrawerCapR" + i,CapsuleR.transform.localPosition);
 
             GameObject CapsuleC = transform.Search("4ContainerLDrawerCapC" + i).gameObject;
-            Dic.Add("4ContainerLDrawerCapC" + i,CapsuleC);
+            Capsules.Add("4ContainerLDrawerCapC" + i,CapsuleC);
             InitPos.Add("4ContainerLDrawerCapC" + i,CapsuleC.transform.localPosition);
 
             GameObject CapsuleY = transform.Search("4ContainerLDrawerCapY" + i).gameObject;
-            Dic.Add("4ContainerLDrawerCapY" + i,CapsuleY);
+            Capsules.Add("4ContainerLDrawerCapY" + i,CapsuleY);
             InitPos.Add("4ContainerLDrawerCapY" + i,CapsuleY.transform.localPosition);
         }
 
             // The "C" colour has a fourth capsule, bottle and in-bottle image, so they are added
             // outside the 1..3 loop; Bottle[3] is Bottle4.
             GameObject CapsuleC4 = transform.Search("4ContainerLDrawerCapC" + 4).gameObject;
-            Dic.Add("4ContainerLDrawerCapC" + 4,CapsuleC4);
+            Capsules.Add("4ContainerLDrawerCapC" + 4,CapsuleC4);
             InitPos.Add("4ContainerLDrawerCapC" + 4,CapsuleC4.transform.localPosition);
             GameObject CapsuleBC4 = transform.Search("4ContainerLDrawerCapBC" + 4).gameObject;
             ContainerLDrawerCapBC.Add(CapsuleBC4);
             CapsuleBC4.SetActive(false);
             GameObject BottleObj1 =  transform.Search("Bottle" + 4).gameObject;
             Bottle.Add(BottleObj1);
-        print("Diccount"+Dic.Count);
+        print("Diccount"+Capsules.Count);
         ContainerRDrawerOpen.SetActive(false);
 
         ContainerLDrawerOpen.SetActive(false);
@@ -120,7 +120,7 @@ public class ContainerBgZoom : MonoBehaviour {
         // The drag stays within a clamped rectangle, with bounds scaled by screenResolver.
         mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverY(-1.41f),screenResolver.resolverY(2.25f));
         mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverX(2.59f));
-        Dic[name].transform.position = new Vector2(mousePos.x, mousePos.y);
+        Capsules[name].transform.position = new Vector2(mousePos.x, mousePos.y);
     }
 
     public void ObjectDrag(string name){
@@ -128,14 +128,14 @@ public class ContainerBgZoom : MonoBehaviour {
     Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
     mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverY(-1.41f),screenResolver.resolverY(2.25f));
     mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverX(2.59f));
-    Dic[name].transform.position = new Vector2(mousePos.x, mousePos.y);
+    Capsules[name].transform.position = new Vector2(mousePos.x, mousePos.y);
     }
 
     public void ObjectRelease(string name){
 
         // Release always snaps back; a capsule only leaves the board by being destroyed in
         // BottleCollider when it overlaps the right bottle.
-        Dic[name].transform.localPosition = InitPos[name];
+        Capsules[name].transform.localPosition = InitPos[name];
 
     }
 
@@ -144,7 +144,7 @@ public class ContainerBgZoom : MonoBehaviour {
     #region ボトルの判定条件
     /// <summary>
     /// Receives {collider name, name of the object hit above it} from a BottleCollider each physics
-    /// step; only names in Dic cause any change.
+    /// step; only names in Capsules cause any change.
     /// </summary>
     public void BottleCollider(string[] Obj){
         string ColliderName = Obj[0].ToString();
@@ -158,7 +158,7 @@ public class ContainerBgZoom : MonoBehaviour {
                 Bottle[3].transform.position = new Vector2(Bottle[3].transform.position.x, Bottle[3].transform.position.y - screenResolver.resolverY(0.083f));
                 // Destroying the capsule removes it from the ray's path, so the same capsule
                 // cannot be counted on the next physics step.
-                Destroy(Dic[DraggingObjName]);
+                Destroy(Capsules[DraggingObjName]);
                 count++;
                 // The per-colour counter picks the next hidden in-bottle image; a fourth white,
                 // rose or yellow hit would run past the three-entry list.
@@ -169,7 +169,7 @@ public class ContainerBgZoom : MonoBehaviour {
         if(DraggingObjName == "4ContainerLDrawerCapR1" || DraggingObjName == "4ContainerLDrawerCapR2" || DraggingObjName == "4ContainerLDrawerCapR3"){
             if(ColliderName == "BottleCollider3") {
                 Bottle[2].transform.position = new Vector2(Bottle[2].transform.position.x, Bottle[2].transform.position.y - screenResolver.resolverY(0.083f));
-                Destroy(Dic[DraggingObjName]);
+                Destroy(Capsules[DraggingObjName]);
                 count++;
                 ContainerLDrawerCapBR[RoseCount].SetActive(true);
                 RoseCount++;
@@ -178,7 +178,7 @@ public class ContainerBgZoom : MonoBehaviour {
         if(DraggingObjName == "4ContainerLDrawerCapC1" || DraggingObjName == "4ContainerLDrawerCapC2" || DraggingObjName == "4ContainerLDrawerCapC3" || DraggingObjName == "4ContainerLDrawerCapC4"){
             if(ColliderName == "BottleCollider2") {
                 Bottle[1].transform.position = new Vector2(Bottle[1].transform.position.x, Bottle[1].transform.position.y - screenResolver.resolverY(0.0625f));
-                Destroy(Dic[DraggingObjName]);
+                Destroy(Capsules[DraggingObjName]);
                 count++;
                 ContainerLDrawerCapBC[CapsuleCount].SetActive(true);
                 CapsuleCount++;
@@ -187,15 +187,15 @@ public class ContainerBgZoom : MonoBehaviour {
         if(DraggingObjName == "4ContainerLDrawerCapY1" || DraggingObjName == "4ContainerLDrawerCapY2" || DraggingObjName == "4ContainerLDrawerCapY3"){
             if(ColliderName == "BottleCollider1") {
                 Bottle[0].transform.position = new Vector2(Bottle[0].transform.position.x, Bottle[0].transform.position.y - screenResolver.resolverY(0.083f));
-                Destroy(Dic[DraggingObjName]);
+                Destroy(Capsules[DraggingObjName]);
                 count++;
                 ContainerLDrawerCapBY[YellowCount].SetActive(true);
                 YellowCount++;
             }
         }
-        // Dic is never shrunk, so its Count stays 13 and this fires once every capsule has been
-        // placed.
-        if(count == Dic.Count){
+        // Capsules is never shrunk, so its Count stays 13 and this fires once every capsule has
+        // been placed.
+        if(count == Capsules.Count){
             ContainerRDrawerOpen.SetActive(true);
         }
 
