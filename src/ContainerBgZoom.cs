@@ -100,8 +100,8 @@ public class ContainerBgZoom : MonoBehaviour {
             GameObject CapsuleBC4 = transform.Search("4ContainerLDrawerCapBC" + 4).gameObject;
             ContainerLDrawerCapBC.Add(CapsuleBC4);
             CapsuleBC4.SetActive(false);
-            GameObject BottleObj1 =  transform.Search("Bottle" + 4).gameObject;
-            Bottle.Add(BottleObj1);
+            GameObject BottleObj4 =  transform.Search("Bottle" + 4).gameObject;
+            Bottle.Add(BottleObj4);
         print("Diccount"+Capsules.Count);
         ContainerRDrawerOpen.SetActive(false);
 
