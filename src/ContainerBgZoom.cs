@@ -120,7 +120,7 @@ public class ContainerBgZoom : MonoBehaviour {
         // The drag stays within a clamped rectangle, with bounds scaled by screenResolver.
         mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverY(-1.41f),screenResolver.resolverY(2.25f));
         mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverX(2.59f));
-        Capsules[name].transform.position = new Vector2(mousePos.x, mousePos.y);
+        Capsules[name].transform.position = mousePos;
     }
 
     public void ObjectDrag(string name){
@@ -128,7 +128,7 @@ public class ContainerBgZoom : MonoBehaviour {
     Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
     mousePos.y =  Mathf.Clamp(mousePos.y,screenResolver.resolverY(-1.41f),screenResolver.resolverY(2.25f));
     mousePos.x =  Mathf.Clamp(mousePos.x, screenResolver.resolverX(-3.35f),screenResolver.resolverX(2.59f));
-    Capsules[name].transform.position = new Vector2(mousePos.x, mousePos.y);
+    Capsules[name].transform.position = mousePos;
     }
 
     public void ObjectRelease(string name){

@@ -36,7 +36,7 @@ public class DragObject : MonoBehaviour {
         Vector2 MousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         MousePos.x = Mathf.Clamp(MousePos.x, minXValue, maxXValue);
         MousePos.y = Mathf.Clamp(MousePos.y, minYValue, maxYValue);
-        this.transform.position = new Vector2(MousePos.x, MousePos.y);
+        this.transform.position = MousePos;
     }
 
 	void Update () {

@@ -20,7 +20,7 @@ public class DragScript : MonoBehaviour {
         if (!DragStop)
         {
             Vector2 MousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            this.transform.position = new Vector2(MousePos.x, MousePos.y);
+            this.transform.position = MousePos;
         }
     }
   
