@@ -12,10 +12,9 @@ public class CursorIcon : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 v3 = Input.mousePosition;
 		// The screen position has z 0, so the converted point keeps x and y and takes the z
 		// captured in Start.
-		Vector3 p = Camera.main.ScreenToWorldPoint(v3);
-		transform.position = new Vector3(p.x, p.y, z);
+		Vector3 worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		transform.position = new Vector3(worldPos.x, worldPos.y, z);
 	}
 }
