@@ -57,20 +57,20 @@ public class ContainerBgZoom : MonoBehaviour {
         {
             GameObject BottleObj =  transform.Search("Bottle" + i).gameObject;
             Bottle.Add(BottleObj);
-            GameObject CapsuleObj1 = transform.Search("4ContainerLDrawerCapBC" + i).gameObject;
-            ContainerLDrawerCapBC.Add(CapsuleObj1);
+            GameObject CapsuleBC = transform.Search("4ContainerLDrawerCapBC" + i).gameObject;
+            ContainerLDrawerCapBC.Add(CapsuleBC);
             // The in-bottle capsule images start hidden and are revealed one at a time as matching
             // capsules arrive.
-            CapsuleObj1.SetActive(false);
-            GameObject CapsuleObj2 = transform.Search("4ContainerLDrawerCapBY" + i).gameObject;
-            ContainerLDrawerCapBY.Add(CapsuleObj2);
-            CapsuleObj2.SetActive(false);
-            GameObject CapsuleObj3 = transform.Search("4ContainerLDrawerCapBR" + i).gameObject;
-            ContainerLDrawerCapBR.Add(CapsuleObj3);
-            CapsuleObj3.SetActive(false);
-            GameObject CapsuleObj4 = transform.Search("4ContainerLDrawerCapBW" + i).gameObject;
-            ContainerLDrawerCapBW.Add(CapsuleObj4);
-            CapsuleObj4.SetActive(false);
+            CapsuleBC.SetActive(false);
+            GameObject CapsuleBY = transform.Search("4ContainerLDrawerCapBY" + i).gameObject;
+            ContainerLDrawerCapBY.Add(CapsuleBY);
+            CapsuleBY.SetActive(false);
+            GameObject CapsuleBR = transform.Search("4ContainerLDrawerCapBR" + i).gameObject;
+            ContainerLDrawerCapBR.Add(CapsuleBR);
+            CapsuleBR.SetActive(false);
+            GameObject CapsuleBW = transform.Search("4ContainerLDrawerCapBW" + i).gameObject;
+            ContainerLDrawerCapBW.Add(CapsuleBW);
+            CapsuleBW.SetActive(false);
 
             //Whiteカプセル配置する
             GameObject CapsuleW = transform.Search("4ContainerLDrawerCapW" + i).gameObject;
