@@ -64,7 +64,7 @@ public class DrawerOpen : MonoBehaviour {
         for (int i = 0; i < 4; i++){
             GameObject PinGo = transform.Search("PinFrefab"+i).gameObject;
             DrawerPinGo.Add(PinGo);
-            Change_Pin_Sprite pinObj = PinGo.gameObject.GetComponent<Change_Pin_Sprite>();
+            Change_Pin_Sprite pinObj = PinGo.GetComponent<Change_Pin_Sprite>();
             DrawerPin.Add(pinObj);
         }
 
