@@ -118,9 +118,8 @@ public class Setting : MonoBehaviour {
         // The saved value may be -1 when no language was chosen; ChangeLanguage maps that to
         // English.
         ChangeLanguage(GameController.controller.getLangSelVr());
-        // Reassigns the raw saved value, so after a fresh start languageNo can be -1 again;
-        // ReplayTextChange would then index out of range, which is why ObjectClick also maps -1 to
-        // 0.
+        // Reads back the number ChangeLanguage has just saved, so a missing choice is already 0
+        // here.
         languageNo = GameController.controller.getLangSelVr();
     }
     void Update()
@@ -189,10 +188,10 @@ public class Setting : MonoBehaviour {
     /// </summary>
     public void LanguageClick(string name)
     {
-        string nic = name.Substring(8);
-        languageNo = int.Parse(nic);
+        string flagNumber = name.Substring(8);
+        languageNo = int.Parse(flagNumber);
         FlagGlow.transform.position = LanguageGameObject[languageNo].transform.position;
-        print(nic);
+        print(flagNumber);
     }
     /// <summary>
     /// Maps -1, meaning no saved choice, to 0, English, then saves the number and selects the
@@ -334,7 +333,6 @@ public class Setting : MonoBehaviour {
                 // here means effects are switched off; getSoundOn returns this same value.
                 soundOn = !soundOn;
 
-                int idx=  soundOn == true ? 2 :3 ;  
                 SettingSoundDisableMark.SetActive(soundOn);
                 break;
             case "SettingMusic":
@@ -344,7 +342,6 @@ public class Setting : MonoBehaviour {
                 // mark.
                 BgSoundSource.mute = bgsoundOn;
 
-                int idx1 = bgsoundOn == true ? 2 : 3;
                 SettingMusicDisableMark.SetActive(bgsoundOn);
 
                 break;
