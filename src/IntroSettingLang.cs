@@ -115,12 +115,12 @@ public class IntroSettingLang : MonoBehaviour
     {
         // Drops the first 8 characters, the length of "Language", so "Language3" gives "3"; a name
         // that is shorter or has no number after the prefix makes this or the parse throw.
-        string s = name.Substring(8);
-        print(s);
-        languageNo = int.Parse(s);
+        string flagNumber = name.Substring(8);
+        print(flagNumber);
+        languageNo = int.Parse(flagNumber);
         // The parsed number indexes the flag array, so only 0 to 7 are valid; the glow jumps onto
         // that flag.
         IntroFlagGlow.transform.position = IntroLanguageGameObject[languageNo].transform.position;
-        print(s);
+        print(flagNumber);
     }
 }
