@@ -26,15 +26,15 @@ public class Swipe : MonoBehaviour {
 	}
 	void OnMouseDrag(){
 		if (!StopDraging) {
-			Vector2 postion=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 position=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Clamp takes minimum then maximum, so MaxLimit must be below the start height.
-			postion.y=Mathf.Clamp(postion.y,MaxLimit,MinLimit);
-			transform.position=new Vector2(transform.position.x,postion.y);
+			position.y=Mathf.Clamp(position.y,MaxLimit,MinLimit);
+			transform.position=new Vector2(transform.position.x,position.y);
              if (gameObject.GetComponent<AudioSource>() != null)
              {
                  Sc.playSound(gameObject);
              }
-			if(postion.y <= DragingPoint){
+			if(position.y <= DragingPoint){
 				// Disabling the collider ends further drags, so the reveal happens only once.
 				GetComponent<BoxCollider2D>().enabled =false;
 				if(ShowObj !=null){ ShowObj.SetActive (true);
