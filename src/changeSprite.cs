@@ -17,15 +17,15 @@ public class changeSprite : MonoBehaviour
 
 
 	public int spriteCount;
-	private int greaterCount;
+	private int stepCount;
 	private SoundClass Sc;
 	void Start()
 	{
 		if (changeSpriteEnabled) {
 			// With sprite swapping off, steps are counted by revealed objects instead of sprites.
-			greaterCount = ChangeSpriteOnClick.Length;
+			stepCount = ChangeSpriteOnClick.Length;
 		} else {
-			greaterCount=visiblityGameObj.Length;
+			stepCount=visiblityGameObj.Length;
 		}
 		IC = Camera.main.GetComponent<InventaryClass> ();
 		Sc = Camera.main.GetComponent<SoundClass>();
@@ -39,14 +39,14 @@ public class changeSprite : MonoBehaviour
 
 	void OnMouseDown(){
 		if(changeSpriteEnabled){
-			bool flag=false;
+			bool changed=false;
 			// Past the last sprite, no swap or unconditional reveal happens, but an
 			// inventory-gated reveal below can still fire. A step with a condition swaps only
 			// with its item selected.
-			if(spriteCount<greaterCount){
+			if(spriteCount<stepCount){
 				if (ChangeSpriteOnClick [spriteCount] != null && (spriteCount>=InventaryCondition.Length || IC.SelectedInventary==InventaryCondition[spriteCount])) {
 					gameObject.GetComponent<SpriteRenderer>().sprite = ChangeSpriteOnClick[spriteCount];
-					flag=true;
+					changed=true;
 				}
 
 				// Unconditional reveal only when no inventory conditions exist; it assumes
@@ -59,7 +59,7 @@ public class changeSprite : MonoBehaviour
 						Sc.playSound(visiblityGameObj[spriteCount]);
 					}
 					Debug.Log("dddddddddddd");
-					flag=true;
+					changed=true;
 
 
 				}
@@ -74,11 +74,11 @@ public class changeSprite : MonoBehaviour
 					Sc.playSound(visiblityGameObj[spriteCount]);
 				}
 				IC.RemoveInventary(InventaryCondition [spriteCount]);
-				flag=true;
+				changed=true;
 			}
 			// The step only advances when something changed, so a click with the wrong item can be
 			// retried.
-			if(flag==true)
+			if(changed==true)
 			{
 				spriteCount=spriteCount + 1;
 			}
@@ -93,7 +93,7 @@ public class changeSprite : MonoBehaviour
 				}
 			}
 			spriteCount=spriteCount + 1;
-			GetComponent<BoxCollider2D>().enabled=spriteCount<greaterCount;
+			GetComponent<BoxCollider2D>().enabled=spriteCount<stepCount;
 		}
 	}
 }
