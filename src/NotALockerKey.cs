@@ -5,7 +5,7 @@ public class NotALockerKey : MonoBehaviour {
 	public GameObject DisplayText;
 	public string[] InventaryCondition;
 	InventaryClass IC;
-	Text AutoIncrementTextScript;
+	Text DisplayTextScript;
 	// Use this for initialization
 	void Start () {
 		IC = Camera.main.GetComponent<InventaryClass>();
@@ -21,38 +21,38 @@ public class NotALockerKey : MonoBehaviour {
 	/// the listed keys.
 	/// </summary>
 	void OnMouseDown(){
-		AutoIncrementTextScript = Extensions.Search (DisplayText.transform, "text").GetComponent<Text> ();
+		DisplayTextScript = Extensions.Search (DisplayText.transform, "text").GetComponent<Text> ();
 		// Language index 0 to 7 picks the string; any other index leaves the previous text.
 		if(GameController.controller.getLangSelVr() == 0){
-					AutoIncrementTextScript.text = "Key does not open this locker.";
+					DisplayTextScript.text = "Key does not open this locker.";
 				}
 		if(GameController.controller.getLangSelVr() == 1){
 
-			AutoIncrementTextScript.text = "キーは、このロッカーを開けません";
+			DisplayTextScript.text = "キーは、このロッカーを開けません";
 		} 
 		if (GameController.controller.getLangSelVr() == 2) {
 
-			AutoIncrementTextScript.text = "Ключ не открывает этот шкафчик .";
+			DisplayTextScript.text = "Ключ не открывает этот шкафчик .";
 		} 
 		if (GameController.controller.getLangSelVr() == 3) {
 
-			AutoIncrementTextScript.text = "O Key não abrir este armário.";
+			DisplayTextScript.text = "O Key não abrir este armário.";
 		} 
 		if (GameController.controller.getLangSelVr() == 4) {
 
-			AutoIncrementTextScript.text = "Key ne s'ouvre pas ce casier.";
+			DisplayTextScript.text = "Key ne s'ouvre pas ce casier.";
 		} 
 		if (GameController.controller.getLangSelVr() == 5) {
 
-			AutoIncrementTextScript.text = "Key nicht über diese Schließfach öffnen.";
+			DisplayTextScript.text = "Key nicht über diese Schließfach öffnen.";
 		} 
 		if (GameController.controller.getLangSelVr() == 6) {
 
-			AutoIncrementTextScript.text = "Chiave non apre questo armadietto.";
+			DisplayTextScript.text = "Chiave non apre questo armadietto.";
 		} 
 		if (GameController.controller.getLangSelVr() == 7) {
 
-			AutoIncrementTextScript.text = "Key no se abre este casillero.";
+			DisplayTextScript.text = "Key no se abre este casillero.";
 		} 
 		// If a key is listed twice, the fade is started twice.
 		for (int count = 0; count <InventaryCondition.Length ; count ++) {
