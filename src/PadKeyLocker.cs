@@ -16,9 +16,9 @@ public class PadKeyLocker : MonoBehaviour
 	public GameObject HideGameObject;
 	
 	private InventaryClass IC;
-	private bool checkPinCalc = false;
+	private bool unlocked = false;
 	public int LockerPinCount;
-	private Vector2 BoxSize, BoxOffet;
+	private Vector2 BoxSize, BoxOffset;
 	private SoundClass Sc;
 	private SpriteResolver spriteResolver;
 	private Sprite[] numberSprites;
@@ -35,7 +35,7 @@ public class PadKeyLocker : MonoBehaviour
 		// The collider's size and offset are saved so ResetValue can rebuild it after a correct
 		// code destroys it; a collider still there is kept.
 		BoxSize = GetComponent<BoxCollider2D>().size;
-		BoxOffet = GetComponent<BoxCollider2D>().offset;
+		BoxOffset = GetComponent<BoxCollider2D>().offset;
 		
 		setNumberPanel();
 	}
@@ -74,7 +74,7 @@ public class PadKeyLocker : MonoBehaviour
 	
 	void OnEnable()
 	{
-		if (!checkPinCalc)
+		if (!unlocked)
 		{
 			NumberPanelGO.SetActive(false);
 			GetComponent<BoxCollider2D>().enabled = true;
@@ -83,7 +83,7 @@ public class PadKeyLocker : MonoBehaviour
 	
 	public void ResetValue()
 	{
-		checkPinCalc = false;
+		unlocked = false;
 		LockerPinCount = 0;
 		UserPinCode.Clear();
 		OpenGO.SetActive(false);
@@ -102,7 +102,7 @@ public class PadKeyLocker : MonoBehaviour
 		}
 		GetComponent<BoxCollider2D>().enabled = true;
 		BC.size = BoxSize;
-		BC.offset = BoxOffet;
+		BC.offset = BoxOffset;
 	}
 	
 	void Update () 
@@ -112,19 +112,19 @@ public class PadKeyLocker : MonoBehaviour
 		// position, so order matters.
 		if (LockerPinCount == Change_Pin_No.Length) 
 		{
-			int Counter = 0;
+			int matchCount = 0;
 			for (int i = 0; i < LockerPinCount ; i++)
 			{
 				if (Change_Pin_No[i] == UserPinCode[i])
 				{
-					Counter++;
+					matchCount++;
 				}
 			}
 			// The count and list are cleared before the result is used, so each full-length try
 			// starts fresh, pass or fail.
 			LockerPinCount = 0;
 			UserPinCode.Clear();
-			if (Counter == Change_Pin_No.Length)
+			if (matchCount == Change_Pin_No.Length)
 			{
 				// Without a collider, OnMouseDown cannot reopen the panel once the lock is open.
 				Destroy(GetComponent<BoxCollider2D>());
@@ -142,7 +142,7 @@ public class PadKeyLocker : MonoBehaviour
 					IC.RemoveInventary(InventaryRemove);
 				}
 				// This flag stops OnMouseDown and OnEnable from showing the panel again.
-				checkPinCalc = true;
+				unlocked = true;
 			}
 			else
 			{
@@ -161,7 +161,7 @@ public class PadKeyLocker : MonoBehaviour
 	
 	void OnMouseDown()
 	{
-		if (!checkPinCalc)
+		if (!unlocked)
 		{
 			NumberPanelGO.SetActive(true);
 			// The lock takes no clicks while its panel is open.
