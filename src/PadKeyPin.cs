@@ -3,7 +3,7 @@ using UnityEngine;
 public class PadKeyPin : MonoBehaviour 
 {
 	public bool pressed;
-	private PadKeyLocker MC;
+	private PadKeyLocker Locker;
 	private SpriteRenderer sprite;
 	private SoundClass Sc;
 	
@@ -12,7 +12,7 @@ public class PadKeyPin : MonoBehaviour
 	{
 		// The lock is searched for from the grandparent upward, so a pin must sit at least two
 		// levels below a PadKeyLocker.
-		MC = transform.parent.parent.gameObject.GetComponentInParent<PadKeyLocker>();
+		Locker = transform.parent.parent.gameObject.GetComponentInParent<PadKeyLocker>();
 		Debug.Log ("GameObject" + transform.parent.parent.gameObject);
 		sprite = GetComponent<SpriteRenderer>();
 		sprite.color = Color.clear;
@@ -35,15 +35,15 @@ public class PadKeyPin : MonoBehaviour
 		{
 			sprite.color = new Color(0.36f, 0.67f, 0.1f, 0.5f);
 			pressed = true;
-			MC.AddUserPin(this.name);
-			MC.LockerPinCount += 1;
+			Locker.AddUserPin(this.name);
+			Locker.LockerPinCount += 1;
 		}
 		else
 		{
 			sprite.color = Color.clear;
 			pressed = false;
-			MC.RemoveUserPin(this.name);
-			MC.LockerPinCount -= 1;
+			Locker.RemoveUserPin(this.name);
+			Locker.LockerPinCount -= 1;
 		}
 		Sc.playSound(this.gameObject);
 	}
