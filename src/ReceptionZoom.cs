@@ -28,7 +28,7 @@ public class ReceptionZoom : MonoBehaviour {
 
     GameObject CaughtGO;
 
-    GameObject ReplylayLevelText;
+    GameObject ReplayLevelText;
     GameObject ReplayBtn;
     float maxBookPos;
 
@@ -71,7 +71,7 @@ public class ReceptionZoom : MonoBehaviour {
 
         RedBg = transform.Search("RedBg").gameObject;
 
-        ReplylayLevelText = transform.Search("ReplayLevelText").gameObject;
+        ReplayLevelText = transform.Search("ReplayLevelText").gameObject;
 
         CaughtGO = transform.Search("CaughtGO").gameObject;
 
@@ -133,10 +133,10 @@ public class ReceptionZoom : MonoBehaviour {
 
     public void Hitted()
     {
-        var CanvasGO = GameObject.Find("AllGameObject");
+        var allGameObject = GameObject.Find("AllGameObject");
   
         // Removing every collider under AllGameObject stops further interaction once caught.
-        screenResolver.RemoveAllCollider(CanvasGO.transform);
+        screenResolver.RemoveAllCollider(allGameObject.transform);
 
         CaughtAnimation.SetActive(true);
 
@@ -152,13 +152,13 @@ public class ReceptionZoom : MonoBehaviour {
 
         CaughtGO.transform.Search("Text").gameObject.GetComponent<Text>().text= GameController.controller.LanguageColumn[46] +" !";
 
-        ReplylayLevelText.GetComponent<Text>().text= GameController.controller.LanguageColumn[47];
+        ReplayLevelText.GetComponent<Text>().text= GameController.controller.LanguageColumn[47];
 
 
         // The caught text is hidden until the red flashing finishes.
         CaughtGO.SetActive(false);
 
-        caughtAnimtationBegin();
+        caughtAnimationBegin();
 
     }
 
@@ -166,14 +166,14 @@ public class ReceptionZoom : MonoBehaviour {
     /// Called again from each tween's completion: counts 0, 2 and 4 fade the red background in and
     /// counts 1 and 3 fade it out, giving five 0.5 s steps before the replay controls appear.
     /// </summary>
-    void caughtAnimtationBegin(){
+    void caughtAnimationBegin(){
 
         if(caughtAnimationCount < 5){
 
             if(caughtAnimationCount % 2 == 0){
-                LeanTween.alpha(RedBg,1f,0.5f).setOnComplete(caughtAnimtationBegin);
+                LeanTween.alpha(RedBg,1f,0.5f).setOnComplete(caughtAnimationBegin);
             }else{
-                LeanTween.alpha(RedBg,0f,0.5f).setOnComplete(caughtAnimtationBegin);
+                LeanTween.alpha(RedBg,0f,0.5f).setOnComplete(caughtAnimationBegin);
             }
             caughtAnimationCount ++;
 
@@ -182,12 +182,12 @@ public class ReceptionZoom : MonoBehaviour {
             CaughtGO.SetActive(true);
 
             //リプレイボタン -0.86
-            LeanTween.textAlpha(ReplylayLevelText.GetComponent<RectTransform>(),1f,0.5f).setDelay(0.5f);
+            LeanTween.textAlpha(ReplayLevelText.GetComponent<RectTransform>(),1f,0.5f).setDelay(0.5f);
             LeanTween.moveLocalY(ReplayBtn,screenResolver.resolverY(-0.86f),0.5f);
             // The replay button gets its collider only now, after RemoveAllCollider, so it becomes
             // the only clickable object.
             ReplayBtn.AddComponent<BoxCollider2D>();
-            LeanTween.moveLocalY(ReplylayLevelText,screenResolver.resolverY(-55f),0.5f).setDelay(0.5f);
+            LeanTween.moveLocalY(ReplayLevelText,screenResolver.resolverY(-55f),0.5f).setDelay(0.5f);
 
 
         }
