@@ -12,7 +12,7 @@ public class NurseStation : MonoBehaviour {
     public GameObject[] ColliderArray;
     public GameObject ManActive, ManAlpha, NurseAlpha, NurseActive;
     public GameObject ConversationText,ConversationCanvas;
-    string[] ConverstationString=new string[3];
+    string[] ConversationString=new string[3];
     Text ConversationTextScript;
     public bool DragDone;
     int count;
@@ -23,9 +23,9 @@ public class NurseStation : MonoBehaviour {
     void Start () {
 
         // Text lines come from fixed indexes 26 to 28 of the language table.
-        ConverstationString[0] = GameController.controller.LanguageColumn[26];
-        ConverstationString[1] = GameController.controller.LanguageColumn[27];
-        ConverstationString[2] = GameController.controller.LanguageColumn[28];
+        ConversationString[0] = GameController.controller.LanguageColumn[26];
+        ConversationString[1] = GameController.controller.LanguageColumn[27];
+        ConversationString[2] = GameController.controller.LanguageColumn[28];
 
         IC = Camera.main.GetComponent<InventaryClass>();
 
@@ -37,7 +37,7 @@ public class NurseStation : MonoBehaviour {
         ConversationText = transform.Search("ConversationText").gameObject;
         ConversationTextScript = ConversationText.GetComponent<Text>();
 
-        ConversationTextScript.text = ConverstationString[0];
+        ConversationTextScript.text = ConversationString[0];
 
         ManActive.SetActive(false);
         Tray.SetActive(false);
@@ -81,7 +81,7 @@ public class NurseStation : MonoBehaviour {
         // While count is 2, clicks do nothing; NurseText moves it on to 3 after the tray drop.
         if (count == 0)
         {
-            ConversationTextScript.text = ConverstationString[1];
+            ConversationTextScript.text = ConversationString[1];
             count = 1;
             ManActive.SetActive(true);
             NurseActive.SetActive(false);
@@ -121,7 +121,7 @@ public class NurseStation : MonoBehaviour {
     public void NurseText()
     {
         count = 3;
-        ConversationTextScript.text = ConverstationString[2];
+        ConversationTextScript.text = ConversationString[2];
         ConversationCanvas.SetActive(true);
         ManActive.SetActive(false);
         NurseActive.SetActive(true);
