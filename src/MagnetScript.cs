@@ -9,25 +9,25 @@ public class MagnetScript : MonoBehaviour {
     public GameObject Paper;
     bool StopDraging=false;
 
-    float minXValue=-0.45f;
-    float maxXValue=-1.7f;
-    float minYValue=0.6f;
-    float maxYValue=-0.9f;
+    float boxRightX=-0.45f;
+    float boxLeftX=-1.7f;
+    float boxTopY=0.6f;
+    float boxBottomY=-0.9f;
 
-    float limitXValue =-3.3f;
-    float limitYValue =1.6f;
+    float dragMinX =-3.3f;
+    float dragMaxX =1.6f;
 
     // Use this for initialization
     void Start () {
-        minXValue = screenResolver.resolverX(minXValue);
-        maxXValue = screenResolver.resolverX(maxXValue);
-        // The Y bounds go through resolverY; limitXValue and limitYValue both clamp x, so they go
+        boxRightX = screenResolver.resolverX(boxRightX);
+        boxLeftX = screenResolver.resolverX(boxLeftX);
+        // The Y bounds go through resolverY; dragMinX and dragMaxX both clamp x, so they go
         // through resolverX.
-        minYValue = screenResolver.resolverY(minYValue);
-        maxYValue = screenResolver.resolverY(maxYValue);
+        boxTopY = screenResolver.resolverY(boxTopY);
+        boxBottomY = screenResolver.resolverY(boxBottomY);
 
-        limitXValue = screenResolver.resolverX(limitXValue);
-        limitYValue = screenResolver.resolverX(limitYValue);
+        dragMinX = screenResolver.resolverX(dragMinX);
+        dragMaxX = screenResolver.resolverX(dragMaxX);
     }
 
     // Update is called once per frame
@@ -48,14 +48,13 @@ public class MagnetScript : MonoBehaviour {
             Vector2 movePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Debug.Log(movePosition);
 
-            // Only X is clamped, between limitXValue and limitYValue; Y follows the pointer
+            // Only X is clamped, between dragMinX and dragMaxX; Y follows the pointer
             // freely.
-            movePosition.x = Mathf.Clamp(movePosition.x, limitXValue, limitYValue);
+            movePosition.x = Mathf.Clamp(movePosition.x, dragMinX, dragMaxX);
             transform.position = new Vector2(movePosition.x, movePosition.y);
 
-            // The names are reversed: minXValue is the right edge and maxXValue the left, likewise
-            // for Y, so this is true outside the box.
-            if (movePosition.x > minXValue || movePosition.x < maxXValue || movePosition.y > minYValue || movePosition.y < maxYValue)
+            // True outside the box.
+            if (movePosition.x > boxRightX || movePosition.x < boxLeftX || movePosition.y > boxTopY || movePosition.y < boxBottomY)
             {
                 // Can start again on every drag frame until the first tween completes and sets
                 // StopDraging.
