@@ -27,14 +27,14 @@ public class MainCamera : MonoBehaviour
         RemoteRoom = GameObject.Find("RemoteInScene");
         // Four distinct digits as strings, each from 0 to 9.
         LockerPinCode = getRandomNumberList(4, 0, 10);
-       // The new array is both the locker's pin and getPins, so filling getPins sets the locker
-       // code. It holds four entries, so LockerPinCode must not have more than four.
-       string[] getPins= LockerPinGo.GetComponent<PadKeyLocker>().Change_Pin_No = new string[4];
+       // The new array is both the locker's pin and lockerPins, so filling lockerPins sets the
+       // locker code. It holds four entries, so LockerPinCode must not have more than four.
+       string[] lockerPins= LockerPinGo.GetComponent<PadKeyLocker>().Change_Pin_No = new string[4];
         for (int i = 0; i < LockerPinCode.Count; i++)
         {
-            getPins[i] = LockerPinCode[i];
+            lockerPins[i] = LockerPinCode[i];
         }
-        Debug.Log("Change_Pin_No" + getPins);
+        Debug.Log("Change_Pin_No" + lockerPins);
         lockerPinOpen = false;
         GClass = GetComponent<GameClass>();
         IClass = GetComponent<InventaryClass>();
