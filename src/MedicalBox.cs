@@ -11,7 +11,7 @@ public class MedicalBox : MonoBehaviour {
     GameObject BoxClose;
 
     float MaxObjX = -4.5f;
-    float MaxStrX = 4f;
+    float MaxStethoscopeX = 4f;
     bool ObjectReached = false;
     bool StethoscopeReached = false;
 
@@ -19,7 +19,7 @@ public class MedicalBox : MonoBehaviour {
 	void Start () {
 	    // The limits are given in reference units and scaled to the current screen once at start.
 	    MaxObjX = screenResolver.resolverX(MaxObjX);
-	    MaxStrX = screenResolver.resolverX(MaxStrX);
+	    MaxStethoscopeX = screenResolver.resolverX(MaxStethoscopeX);
 	
         BoxOpen = transform.Search("BoxOpen").gameObject;
         BoxClose = transform.Search("BoxClose").gameObject;
@@ -49,7 +49,7 @@ public class MedicalBox : MonoBehaviour {
             ObjectOnBox.transform.position = new Vector2 (mousepos.x, ObjectOnBox.transform.position.y);
             break;
         case "Stethoscope":
-            mousepos.x = Mathf.Clamp (mousepos.x, Stethoscope.transform.position.x, MaxStrX);
+            mousepos.x = Mathf.Clamp (mousepos.x, Stethoscope.transform.position.x, MaxStethoscopeX);
             Stethoscope.transform.position = new Vector2 (mousepos.x, Stethoscope.transform.position.y);
             break;
         }
@@ -61,7 +61,7 @@ public class MedicalBox : MonoBehaviour {
         if(ObjectOnBox.transform.position.x == MaxObjX){
             ObjectReached = true;
         }
-        if(Stethoscope.transform.position.x == MaxStrX){
+        if(Stethoscope.transform.position.x == MaxStethoscopeX){
             StethoscopeReached = true;
         }
         if(ObjectReached && StethoscopeReached){
