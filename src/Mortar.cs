@@ -21,7 +21,7 @@ public class Mortar : MonoBehaviour {
 
     bool countAdded = false;
 
-    Vector3 InitalPos;
+    Vector3 InitialPos;
 
 	void Start () {
 
@@ -36,7 +36,7 @@ public class Mortar : MonoBehaviour {
 
         MortarPartOpen.SetActive(false);
 
-        InitalPos = screenResolver.resolverVector3(Pestle.transform.localPosition);
+        InitialPos = screenResolver.resolverVector3(Pestle.transform.localPosition);
 	}
 
     public void ObjectClick(string name){
@@ -71,7 +71,7 @@ public class Mortar : MonoBehaviour {
     public void ObjectRelease(string name){
         switch(name){
             case "Pestle":
-            LeanTween.moveLocal(Pestle,InitalPos,0.5f).setOnComplete(checkOpen);
+            LeanTween.moveLocal(Pestle,InitialPos,0.5f).setOnComplete(checkOpen);
                     break;
         }
     }
