@@ -29,17 +29,17 @@ public class NextLevel : MonoBehaviour {
 	{
 		// The collider goes off first so repeated clicks cannot advance more than one level.
 		gameObject.GetComponent<BoxCollider2D>().enabled = false;
-		int currVal = GameController.controller.getCurrentLevel()+1;
-		GameController.controller.setCurrentLevel(currVal);
+		int level = GameController.controller.getCurrentLevel()+1;
+		GameController.controller.setCurrentLevel(level);
 		// Scene names use two digits: level 3 loads "Scene_03" and level 12 loads "Scene_12".
-		if (currVal < 10)
+		if (level < 10)
 		{
-			GameController.controller.loadLevel("Scene_0"+currVal);
+			GameController.controller.loadLevel("Scene_0"+level);
 		}
 		else
 		{
-			GameController.controller.loadLevel("Scene_"+currVal);
+			GameController.controller.loadLevel("Scene_"+level);
 		}
-		LevelTextScript.text = "Level"+currVal;
+		LevelTextScript.text = "Level"+level;
 	}
 }
