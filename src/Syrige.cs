@@ -21,7 +21,7 @@ public class Syrige : MonoBehaviour{
     InventaryClass IC;
     float calculatePos;
     float diffPos;
-    float maxX = -0.35f;
+    float fullDragY = -0.35f;
     float startPos;
     public GameObject CrossMark;
     bool syringeClicked;
@@ -30,8 +30,8 @@ public class Syrige : MonoBehaviour{
 
     // Use this for initialization
     void Start(){
-        // maxX is a y threshold, so it is scaled with resolverY even though its name says X.
-        maxX = screenResolver.resolverY(maxX);
+        // fullDragY is a y offset, so it is scaled with resolverY.
+        fullDragY = screenResolver.resolverY(fullDragY);
         // This produces four distinct numbers from 1 to 9, and the text field shows them
         // concatenated. For example, {3,7,1,9} displays "3719".
         SyrigeCode = RandomNumberClass.getRandomNumberList(4,1,9); //동일하지 않은 4개의 랜덤수 생성
@@ -94,18 +94,18 @@ public class Syrige : MonoBehaviour{
                 // example, pressing at y=0 and dragging to y=-0.4 gives -0.4.
                 diffPos = mousepos.y - startPos;
                 calculatePos += diffPos;
-                Debug.Log (maxX / 2 + "CalculatePos" + diffPos);
-                // maxX is negative, so these are downward thresholds and the full stage must be
-                // tested first. With a scaled maxX of -0.35, an offset of -0.35 or less shows
-                // stage 3, -0.175 or less shows stage 2, and anything else shows stage 1.
-                if (diffPos <= maxX) {
+                Debug.Log (fullDragY / 2 + "CalculatePos" + diffPos);
+                // fullDragY is negative, so these are downward thresholds and the full stage must
+                // be tested first. With a scaled fullDragY of -0.35, an offset of -0.35 or less
+                // shows stage 3, -0.175 or less shows stage 2, and anything else shows stage 1.
+                if (diffPos <= fullDragY) {
                     SyringyFill1.SetActive (false);
                     SyringyFill2.SetActive (false);
                     SyringyFill3.SetActive (true);
                     SyringyBottleLiquid1.SetActive (false);
                     SyringyBottleLiquid2.SetActive (false);
                     SyringyBottleLiquid3.SetActive (true);
-                } else if (diffPos <= maxX / 2) {
+                } else if (diffPos <= fullDragY / 2) {
                     SyringyFill1.SetActive (false);
                     SyringyFill2.SetActive (true);
                     SyringyFill3.SetActive (false);
