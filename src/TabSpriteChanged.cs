@@ -38,8 +38,8 @@ public class TabSpriteChanged : MonoBehaviour {
 		int count = 0;
 		for(int i = 0; i < TabTick.Length ; i++)
 		{
-			bool Complete = TabTick[i].GetComponent<Scene6_TabChangeSprite>().spriteChanged;
-			if(Complete)
+			bool ticked = TabTick[i].GetComponent<Scene6_TabChangeSprite>().spriteChanged;
+			if(ticked)
 			{
 				count ++;
 			}
