@@ -72,17 +72,17 @@ public class SceneController : MonoBehaviour {
 	/// </summary>
 	public Sprite[] getSceneSprites(string[] sceneTextureArr)
 	{
-		Sprite[] tempSprites = new Sprite[sceneTextureArr.Length];
+		Sprite[] sprites = new Sprite[sceneTextureArr.Length];
 		for (int j = 0; j < sceneTextureArr.Length; j++)
 		{
 			for (int i = 0; i < SceneSprites.Length; i++)
 			{
 				if (sceneTextureArr[j] == SceneSprites[i].name)
 				{
-					tempSprites[j] = SceneSprites[i];
+					sprites[j] = SceneSprites[i];
 				}
 			}
 		}
-		return tempSprites;
+		return sprites;
 	}
 }
