@@ -25,7 +25,7 @@ public class TabScript : MonoBehaviour {
     
     string PainOintmentCount;
     string TOZCount;
-    string IvBootleCount;
+    string IvBottleCount;
     string MaskCount;
 
     public GameObject DrawerCode;
@@ -40,7 +40,7 @@ public class TabScript : MonoBehaviour {
         // the drawer's answer.
         DrawerCodeAnswer = RandomNumberClass.getRandomNumberList(5,0,9);
         TOZCount = RandomNumberClass.getRandomNumberList(1,1,6)[0];
-        IvBootleCount = RandomNumberClass.getRandomNumberList(1,1,6)[0];
+        IvBottleCount = RandomNumberClass.getRandomNumberList(1,1,6)[0];
         MaskCount = RandomNumberClass.getRandomNumberList(1,1,6)[0];
         
         DrawerCodeText = transform.Search("DrawerCodeText").gameObject;
@@ -53,7 +53,7 @@ public class TabScript : MonoBehaviour {
         Debug.Log("PainOintmentCount"+PainOintmentCount);
         Debug.Log("DrawerCodeAnswer"+DrawerCodeAnswer);
         Debug.Log("TOZCount"+TOZCount);
-        Debug.Log("IvBottle"+IvBootleCount);
+        Debug.Log("IvBottle"+IvBottleCount);
         Debug.Log("Mask"+MaskCount);
 
 
@@ -70,38 +70,38 @@ public class TabScript : MonoBehaviour {
         for (int i = 0; i < 4; i++) {
             GameObject go = Tab.transform.Search ("Pin" + i).gameObject;
             TabPinGO.Add (go);
-            Change_Pin_Sprite sprite = go.gameObject.GetComponent<Change_Pin_Sprite> ();
-            TabPin.Add (sprite);
+            Change_Pin_Sprite pin = go.GetComponent<Change_Pin_Sprite> ();
+            TabPin.Add (pin);
         }
 
         // Items are numbered 1 to 6, and the one with index i stays visible only if i is within
         // the count. For example, a count of 3 leaves items 1 to 3 shown.
         for(int i = 1; i < 7;i++) {
-            GameObject go = PainOintmentZoom.transform.Search ("PainOintment" + i).gameObject;
-            GameObject go1 = TripleOintmentZoom.transform.Search ("TripleOintment" + i).gameObject;
-            GameObject go2 = IVBottleZoom.transform.Search ("IVbottle" + i).gameObject;
-            GameObject go3 = MaskZoom.transform.Search ("Mask" + i).gameObject;
+            GameObject painOintmentGo = PainOintmentZoom.transform.Search ("PainOintment" + i).gameObject;
+            GameObject tripleOintmentGo = TripleOintmentZoom.transform.Search ("TripleOintment" + i).gameObject;
+            GameObject ivBottleGo = IVBottleZoom.transform.Search ("IVbottle" + i).gameObject;
+            GameObject maskGo = MaskZoom.transform.Search ("Mask" + i).gameObject;
                        
             if (i > int.Parse (PainOintmentCount)) {
-                go.SetActive (false);
+                painOintmentGo.SetActive (false);
             }
                         
             if(i > int.Parse (TOZCount)){
-                go1.SetActive (false);
+                tripleOintmentGo.SetActive (false);
             }
             
-            if(i > int.Parse (IvBootleCount)){
-                go2.SetActive (false);
+            if(i > int.Parse (IvBottleCount)){
+                ivBottleGo.SetActive (false);
             }
             
             if(i > int.Parse (MaskCount)){
-                go3.SetActive (false);
+                maskGo.SetActive (false);
             }
 
-            IvBottle.Add (go2);
-            TOZ.Add (go1);
-            PainOintment.Add (go);
-            Mask.Add (go3);
+            IvBottle.Add (ivBottleGo);
+            TOZ.Add (tripleOintmentGo);
+            PainOintment.Add (painOintmentGo);
+            Mask.Add (maskGo);
         }
     }
     void OnEnable()
@@ -112,7 +112,7 @@ public class TabScript : MonoBehaviour {
         // Each pin's count is compared after subtracting one, so a pin must show count+1 to match.
         // Pin order is PainOintment, Mask, TripleOintment, IVbottle, which differs from the
         // declaration order.
-        if (TabPin[0].count-1== int.Parse(PainOintmentCount) && TabPin[1].count-1== int.Parse(MaskCount) && TabPin[2].count-1== int.Parse(TOZCount) && TabPin[3].count-1== int.Parse(IvBootleCount)) {
+        if (TabPin[0].count-1== int.Parse(PainOintmentCount) && TabPin[1].count-1== int.Parse(MaskCount) && TabPin[2].count-1== int.Parse(TOZCount) && TabPin[3].count-1== int.Parse(IvBottleCount)) {
             DrawerCodeText.SetActive (true);
             for (int i = 0; i < 4; i++) {
                 TabPinGO [i].SetActive (false);
