@@ -69,17 +69,17 @@ public class InventaryClass : MonoBehaviour
         for (int i = 0; i < Go.transform.childCount; i++)
         {
 
-            GameObject prev = DisableGameCollider(Go.transform.GetChild(i).gameObject);
+            DisableGameCollider(Go.transform.GetChild(i).gameObject);
             // The recursive call has already turned this child off, so the check below finds it
             // disabled and it is not added twice.
-            BoxCollider2D prevCol = Go.transform.GetChild(i).GetComponent<BoxCollider2D>();
-            if (prevCol != null)
+            BoxCollider2D childCol = Go.transform.GetChild(i).GetComponent<BoxCollider2D>();
+            if (childCol != null)
             {
-                if (prevCol.enabled)
+                if (childCol.enabled)
                 {
-                    Debug.Log(prevCol.gameObject.name);
-                    prevCol.enabled = false;
-                    CurrentSubLevelGameObj.Add(prevCol);
+                    Debug.Log(childCol.gameObject.name);
+                    childCol.enabled = false;
+                    CurrentSubLevelGameObj.Add(childCol);
                 }
             }
         }
