@@ -251,7 +251,7 @@ public class HelpScript : MonoBehaviour
 	void Start () {
 		helpTextObj=gameObject.transform.parent.transform.Search("HelpText").gameObject;
 		Debug.Log(helpTextObj);	
-		helpText=helpTextObj.GetComponent<UnityEngine.UI.Text>() as UnityEngine.UI.Text;
+		helpText=helpTextObj.GetComponent<UnityEngine.UI.Text>();
 		helpTextObj.SetActive(false);
 	}
 	
