@@ -13,8 +13,6 @@ public class Help : MonoBehaviour {
 
 	private InventaryClass IC;
 
-	private static Dictionary<string, int> cs;
-
 	/// <summary>
 	/// Kept across scene loads; a "SettingBtn" object must exist when this wakes.
 	/// </summary>

@@ -31,7 +31,6 @@ public class MicroscopicTopView : MonoBehaviour {
 
 	List<string> CodeString = new List<string>(); 
 
-	static Dictionary<string, int> fq;
 	// Use this for initialization
 	void Start () {
 
