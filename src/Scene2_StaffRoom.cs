@@ -53,7 +53,7 @@ public class Scene2_StaffRoom : MonoBehaviour {
             var box = this.GetComponent<BoxCollider2D>();//Getting Door close 
             // The collider is added on demand and resized each frame while the key is selected, so
             // the door becomes clickable only then.
-            if ((Object)box == (Object)null)
+            if (box == null)
             {
                 box = gameObject.AddComponent<BoxCollider2D>();//checking and add box collider
             }
