@@ -31,7 +31,7 @@ public class Scene3_Mask : MonoBehaviour {
             Scene3Mask.SetActive(false);//Mask disable
             // Reopening the view keeps the ID card clickable only if the mask sequence already
             // finished.
-            Scene3Id.GetComponent<BoxCollider2D>().enabled = maskTaken ? true : false;//Check maskTaken boolean value
+            Scene3Id.GetComponent<BoxCollider2D>().enabled = maskTaken;//Check maskTaken boolean value
         LeanTween.alpha(Scene3Mask,0f,0.1f);//Set alpha value is 0
 
         if (IC != null)
