@@ -86,12 +86,12 @@ public class Scne3_Book : MonoBehaviour
         for (int i = 1; i < 6; i++)
         {
             GameObject obj = transform.Search("Code" + i).gameObject;
-            Text T = obj.GetComponent<Text>();
+            Text codeText = obj.GetComponent<Text>();
 
             CodeGameObject.Add(obj);
-            CodeGameScript.Add(T);
+            CodeGameScript.Add(codeText);
 
-            T.text = RandomNumber[i - 1];
+            codeText.text = RandomNumber[i - 1];
         }
 
         for (int i = 0; i < PinBallName.Count; i++)
@@ -132,16 +132,13 @@ public class Scne3_Book : MonoBehaviour
         UnityEngine.Debug.Log("Collided" + valuesArray[0]);
 		
         string name = valuesArray[0];
-        int no = int.Parse(valuesArray[1]);
-
-        bool isBlueBigExist = false;
-        int index = 0;
+        int slot = int.Parse(valuesArray[1]);
 
         for (int i = 0; i < PinBallName.Count; i++)
         {
             if (PinBallName[i] == name)
             {
-                PinBallArray[i].transform.position = BgCollider[no].transform.position;
+                PinBallArray[i].transform.position = BgCollider[slot].transform.position;
 
                 ObjectCollided = true;
 
@@ -153,7 +150,7 @@ public class Scne3_Book : MonoBehaviour
 
                 enableCollider();
 
-                UserAnswer[no] = name;
+                UserAnswer[slot] = name;
 
                 checkValidation();
 
