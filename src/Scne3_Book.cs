@@ -342,7 +342,7 @@ public class Scne3_Book : MonoBehaviour
                     {
                         if (PinBallName[i] == name)
                         {
-                            PinBallArray[i].transform.position = new Vector2(DragPos.x, DragPos.y);
+                            PinBallArray[i].transform.position = DragPos;
                         }
 
                         // Dragging a placed ball frees its slot so the filled count drops back.
