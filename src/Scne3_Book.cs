@@ -236,7 +236,7 @@ public class Scne3_Book : MonoBehaviour
                 BgCollider[i].GetComponent<Scene3_BookCollider>().checking = false;
                 // The callback runs once per ball, six times, each re-enabling ball 0 and
                 // resetting BoxColliderArea to its start state.
-                LeanTween.moveLocal(PinBallArray[i], screenResolver.resolver(new Vector2(-0.77f, 0.61f)), 0.5f).setOnComplete(secondAnimComplete);
+                LeanTween.moveLocal(PinBallArray[i], screenResolver.resolver(initaPos), 0.5f).setOnComplete(secondAnimComplete);
                 // Slots are cleared at once rather than on tween completion, so a new placement
                 // can't fill them early.
                 UserAnswer[i] = "";
