@@ -11,7 +11,7 @@ public class Scene2_Pendulum : MonoBehaviour
     GameObject PendulumBall1, PendulumBall2, PendulumBall3, PendulumBall4;//GameObject
     Transform PendulumClick1, PendulumClick2, PendulumClick3, PendulumClick4;
     LineRenderer PendulumClick1LR,PendulumClick2LR,PendulumClick3LR,PendulumClick4LR;
-    float minX, maxX;
+    float pullLimitX, restX;
 
     bool pendulumAnim = false;//Check game ball animation
 
@@ -37,10 +37,10 @@ public class Scene2_Pendulum : MonoBehaviour
         PendulumClick3LR = PendulumClick3.gameObject.GetComponent<LineRenderer>();
         PendulumClick4LR = PendulumClick4.gameObject.GetComponent<LineRenderer>();
 
-        //min and max corrdinate
-        minX = EscapeGame.screenResolver.resolverX(1.62f);
+        //pull-limit and rest x
+        pullLimitX = EscapeGame.screenResolver.resolverX(1.62f);
         // The drag range runs between the ball's starting x and a screen-scaled 1.62.
-        maxX = PendulumBall1.transform.position.x;
+        restX = PendulumBall1.transform.position.x;
 
         // The code list comes from the scene 2 camera, replacing the empty list.
         PendulumCode = Camera.main.GetComponent<Scene2Camera>().PendulumNo;
@@ -89,7 +89,7 @@ public class Scene2_Pendulum : MonoBehaviour
         SC.playSound(PendulumBall1);
         LeanTween.moveLocalX(
             PendulumBall1,
-            screenResolver.resolverX(maxX),
+            screenResolver.resolverX(restX),
             0.2f).
             setEase(LeanTweenType.easeOutSine);
         
@@ -193,10 +193,9 @@ public class Scene2_Pendulum : MonoBehaviour
             {
               
                     Vector2 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    // maxX goes first as the lower bound, so the ball can only be pulled between
-                    // its rest x and minX.
-                    pos.x = Mathf.Clamp(pos.x, maxX,
-                        minX);
+                    // The ball can only be pulled between its rest x and pullLimitX.
+                    pos.x = Mathf.Clamp(pos.x, restX,
+                        pullLimitX);
                     PendulumBall1.transform.position = new Vector2(pos.x, PendulumBall1.transform.position.y);
             
             }
