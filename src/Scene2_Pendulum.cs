@@ -15,7 +15,7 @@ public class Scene2_Pendulum : MonoBehaviour
 
     bool pendulumAnim = false;//Check game ball animation
 
-    int pendulumDrag = 0;
+    int swingCount = 0;
     SoundClass SC;
     // Use this for initialization
     void Start()
@@ -64,7 +64,7 @@ public class Scene2_Pendulum : MonoBehaviour
     {
         
             // Reopening the view restarts the code from its first digit.
-            pendulumDrag = 0;
+            swingCount = 0;
         
         pendulumAnim = false;
     }
@@ -94,7 +94,7 @@ public class Scene2_Pendulum : MonoBehaviour
             setEase(LeanTweenType.easeOutSine);
         
         //Move balls by code
-        if (PendulumCode[pendulumDrag] == "3")
+        if (PendulumCode[swingCount] == "3")
         {
             // The outer ball goes furthest so the three spread like a cradle.
             LeanTween.moveLocalX(PendulumBall4, screenResolver.resolverX(-2.88F), 0.5f)
@@ -106,7 +106,7 @@ public class Scene2_Pendulum : MonoBehaviour
             LeanTween.moveLocalX(PendulumBall2, screenResolver.resolverX(-1.54F), 0.5f)
             .setEase(LeanTweenType.easeOutSine).setOnComplete(allgetBack);
         }
-        else if (PendulumCode[pendulumDrag] == "2")
+        else if (PendulumCode[swingCount] == "2")
         {
             LeanTween.moveLocalX(
             PendulumBall2, screenResolver.resolverX(-0.47f), 0.5f).
@@ -159,15 +159,15 @@ public class Scene2_Pendulum : MonoBehaviour
     void allgetBack()
     {
         
-        // The lock is released only for the first swings; after pendulumDrag reaches 2 the
-        // pendulum stays locked until OnEnable resets it. PendulumCode is indexed by pendulumDrag,
+        // The lock is released only for the first swings; after swingCount reaches 2 the
+        // pendulum stays locked until OnEnable resets it. PendulumCode is indexed by swingCount,
         // so it needs as many entries as there are swings.
-        if (pendulumDrag < 2)
+        if (swingCount < 2)
         {
             pendulumAnim = false;
         }
 
-        pendulumDrag++;
+        swingCount++;
         LeanTween.moveLocalX(
             PendulumBall2, screenResolver.resolverX(-0.17F), 0.5f).
             setEase(LeanTweenType.easeOutSine);
