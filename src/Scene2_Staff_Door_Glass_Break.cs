@@ -7,14 +7,14 @@ public class Scene2_Staff_Door_Glass_Break : MonoBehaviour {
 
     public string inventarySelect;
     public GameObject DGO;//Game object
-    Scene2Camera Sc;//Scene2 camera script
+    Scene2Camera MC;//Scene2 camera script
     InventaryClass IC;//Inventary class
 	
 	// Use this for initialization
 	void Start () {
 	    //getting scene 2 camera script and inventary script
         IC = Camera.main.GetComponent<InventaryClass>();
-        Sc = Camera.main.GetComponent<Scene2Camera>();
+        MC = Camera.main.GetComponent<Scene2Camera>();
 	}
 	
 	// Update is called once per frame
@@ -31,10 +31,10 @@ public class Scene2_Staff_Door_Glass_Break : MonoBehaviour {
             // while DGO itself stays.
             Destroy(DGO.gameObject.GetComponent<SpriteRenderer>());//Destroy - Sprite renderer
             Destroy(DGO.gameObject.GetComponent<BoxCollider2D>());//Destroy - box collider
-            Sc.glassBroken = true;//Glass broken
+            MC.glassBroken = true;//Glass broken
         
         //check door locked or not and show vr
-            if (!Sc.matEnabled)
+            if (!MC.matEnabled)
             {
                 GameController.controller.setHintVr(4);
             }
