@@ -5,17 +5,17 @@ using UnityEngine;
 /// and key together.
 /// </summary>
 public class Scene2_Add_MAt : MonoBehaviour {
-	Scene2Camera SC;
+	Scene2Camera MC;
 	GameClass GC;
 	InventaryClass IC;
-	Sprite KeyMat;
+	Sprite MatSprite;
 	public GameObject KeyOnMat;
 	// Use this for initialization
 	void Start () {
 		GC = Camera.main.GetComponent<GameClass>();
-		SC = Camera.main.GetComponent<Scene2Camera>();
+		MC = Camera.main.GetComponent<Scene2Camera>();
 		IC = Camera.main.GetComponent<InventaryClass>();
-		KeyMat = GetComponent<SpriteRenderer>().sprite;
+		MatSprite = GetComponent<SpriteRenderer>().sprite;
 		KeyOnMat.SetActive(false);
 	}
 	
@@ -25,15 +25,15 @@ public class Scene2_Add_MAt : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if (IC.SelectedInventary == "InventoryItem_Mat") {
-			KeyMat = GC.getSceneSprites (new string[]{"Mat"}) [0];
-			GetComponent<SpriteRenderer>().sprite = KeyMat;
+			MatSprite = GC.getSceneSprites (new string[]{"Mat"}) [0];
+			GetComponent<SpriteRenderer>().sprite = MatSprite;
 			IC.RemoveInventary("InventoryItem_Mat");
-			SC.matEnabled = true;
+			MC.matEnabled = true;
 			GameController.controller.setHintVr(5);
 		}
 		// Not an else: the same tap can place the mat and, if the key is already down, start
 		// lowering it.
-		if (SC.keyTaken) {
+		if (MC.keyTaken) {
 			KeyOnMat.SetActive(true);
 			LeanTween.moveLocal (gameObject, new Vector2 (transform.position.x, -2.1f), 0.5f);
 			LeanTween.moveLocal (KeyOnMat, new Vector2 (KeyOnMat.transform.position.x, -2.1f), 0.5f).setOnComplete (AddBoxCollider);
