@@ -281,15 +281,15 @@ public class Scene4_All : MonoBehaviour {
         // 10 is a sentinel for "this wire is on no slot"; any value outside 0..3 would do, but
         // every caller compares against 10 exactly. If the same name were in more than one slot,
         // the last slot wins.
-        int Return = 10;
+        int slot = 10;
         for (int i=0;i<4;i++)
         {
             if(WireConnected[i]==name)
             {
-                Return = i;
+                slot = i;
             }
         }
-        return Return;
+        return slot;
     }
     private void CircuitWireCode(string name)
     {
@@ -299,27 +299,27 @@ public class Scene4_All : MonoBehaviour {
             {
                 case "BlueWire1":
                    
-                    int value = getWire("BlueWire1");
-                    if (value != 10)
+                    int slot = getWire("BlueWire1");
+                    if (slot != 10)
                     {
                         dragPossible[0] = "1";
                         // Tape goes on the slot the wire occupies, not on the wire. With the tape
                         // selected, a click tapes an untaped slot. Clicks on an already taped
                         // slot, with or without tape, count up, and the third removes the tape and
                         // resets the count.
-                        if (IC.SelectedInventary == "4Inventory_Tape"&&TapeOnWire[value]=="0")
+                        if (IC.SelectedInventary == "4Inventory_Tape"&&TapeOnWire[slot]=="0")
                         {
-                            TapeOnWireGo[value].SetActive(true);
-                            TapeOnWire[value] = "1";
+                            TapeOnWireGo[slot].SetActive(true);
+                            TapeOnWire[slot] = "1";
                         }
-                        else if(TapeOnWire[value] == "1")
+                        else if(TapeOnWire[slot] == "1")
                         {
-                            TapeCount[value]++;
-                            if (TapeCount[value] > 2)
+                            TapeCount[slot]++;
+                            if (TapeCount[slot] > 2)
                             {
-                                TapeOnWireGo[value].SetActive(false);
-                                TapeOnWire[value] = "0";
-                                TapeCount[value] = 0;
+                                TapeOnWireGo[slot].SetActive(false);
+                                TapeOnWire[slot] = "0";
+                                TapeCount[slot] = 0;
                             }
                         }
                     }
@@ -329,24 +329,24 @@ public class Scene4_All : MonoBehaviour {
                     }
                     break;
                 case "RedWire1":
-                    value = getWire("RedWire1");
-                    if (value != 10)
+                    slot = getWire("RedWire1");
+                    if (slot != 10)
                     {
                         dragPossible[2] = "1";
-                        if (IC.SelectedInventary == "4Inventory_Tape" && TapeOnWire[value] == "0")
+                        if (IC.SelectedInventary == "4Inventory_Tape" && TapeOnWire[slot] == "0")
                         {
-                            TapeOnWireGo[value].SetActive(true);
-                            TapeOnWire[value] = "1";
+                            TapeOnWireGo[slot].SetActive(true);
+                            TapeOnWire[slot] = "1";
                         }
-                        else if (TapeOnWire[value] == "1")
+                        else if (TapeOnWire[slot] == "1")
                         {
 
-                            TapeCount[value]++;
-                            if (TapeCount[value] > 2)
+                            TapeCount[slot]++;
+                            if (TapeCount[slot] > 2)
                             {
-                                TapeOnWireGo[value].SetActive(false);
-                                TapeOnWire[value] = "0";
-                                TapeCount[value] = 0;
+                                TapeOnWireGo[slot].SetActive(false);
+                                TapeOnWire[slot] = "0";
+                                TapeCount[slot] = 0;
                             }
                         }
                     }
@@ -356,23 +356,23 @@ public class Scene4_All : MonoBehaviour {
                     }
                     break;
                 case "YellowWire1":
-                    value = getWire("YellowWire1");
-                    if (value != 10)
+                    slot = getWire("YellowWire1");
+                    if (slot != 10)
                     {
                         dragPossible[3] = "1";
-                        if (IC.SelectedInventary == "4Inventory_Tape" && TapeOnWire[value] == "0")
+                        if (IC.SelectedInventary == "4Inventory_Tape" && TapeOnWire[slot] == "0")
                         {
-                            TapeOnWireGo[value].SetActive(true);
-                            TapeOnWire[value] = "1";
+                            TapeOnWireGo[slot].SetActive(true);
+                            TapeOnWire[slot] = "1";
                         }
-                        else if (TapeOnWire[value] == "1")
+                        else if (TapeOnWire[slot] == "1")
                         {
-                            TapeCount[value]++;
-                            if (TapeCount[value] > 2)
+                            TapeCount[slot]++;
+                            if (TapeCount[slot] > 2)
                             {
-                                TapeOnWireGo[value].SetActive(false);
-                                TapeOnWire[value] = "0";
-                                TapeCount[value] = 0;
+                                TapeOnWireGo[slot].SetActive(false);
+                                TapeOnWire[slot] = "0";
+                                TapeCount[slot] = 0;
                             }
                         }
                     }
@@ -382,23 +382,23 @@ public class Scene4_All : MonoBehaviour {
                     }
                     break;
                 case "GreenWire1":
-                    value = getWire("GreenWire1");
-                    if (value != 10)
+                    slot = getWire("GreenWire1");
+                    if (slot != 10)
                     {
                         dragPossible[1] = "1";
-                        if (IC.SelectedInventary == "4Inventory_Tape" && TapeOnWire[value] == "0")
+                        if (IC.SelectedInventary == "4Inventory_Tape" && TapeOnWire[slot] == "0")
                         {
-                            TapeOnWireGo[value].SetActive(true);                          
-                            TapeOnWire[value] = "1";
+                            TapeOnWireGo[slot].SetActive(true);                          
+                            TapeOnWire[slot] = "1";
                         }
-                        else if (TapeOnWire[value] == "1")
+                        else if (TapeOnWire[slot] == "1")
                         {
-                            TapeCount[value]++;
-                            if (TapeCount[value] > 2)
+                            TapeCount[slot]++;
+                            if (TapeCount[slot] > 2)
                             {
-                                TapeOnWireGo[value].SetActive(false);
-                                TapeOnWire[value] = "0";
-                                TapeCount[value] = 0;
+                                TapeOnWireGo[slot].SetActive(false);
+                                TapeOnWire[slot] = "0";
+                                TapeCount[slot] = 0;
                             }
                         }
                     }
@@ -424,46 +424,46 @@ public class Scene4_All : MonoBehaviour {
         switch (name)
         {
             case "BlueWire1":
-                int value = getWire("BlueWire1");
-                if (value==10)
+                int slot = getWire("BlueWire1");
+                if (slot==10)
                 {
                     BlueWire1.transform.position = new Vector2(mousePos.x,mousePos.y);
                 }
-                else if(TapeOnWire[value]=="0")
+                else if(TapeOnWire[slot]=="0")
                 {
                     BlueWire1.transform.position = new Vector2(mousePos.x, mousePos.y);
                 }
                 
                 break;
             case "RedWire1":
-                value = getWire("RedWire1");
-                if (value == 10)
+                slot = getWire("RedWire1");
+                if (slot == 10)
                 {
                     RedWire1.transform.position = new Vector2(mousePos.x,mousePos.y);
                 }
-                else if (TapeOnWire[value] == "0")
+                else if (TapeOnWire[slot] == "0")
                 {
                     RedWire1.transform.position = new Vector2(mousePos.x, mousePos.y);
                 }
                 break;
             case "YellowWire1":
-                value = getWire("YellowWire1");
-                if (value == 10)
+                slot = getWire("YellowWire1");
+                if (slot == 10)
                 {
                     YellowWire1.transform.position = new Vector2(mousePos.x,mousePos.y);
                 }
-                else if (TapeOnWire[value] == "0")
+                else if (TapeOnWire[slot] == "0")
                 {
                     YellowWire1.transform.position = new Vector2(mousePos.x, mousePos.y);
                 }
                 break;
             case "GreenWire1":
-                value = getWire("GreenWire1");
-                if (value == 10)
+                slot = getWire("GreenWire1");
+                if (slot == 10)
                 {
                     GreenWire1.transform.position = new Vector2(mousePos.x,mousePos.y);
                 }
-                else if (TapeOnWire[value] == "0")
+                else if (TapeOnWire[slot] == "0")
                 {
                     GreenWire1.transform.position = new Vector2(mousePos.x, mousePos.y);
                 }
