@@ -121,9 +121,9 @@ public class Scene4_All : MonoBehaviour {
         // ComputerFrontClickCode.
         for (int i = 7; i < 13; i++)
         {
-            GameObject newObj = MonitorZoom.transform.Search("TVPic" + i).gameObject;
-            TvColliderGo.Add(newObj);
-            newObj.SetActive(false);
+            GameObject tvControl = MonitorZoom.transform.Search("TVPic" + i).gameObject;
+            TvColliderGo.Add(tvControl);
+            tvControl.SetActive(false);
         }
         // TvColliderGo order matters: indexes 0..5 are the clickable TVPic7..TVPic12, indexes
         // 6..11 are TVPic1..TVPic6. ComputerFrontClickCode turns on, and checkMonitorComplete off,
@@ -142,26 +142,26 @@ public class Scene4_All : MonoBehaviour {
         TVPic6.SetActive(false);
         for (int j = 1; j < 7; j++)
         {
-            GameObject CodeTemp = MonitorZoom.transform.Search("Code" + j).gameObject;
-            CodeGo.Add(CodeTemp);
-            CodeTemp.GetComponent<Text>().text = CodeNo[j - 1];
-            GameObject GoKnob = Cupboard.transform.Search("Knob" + j).gameObject;
-            KnobGo.Add(GoKnob);
+            GameObject code = MonitorZoom.transform.Search("Code" + j).gameObject;
+            CodeGo.Add(code);
+            code.GetComponent<Text>().text = CodeNo[j - 1];
+            GameObject knob = Cupboard.transform.Search("Knob" + j).gameObject;
+            KnobGo.Add(knob);
         }
         MonitorCode.SetActive(false);
         ControlComputerIcons.SetActive(false);
         for (int k = 0; k < 4; k++)
         {
-            GameObject ScrewTemp =CircuitRoom.transform.Search("Screw" + k).gameObject;
-            GameObject ScrewOutTemp =CircuitRoom.transform.Search("ScrewOut" + k).gameObject;
-            GameObject TapeOnWireTemp = CircuitWire.transform.Search("TapeOnWire" + k).gameObject;
+            GameObject screw =CircuitRoom.transform.Search("Screw" + k).gameObject;
+            GameObject looseScrew =CircuitRoom.transform.Search("ScrewOut" + k).gameObject;
+            GameObject tape = CircuitWire.transform.Search("TapeOnWire" + k).gameObject;
             // Screws rest at 10 degrees; resetScrew returns them to this angle.
-            LeanTween.rotateZ(ScrewTemp,10,0.1f);
-            ScrewOut.Add(ScrewOutTemp);
-            ScrewOutTemp.SetActive(false);
-            ScrewIn.Add(ScrewTemp);
-            TapeOnWireGo.Add(TapeOnWireTemp);
-            TapeOnWireTemp.SetActive(false);
+            LeanTween.rotateZ(screw,10,0.1f);
+            ScrewOut.Add(looseScrew);
+            looseScrew.SetActive(false);
+            ScrewIn.Add(screw);
+            TapeOnWireGo.Add(tape);
+            tape.SetActive(false);
         }
         //Start Time
         AutoIncrementStart();
