@@ -8,8 +8,8 @@ public class Scene5_InventaryPin : MonoBehaviour {
 	public GameObject CurrentGameObject;
 	// Use this for initialization
 	void Start () {
-		GC = Camera.main.GetComponent<GameClass>() as GameClass;
-		IC = Camera.main.GetComponent<InventaryClass>() as InventaryClass;
+		GC = Camera.main.GetComponent<GameClass>();
+		IC = Camera.main.GetComponent<InventaryClass>();
 	}
 	
 	// Update is called once per frame

@@ -12,7 +12,7 @@ public class Scene5_PinGO : MonoBehaviour {
 	void Start () {
 		InvPin = InventaryPin.GetComponent<Scene5_InventaryPin>();
 		IC  = Camera.main.GetComponent<InventaryClass>();
-		GC = Camera.main.GetComponent<GameClass>() as GameClass;
+		GC = Camera.main.GetComponent<GameClass>();
 	}
 	
 	// Update is called once per frame
