@@ -46,6 +46,6 @@ public class Scene5_OperationTheatre : MonoBehaviour {
 	void OnMouseDown(){
 		NumberPanelGO.SetActive(true);
 		// The collider is turned off so the panel is not opened twice.
-		GetComponent<BoxCollider2D>().enabled = false;;
+		GetComponent<BoxCollider2D>().enabled = false;
 	}
 }
