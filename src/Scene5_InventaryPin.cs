@@ -21,9 +21,9 @@ public class Scene5_InventaryPin : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
 		IC.showSelectedInv(name);
-		for(int count = 0; count < GC.GameSubScenes.Count; count ++){
-			if(GC.GameSubScenes[count].activeSelf && GC.GameSubScenes[count].name != "Pin"){
-				CurrentGameObject = GC.GameSubScenes[count];
+		for(int i = 0; i < GC.GameSubScenes.Count; i ++){
+			if(GC.GameSubScenes[i].activeSelf && GC.GameSubScenes[i].name != "Pin"){
+				CurrentGameObject = GC.GameSubScenes[i];
 			}
 		}
 		// Once the pin has been bent open, the close-up is no longer shown.

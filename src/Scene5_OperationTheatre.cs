@@ -17,8 +17,8 @@ public class Scene5_OperationTheatre : MonoBehaviour {
 	void Start () {
 		OperationTheatreOpen.SetActive(false);
 		NumberPanelGO.SetActive(false);
-		for(int res = 0 ; res < NumberPin.Length; res ++){
-			Change_Pin_Sprite pin = NumberPin[res].GetComponent<Change_Pin_Sprite>();
+		for(int i = 0 ; i < NumberPin.Length; i ++){
+			Change_Pin_Sprite pin = NumberPin[i].GetComponent<Change_Pin_Sprite>();
 			PinSprite.Add(pin);
 		}
 	}
@@ -30,8 +30,8 @@ public class Scene5_OperationTheatre : MonoBehaviour {
 		int correct = 0;
 		
 		if(!checkPinCalc){
-			for(int count = 0; count < PinSprite.Count; count ++){
-				if(PinSprite[count].count-1 == Change_Pin_No[count]){
+			for(int i = 0; i < PinSprite.Count; i ++){
+				if(PinSprite[i].count-1 == Change_Pin_No[i]){
 				   correct ++;
 				}
 				if(correct == 5){
