@@ -7,13 +7,13 @@ public class Scene5_StaffRoomDoor : MonoBehaviour {
 	GameObject UPinOnDoor;
 	GameObject StaffAcessRoomZoomOpen;
 	GameObject StaffAcessRoomZoomClose;
-	float currentPosY;
-	float maxPosY;
-	bool rightEnd;
+	float upperLimitY;
+	float lowerLimitY;
+	bool atUpperLimit;
 	public int count;
 	public bool DoorOpened;
 	GameClass GC;
-	float rightEndCount;
+	float strokeCount;
 	// Use this for initialization
 
 	void Start () {
@@ -23,9 +23,9 @@ public class Scene5_StaffRoomDoor : MonoBehaviour {
 		StaffAcessRoomZoomClose = Extensions.Search(transform,"StaffAcessRoomZoomClose").gameObject;
 		// The upper limit is 0.4 above the pin's base, scaled for the screen, and the lower limit
 		// is back at the base.
-		currentPosY = screenResolver.resolverY(UPinOnDoor.transform.position.y) + screenResolver.resolverY(0.4f);
+		upperLimitY = screenResolver.resolverY(UPinOnDoor.transform.position.y) + screenResolver.resolverY(0.4f);
 		UPinOnDoor.SetActive(false);
-		maxPosY = currentPosY + screenResolver.resolverY(-0.4f);
+		lowerLimitY = upperLimitY + screenResolver.resolverY(-0.4f);
 		GC = Camera.main.GetComponent<GameClass>();
 		StaffAcessRoomZoomOpen.SetActive(false);
 	}
@@ -43,13 +43,13 @@ public class Scene5_StaffRoomDoor : MonoBehaviour {
 		case "UPinOnDoor":
 			Debug.Log(name);
 			Vector2 dragP = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			if(dragP.y > currentPosY && !rightEnd){
-				rightEnd = true;
-				rightEndCount ++;
+			if(dragP.y > upperLimitY && !atUpperLimit){
+				atUpperLimit = true;
+				strokeCount ++;
 			}
-			if(dragP.y < maxPosY){
-				rightEnd = false;
-				if(rightEndCount == 5){
+			if(dragP.y < lowerLimitY){
+				atUpperLimit = false;
+				if(strokeCount == 5){
 					StaffAcessRoomZoomOpen.SetActive(true);
 					Debug.Log("StaffDressingRoom" + DoorOpened);
 					DoorOpened = true;
@@ -58,9 +58,9 @@ public class Scene5_StaffRoomDoor : MonoBehaviour {
 			}
 			// Clamping keeps y at or below zero, and the rotation is 45 degrees per unit above the
 			// lower limit.
-			dragP.y = Mathf.Clamp(dragP.y, maxPosY , 0);
-			float rotz = 0-(dragP.y - maxPosY)*45;
-			Debug.Log("rotate value" + (maxPosY-dragP.y) );
+			dragP.y = Mathf.Clamp(dragP.y, lowerLimitY , 0);
+			float rotz = 0-(dragP.y - lowerLimitY)*45;
+			Debug.Log("rotate value" + (lowerLimitY-dragP.y) );
 			LeanTween.rotateZ(UPinOnDoor, rotz, 0.1f);
 			break;
 		}
