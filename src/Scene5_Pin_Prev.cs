@@ -3,12 +3,12 @@ using UnityEngine;
 public class Scene5_Pin_Prev : MonoBehaviour {
 	GameClass GC;
 	InventaryClass IC;
-	GameObject ParentGo;
+	GameObject PinInventoryGo;
 	// Use this for initialization
 	void Start () {
 		GC = Camera.main.GetComponent<GameClass>();
 		IC =  Camera.main.GetComponent<InventaryClass>();
-		ParentGo = GameObject.Find ("Pin_Inventory");
+		PinInventoryGo = GameObject.Find ("Pin_Inventory");
 		SpriteRenderer backButtenSR = GetComponent<SpriteRenderer> ();
 		if (backButtenSR != null) {
 			backButtenSR.sprite = GameController.controller.getGameSprite("BackBtn");
@@ -24,7 +24,7 @@ public class Scene5_Pin_Prev : MonoBehaviour {
 	/// PreviousObject is null.
 	/// </summary>
 	void OnMouseDown(){
-		GameObject PreviousObject =ParentGo.GetComponent<Scene5_InventaryPin>().CurrentGameObject;
+		GameObject PreviousObject =PinInventoryGo.GetComponent<Scene5_InventaryPin>().CurrentGameObject;
 		GC.HideAll();
 		PreviousObject.SetActive(true);
 		IC.showSelectedInv(IC.SelectedInventary);
