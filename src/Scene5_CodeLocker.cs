@@ -22,7 +22,7 @@ public class Scene5_CodeLocker : MonoBehaviour {
 		IC = Camera.main.GetComponent<InventaryClass>();
 		Sc = Camera.main.GetComponent<SoundClass>();
 		PL = OperationDoor.GetComponent<PadKeyLocker>();
-		// The list gives five entries from 0 to 10; the door pad gets them as its pin and the text
+		// The list gives five digits from 0 to 9; the door pad gets them as its pin and the text
 		// shows them joined, so the two always agree. For example, 3,0,7,1,9 is shown as "30719".
 		List<string> RandomNumber = RandomNumberClass.getRandomNumberList(5, 0, 10);
 		PL.Change_Pin_No = RandomNumber.ToArray();
