@@ -24,11 +24,11 @@ public class Scene5_CodeLocker : MonoBehaviour {
 		PL = OperationDoor.GetComponent<PadKeyLocker>();
 		// The list gives five digits from 0 to 9; the door pad gets them as its pin and the text
 		// shows them joined, so the two always agree. For example, 3,0,7,1,9 is shown as "30719".
-		List<string> RandomNumber = RandomNumberClass.getRandomNumberList(5, 0, 10);
-		PL.Change_Pin_No = RandomNumber.ToArray();
+		List<string> pinDigits = RandomNumberClass.getRandomNumberList(5, 0, 10);
+		PL.Change_Pin_No = pinDigits.ToArray();
 		System.Text.StringBuilder sb = new System.Text.StringBuilder();
-		foreach(string rd in RandomNumber.ToArray()){
-			sb.Append(rd);
+		foreach(string digit in pinDigits){
+			sb.Append(digit);
 		}
 		TextFile = Extensions.Search(KeyText.transform,"Text").gameObject;
 		OperationText.text = sb.ToString();
