@@ -470,12 +470,12 @@ public class Scene4_All : MonoBehaviour {
                 break;
         }
     }
-    public void WireCollided(string[] Obj)
+    public void WireCollided(string[] names)
     {
-        // Obj must hold at least two entries: the wire name without the "1" suffix, then the name
+        // names must hold at least two entries: the wire name without the "1" suffix, then the name
         // of the dot it touched.
-        string wireName = Obj[0].ToString();
-        string dotName = Obj[1].ToString();
+        string wireName = names[0].ToString();
+        string dotName = names[1].ToString();
         switch (wireName)
         {
             case "BlueWire":
