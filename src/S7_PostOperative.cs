@@ -36,9 +36,9 @@ public class S7_PostOperative : MonoBehaviour {
 		else 
 		{
 			// Scene names are made from the level number, for example level 7 loads "Scene_07".
-			int temp = GameController.controller.getCurrentLevel() + 1;
-			GameController.controller.setCurrentLevel(temp);
-			GameController.controller.loadLevel("Scene_0" + temp);
+			int nextLevel = GameController.controller.getCurrentLevel() + 1;
+			GameController.controller.setCurrentLevel(nextLevel);
+			GameController.controller.loadLevel("Scene_0" + nextLevel);
 		}
 	}
 }
