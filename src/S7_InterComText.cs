@@ -9,15 +9,15 @@ public class S7_InterComText : MonoBehaviour {
 	public GameObject GreenLight;
 	public GameObject InterComText;
 	public GameObject ConverstationText;
-	private AutoIncrementCounter SC;
+	private AutoIncrementCounter AC;
 	// Use this for initialization
 	void Start () {
-		SC = Camera.main.GetComponent<AutoIncrementCounter>();
+		AC = Camera.main.GetComponent<AutoIncrementCounter>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (SC.DoorOpened) {
+		if (AC.DoorOpened) {
 			GetComponent<BoxCollider2D>().enabled = true;
 			InterCom.GetComponent<PadKeyLocker>().ResetValue();
 			ConverstationText.SetActive(false);
@@ -25,8 +25,8 @@ public class S7_InterComText : MonoBehaviour {
 			InterComText.SetActive(false);
 			InterCom.SetActive (false);
 			// DoorOpened is cleared first, so this runs once per door closing.
-			SC.DoorOpened = false;
-			SC.Reset();
+			AC.DoorOpened = false;
+			AC.Reset();
 		}
 	}
 }
