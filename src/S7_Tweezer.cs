@@ -34,21 +34,21 @@ public class S7_Tweezer : MonoBehaviour {
 		movingY.y = Mathf.Clamp (movingY.y, minY, maxY);
 
 		// Clamped y scaled to a Z rotation in degrees; e.g. y = 0.5 tilts the tweezer by 35.
-		float height = movingY.y * 70;
+		float angle = movingY.y * 70;
 
 		if (movingY.y >= maxY) {
 			Debug.Log(upEnd+"upEnd");
 			// upEnd latches so holding at the top counts only once; reaching the bottom re-arms
 			// it.
 			if (!upEnd) {
-				Debug.Log (height + "max");
+				Debug.Log (angle + "max");
 				upEnd = true;
 				count++;
 			}
 		} 
 
 		if (movingY.y <= minY) {
-			Debug.Log (height + "min");
+			Debug.Log (angle + "min");
 			if (upEnd) {
 				upEnd = false;
 			}
@@ -62,6 +62,6 @@ public class S7_Tweezer : MonoBehaviour {
 			GameController.controller.setHintVr(8);
 		}
 
-		LeanTween.rotateZ (gameObject, height, 0.1f);
+		LeanTween.rotateZ (gameObject, angle, 0.1f);
 	}
 }
