@@ -45,12 +45,12 @@ public class S8TrayDrop : MonoBehaviour {
             col.gameObject.GetComponent<S8_ObjectDrag>().DragStop = false;
             col.gameObject.transform.position = screenResolver.resolver(new Vector2(0.33f, -1.87f));
 
-            enableCollider();
+            showNurseText();
         }
 
     }
 
-    void enableCollider() {
+    void showNurseText() {
 
         // NurseStation sits two levels above this tray.
         transform.parent.parent.GetComponent<NurseStation>().NurseText();
