@@ -25,8 +25,6 @@ public class S8TrayDrop : MonoBehaviour {
 
         if (col.gameObject.name == "SphygmomanometerOnTray")
         {
-            // Destroy takes effect at frame end, so the collider is still there for the disable
-            // below.
             Destroy(col.gameObject.GetComponent<BoxCollider2D>());
 
             ThermometerOnTray.SetActive(true);
@@ -38,6 +36,8 @@ public class S8TrayDrop : MonoBehaviour {
 
         if (col.gameObject.name == "ThermometerOnTray")
         {
+            // Destroy takes effect at frame end, so the collider is still there for the disable
+            // below.
             Destroy(col.gameObject.GetComponent<BoxCollider2D>());
 
             Circle.SetActive(false);
