@@ -20,8 +20,8 @@ public class Scene8_CapsuleVerfiy : MonoBehaviour
 
         for (int i = 0; i < CapsuleArray.Length; i++)
         {
-            Scene8_CapsuleColor Sc = CapsuleArray[i].GetComponent<Scene8_CapsuleColor>();
-            CapsuleColorArray.Add(Sc);
+            Scene8_CapsuleColor capsuleColor = CapsuleArray[i].GetComponent<Scene8_CapsuleColor>();
+            CapsuleColorArray.Add(capsuleColor);
         }
         initY = keyGO.transform.localPosition.y;
     }
