@@ -24,9 +24,9 @@ public class Scene8_PaperZoom : ShowSubLevelOnInventartCond {
         CodeText = RandomNumberClass.getRandomNumberList(5, 0, 9);
 
         var builder = new StringBuilder();
-        foreach (string word in CodeText.ToArray())
+        foreach (string digit in CodeText.ToArray())
         {
-            builder.Append(word);
+            builder.Append(digit);
         }
 
         MagnifierText.GetComponent<Text>().text = builder.ToString();
