@@ -13,7 +13,7 @@ public class Scene6_ECGSheet : MonoBehaviour {
 	GameObject ECGText;
 	int count;
 	bool ECGCameOut;
-	int TextAnimation;
+	int warningFadeCount;
 
 	// Use this for initialization
 	void Start () {
@@ -91,7 +91,7 @@ public class Scene6_ECGSheet : MonoBehaviour {
 						LeanTween.cancel (ECGText);
 						ECGText.GetComponent<Text> ().text = GameController.controller.LanguageColumn [43];
 						LeanTween.textColor (ECGText.GetComponent<RectTransform> (), new Color (1f, 0f, 0f), 0.01f);
-						TextAnimation = 0;
+						warningFadeCount = 0;
 						ECGTextAnimation ();
 				}
 		mousePressed = false;
@@ -100,11 +100,11 @@ public class Scene6_ECGSheet : MonoBehaviour {
 	void ECGTextAnimation()
 	{
 		// The warning fades in and out twice, then returns to the blue hint text.
-		if(TextAnimation < 2)
+		if(warningFadeCount < 2)
 		{	
 			LeanTween.textAlpha(ECGText.GetComponent<RectTransform>(), 1, 0.5f);
 			LeanTween.textAlpha(ECGText.GetComponent<RectTransform>(), 0, 0.5f).setDelay(1.0f).setOnComplete(ECGTextAnimation);
-			TextAnimation ++;
+			warningFadeCount ++;
 		}
 		else
 		{	
