@@ -8,7 +8,7 @@ public class S9CylinderCode : MonoBehaviour
 
     public GameObject Needle;
     S9Camera SC;
-    bool ClickingFirstTime;
+    bool clickedBefore;
     float angle;
     float[] angleArray;
     public bool blueCyl;
@@ -90,9 +90,9 @@ public class S9CylinderCode : MonoBehaviour
         ChangeSpriteArray[0] = Gc.FindSprite("KnobTurn2");
         ChangeSpriteArray[1] = Gc.FindSprite("KnobTurn3");
 
-        if (!ClickingFirstTime)
+        if (!clickedBefore)
         {
-            ClickingFirstTime = true;
+            clickedBefore = true;
             
             LeanTween.rotateLocal(Needle, new Vector3(0f, 0f, 0f), 1f).setOnComplete(AnimationComplete);
             
