@@ -26,9 +26,9 @@ public class S11_XRay : MonoBehaviour
     void Start()
     {
         // Two values from 1 to 5, returned as strings; S11_Locker parses them to ints.
-        var xx =RandomNumberClass.getRandomNumberList(2, 1, 5);
-        LeftNo = xx[0];
-        RightNo = xx[1];
+        var randomNumbers =RandomNumberClass.getRandomNumberList(2, 1, 5);
+        LeftNo = randomNumbers[0];
+        RightNo = randomNumbers[1];
 
         Debug.Log("S11_XRay" + LeftNo);
 
