@@ -99,7 +99,7 @@ public class S11_Locker : MonoBehaviour
 
 
         Vector2 mousePos2D = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        float tempY = 0;
+        float snapY = 0;
 
 
         switch (name)
@@ -113,18 +113,18 @@ public class S11_Locker : MonoBehaviour
                     if (mousePos2D.y >= maxY)
                     {
                         Debug.Log("Came");
-                        tempY = maxY;
+                        snapY = maxY;
                     }
                     else if (mousePos2D.y >= ValueInBetween[i] && mousePos2D.y < ValueInBetween[i - 1])
                     {
-                        tempY = ValueInBetween[i];
+                        snapY = ValueInBetween[i];
 
                     }
 
                 }
 
 
-                LockerRedArrow1.transform.localPosition = new Vector2(LockerRedArrow1.transform.localPosition.x, tempY);
+                LockerRedArrow1.transform.localPosition = new Vector2(LockerRedArrow1.transform.localPosition.x, snapY);
                 break;
             case "LockerRedArrow2":
                 mousePos2D.y = Mathf.Clamp(mousePos2D.y, minY, maxY);
@@ -132,18 +132,18 @@ public class S11_Locker : MonoBehaviour
                 {
                     if (mousePos2D.y >= maxY)
                     {
-                        tempY = maxY;
+                        snapY = maxY;
                     }
                     else if (mousePos2D.y >= ValueInBetween[i] && mousePos2D.y < ValueInBetween[i - 1])
                     {
-                        tempY = ValueInBetween[i];
+                        snapY = ValueInBetween[i];
 
                     }
 
                 }
 
 
-                LockerRedArrow2.transform.localPosition = new Vector2(LockerRedArrow2.transform.localPosition.x, tempY);
+                LockerRedArrow2.transform.localPosition = new Vector2(LockerRedArrow2.transform.localPosition.x, snapY);
                 break;
 
         }
@@ -153,7 +153,7 @@ public class S11_Locker : MonoBehaviour
     {
 
         Vector2 mousePos2D = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        float tempY = 0;
+        float snapY = 0;
 
 
         switch (name)
@@ -166,41 +166,41 @@ public class S11_Locker : MonoBehaviour
                     if (mousePos2D.y >= maxY)
                     {
                         Debug.Log("Came");
-                        tempY = maxY;
+                        snapY = maxY;
                         // Slot numbers are 1-based: the top height is 1 and the bottom is 9.
                         LeftCount = 1;
                     }
                     else if (mousePos2D.y >= ValueInBetween[i] && mousePos2D.y < ValueInBetween[i - 1])
                     {
-                        tempY = ValueInBetween[i];
+                        snapY = ValueInBetween[i];
                         LeftCount = i + 1;
                     }
 
                 }
 
 
-                LockerRedArrow1.transform.localPosition = new Vector2(LockerRedArrow1.transform.localPosition.x, tempY);
+                LockerRedArrow1.transform.localPosition = new Vector2(LockerRedArrow1.transform.localPosition.x, snapY);
                 checkOpen();
                 break;
             case "LockerRedArrow2":
                 mousePos2D.y = Mathf.Clamp(mousePos2D.y, minY, maxY);
-                tempY = 0;
+                snapY = 0;
                 for (int i = 0; i < ValueInBetween.Count; i++)
                 {
                     if (mousePos2D.y >= maxY)
                     {
                         Debug.Log("Came");
-                        tempY = maxY;
+                        snapY = maxY;
                         RightCount = 1;
                     }
                     else if (mousePos2D.y >= ValueInBetween[i] && mousePos2D.y < ValueInBetween[i - 1])
                     {
-                        tempY = ValueInBetween[i];
+                        snapY = ValueInBetween[i];
                         RightCount = i + 1;
                     }
                 }
 
-                LockerRedArrow2.transform.localPosition = new Vector2(LockerRedArrow2.transform.localPosition.x, tempY);
+                LockerRedArrow2.transform.localPosition = new Vector2(LockerRedArrow2.transform.localPosition.x, snapY);
                 checkOpen();
                 break;
 
