@@ -216,14 +216,14 @@ public class S11_BP : MonoBehaviour {
 
                         }else if (BpReleaseCount == 1 &&  BpanimationComplete == true) {
                             Debug.Log(BpReleaseCount + "BpReleaseCount");
-                            float Firstfloat = float.Parse (SecondCode) / 100 / 3;
+                            float Secondfloat = float.Parse (SecondCode) / 100 / 3;
 
 					CallOutForBpMachine.SetActive (true);
 					BpCodeText.text = SecondCode;
 					LeanTween.cancel(CallOutForBpMachine);
 					LeanTween.alpha (CallOutForBpMachine, 1f,.1f);
 					LeanTween.textAlpha (BpCodeGo.GetComponent<RectTransform>(), 1f, .1f);
-					LeanTween.scaleY (Mercury, Firstfloat, .5f);
+					LeanTween.scaleY (Mercury, Secondfloat, .5f);
 					LeanTween.alpha (CallOutForBpMachine, 0f, .5f).setDelay (1f).setOnComplete (CalloutHide);
 					LeanTween.textAlpha (BpCodeGo.GetComponent<RectTransform>(), 0f, .5f).setDelay (1f);
 					BpReleaseCount = 2;
