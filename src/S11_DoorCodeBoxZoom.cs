@@ -104,16 +104,16 @@ public class S11_DoorCodeBoxZoom : MonoBehaviour {
 		} else {
 			// Any other name is taken to be a pin name "1" to "9"; it is parsed and used as a
 			// 1-based index into DoorCodePin.
-			int objectName = int.Parse (name);
-			SpriteRenderer spriteCount = DoorCodePin [objectName-1].GetComponent<SpriteRenderer> ();
+			int pinNumber = int.Parse (name);
+			SpriteRenderer pinRenderer = DoorCodePin [pinNumber-1].GetComponent<SpriteRenderer> ();
 			// The toggle goes by the sprite asset's name, so the sprite assets must keep the names
 			// stored in the answer lists.
-			if (spriteCount.sprite.name == "PuzzlePieceRound") {
-				spriteCount.sprite = PuzzlePieceSquare;
+			if (pinRenderer.sprite.name == "PuzzlePieceRound") {
+				pinRenderer.sprite = PuzzlePieceSquare;
 			} else {
-				spriteCount.sprite = PuzzlePieceRound;
+				pinRenderer.sprite = PuzzlePieceRound;
 			}
-			UserAnswer [objectName-1] = spriteCount.sprite.name;
+			UserAnswer [pinNumber-1] = pinRenderer.sprite.name;
 			checkAnswerPin ();
 		}
 	}
