@@ -57,20 +57,20 @@ public class S14_Computer : MonoBehaviour {
                 // The first click remembers a tile and the second swaps the two tiles' positions.
                 // Clicking the same tile twice leaves everything unchanged.
                 if (AlreadyClicked) {
-                    int index = 0;
-                    int index2 = 0;
+                    int clickedIndex = 0;
+                    int alreadyClickedIndex = 0;
                     for (int i = 0; i < 6; i++) {
                         if (PuzzleArrayName[i] == name) {
-                            index = i;
+                            clickedIndex = i;
                         }
 
                         if (PuzzleArrayName[i] == AlreadyClickedName) {
-                            index2 = i;
+                            alreadyClickedIndex = i;
                         }
                     }
-                    Vector3 ColliderObj = PuzzleArray[index].transform.position;
-                    PuzzleArray[index].transform.position = PuzzleArray[index2].transform.position;
-                    PuzzleArray[index2].transform.position = ColliderObj;
+                    Vector3 clickedPos = PuzzleArray[clickedIndex].transform.position;
+                    PuzzleArray[clickedIndex].transform.position = PuzzleArray[alreadyClickedIndex].transform.position;
+                    PuzzleArray[alreadyClickedIndex].transform.position = clickedPos;
 
                     AlreadyClicked = false;
                     AlreadyClickedName = string.Empty;
