@@ -51,8 +51,7 @@ public class S11_DrawerScript : MonoBehaviour
 
             go.GetComponent<SpriteRenderer>().sprite = null;
 
-            int UserAns = 0;
-            UserAnswer.Add(UserAns);
+            UserAnswer.Add(0);
             Drawer2PinZoom.Add(go);
         }
 
@@ -147,9 +146,9 @@ public class S11_DrawerScript : MonoBehaviour
             {
                 spriteSt = true;
 
-                Sprite[] test = GC.getSceneSprites(
+                Sprite[] sprites = GC.getSceneSprites(
         new string[] {"Drawer2PuzzleBlueLight"});
-                BlueButton = test[0];
+                BlueButton = sprites[0];
             }
         }
 
