@@ -44,8 +44,7 @@ public class Scene13_MonitorBg : MonoBehaviour
             sb.Append(num);
         }
 
-        string s = sb.ToString();
-        MonitorText.GetComponent<Text>().text = s;                
+        MonitorText.GetComponent<Text>().text = sb.ToString();                
     }
 
     public void ObjectClick(string name)
