@@ -69,8 +69,7 @@ public class S14_BallStructure : MonoBehaviour {
 
         // Highlight objects must be named BallHighlight0 to BallHighlight5.
         for (int i = 0; i < 6; i++) {
-            GameObject obj = transform.Search ("BallHighlight" + i).gameObject;
-            BallStructure [i] = obj;
+            BallStructure [i] = transform.Search ("BallHighlight" + i).gameObject;
         }
 
         BallStructureShelfOpen.SetActive (false);
