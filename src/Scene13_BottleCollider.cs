@@ -20,11 +20,11 @@ public class Scene13_BottleCollider : MonoBehaviour {
     /// throws.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other) {
-        string[] arr = {"0","0"};
-        arr[0] = gameObject.name;
+        string[] names = {"0","0"};
+        names[0] = gameObject.name;
         if (other!=null) {
-            arr[1] = other.gameObject.name;
-            AllGo.GetComponent(ClassName).SendMessage(MethodName, arr);
+            names[1] = other.gameObject.name;
+            AllGo.GetComponent(ClassName).SendMessage(MethodName, names);
         }
     }
 }
