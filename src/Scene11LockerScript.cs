@@ -27,14 +27,14 @@ public class Scene11LockerScript : MonoBehaviour
 
         // The panel's own sprite is set again on every outer pass; each entry in gameObjArr gets
         // "NumberSelect".
-        for (int q = 0; q < gameObjArr.Length; q++)
+        for (int objIndex = 0; objIndex < gameObjArr.Length; objIndex++)
         {
-            print("setNumberPanel: " + q);
+            print("setNumberPanel: " + objIndex);
             for (int i = 0; i < numberSprites.Length; i++)
             {
                 if (numberSprites[i].name == "NumberSelect")
                 {
-                    gameObjArr[q].GetComponent<SpriteRenderer>().sprite = numberSprites[i];
+                    gameObjArr[objIndex].GetComponent<SpriteRenderer>().sprite = numberSprites[i];
                 }
                 if (numberSprites[i].name == "Numbers")
                 {
