@@ -229,7 +229,7 @@ public class S11_MRIRoom : MonoBehaviour
 
         SmallRoomDoorOpen1.SetActive(true);
         SmallRoomDoorClose.SetActive(false);
-        NurseTakingManWheelchair1.SetActive(true); ;
+        NurseTakingManWheelchair1.SetActive(true);
         LeanTween.moveLocal(NurseTakingManWheelchair1, new Vector2(-1.36f, NurseTakingManWheelchair1.transform.position.y), 2).setOnComplete(NurseTakingManWheelchair1Complete);
         LeanTween.alpha(SmallRoomDoorOpen1, 1, 0.5f).setOnComplete(SmallRoomDoorOpen1AnimationComplete);
 
