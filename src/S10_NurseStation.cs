@@ -73,20 +73,20 @@ public class S10_NurseStation : MonoBehaviour {
 			if(!DoorDrag){
 				Vector2 DragEndPos= Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-				// Example: a press at x 1.0 dragged to x 0.6 gives o = 0.4, which shows the
-				// half-open frame.
-				float o= (DoorClickStartPos.x-DragEndPos.x);
+				// Example: a press at x 1.0 dragged to x 0.6 gives dragDistance = 0.4, which shows
+				// the half-open frame.
+				float dragDistance= (DoorClickStartPos.x-DragEndPos.x);
 
 				// Distances from 0.49 to 0.5 and at or below 0.3 change nothing, so the frame
 				// shown before stays up.
-				if(o>0.3 && o<0.49){
+				if(dragDistance>0.3 && dragDistance<0.49){
 					NurseReceptionDoorOpen3.SetActive(false);
 					NurseReceptionDoorOpen2.SetActive(true);
 					NurseReceptionDoorOpen1.SetActive(false);
 				}
 				// Past 0.5 the door locks fully open, and DoorDrag blocks any later drag from
 				// switching frames back.
-				if(o>0.5){
+				if(dragDistance>0.5){
 					DoorDrag=true;
 					NurseReceptionDoorOpen2.SetActive(false);
 					NurseReceptionDoorOpen1.SetActive(true);
