@@ -210,7 +210,7 @@ public class S11_Locker : MonoBehaviour
     void checkOpen()
     {
         Debug.Log(LeftCount + "" + LeftNo + "" + RightCount + "" + RightNo);
-        // The X-ray numbers are drawn from 1 to 5, so only the upper five slots can open the
+        // The X-ray numbers are drawn from 1 to 4, so only the upper four slots can open the
         // locker; opening can't be undone.
         if (LeftCount == LeftNo && RightCount == RightNo)
         {

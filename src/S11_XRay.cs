@@ -25,7 +25,7 @@ public class S11_XRay : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Two values from 1 to 5, returned as strings; S11_Locker parses them to ints.
+        // Two distinct values from 1 to 4, returned as strings; S11_Locker parses them to ints.
         var randomNumbers =RandomNumberClass.getRandomNumberList(2, 1, 5);
         LeftNo = randomNumbers[0];
         RightNo = randomNumbers[1];

@@ -40,8 +40,8 @@ public class Scene13_PaperZoom : MonoBehaviour
         YellowText = transform.Search("YellowText").gameObject;
         PaperCanvas = transform.Search("PaperCanvas").gameObject;
 
-        // Three digits from 1 to 9; the locker reads this list directly, so it must be filled
-        // before that script's Start.
+        // Three distinct digits from 1 to 8; the locker reads this list directly, so it must be
+        // filled before that script's Start.
         LockerCode = RandomNumberClass.getRandomNumberList(3, 1, 9);
 
         RedText.GetComponent<Text>().text = LockerCode[0];

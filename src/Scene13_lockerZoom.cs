@@ -85,7 +85,7 @@ public class Scene13_lockerZoom : MonoBehaviour
         Debug.Log("Released");
 
         // Each digit covers 36 degrees and rotation counts down, e.g. 72 degrees gives 10 - 2 = 8;
-        // near 0 or 360 it reads 10 or 0, which never match the 1 to 9 code.
+        // near 0 or 360 it reads 10 or 0, which never match the 1 to 8 code.
         float RedCode = 10 - (Mathf.RoundToInt(HNLockerRedRod.transform.localEulerAngles.z / 36));
         float GreenCode = 10 - (Mathf.RoundToInt(HNLockerGreenRod.transform.localEulerAngles.z / 36));
         float YellowCode = 10 - (Mathf.RoundToInt(HNLockerYellowRod.transform.localEulerAngles.z / 36));
