@@ -10,7 +10,7 @@ public class S14_Capsule : MonoBehaviour {
 	float xPos;
 	void Start () {
 
-		// minY limits y, so it is derived with resolverY.
+		// minY is the lowest height the capsule can slide to, scaled to the screen.
 		minY = screenResolver.resolverY (1.37f);
 		SCapsuleBoxCapsule = transform.Search ("SCapsuleBoxCapsule").gameObject;
 		SCapsuleBoxOpen = transform.Search ("SCapsuleBoxOpen").gameObject;
