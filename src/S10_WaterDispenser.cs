@@ -54,9 +54,9 @@ public class S10_WaterDispenser : MonoBehaviour {
 		WaterDispenserZoomGO.SetActive (false);
 
 		TextStrip=transform.Search("StripForText").gameObject;
-		Text t = WaterConversation.transform.Search ("Text").GetComponent<Text> ();
+		Text messageText = WaterConversation.transform.Search ("Text").GetComponent<Text> ();
 		// The message text comes from index 31 of the current language column.
-		t.text = GameController.controller.LanguageColumn [31];
+		messageText.text = GameController.controller.LanguageColumn [31];
 
 		TextStrip.SetActive (false);
 		GC=Camera.main.GetComponent<GameClass>();
