@@ -24,7 +24,7 @@ public class S10_NurseZoom : MonoBehaviour {
 	GameObject RedBg;
 	GameObject CaughtCanvas;
 	GameObject ReplayBtn;
-	GameObject ReplylayLevelText; 
+	GameObject ReplayLevelText; 
 	int caughtAnimationCount =0;
 
 
@@ -53,7 +53,7 @@ public class S10_NurseZoom : MonoBehaviour {
 		RedBg= CaughtAnimation.transform.Search("RedBg").gameObject;
 		CaughtCanvas= CaughtAnimation.transform.Search("CaughtCanvas").gameObject;
 		ReplayBtn= CaughtAnimation.transform.Search("ReplayBtn").gameObject;
-		ReplylayLevelText= CaughtAnimation.transform.Search("ReplayLevelText").gameObject;
+		ReplayLevelText= CaughtAnimation.transform.Search("ReplayLevelText").gameObject;
 
 		CaughtAnimation.SetActive (false);
 
@@ -63,26 +63,26 @@ public class S10_NurseZoom : MonoBehaviour {
 	/// Calls itself through tween callbacks: counts 0 to 4 give five red flashes of 0.5 seconds
 	/// each, alternating in and out, and then the replay UI appears.
 	/// </summary>
-	void caughtAnimtationBegin(){
+	void caughtAnimationBegin(){
 		CaughtGO.SetActive (false);
 		if (caughtAnimationCount < 5) {
 			if(caughtAnimationCount%2==0){	
-				LeanTween.alpha (RedBg, 1, 0.5f).setOnComplete(caughtAnimtationBegin);
+				LeanTween.alpha (RedBg, 1, 0.5f).setOnComplete(caughtAnimationBegin);
 			}
 			else{
-				LeanTween.alpha (RedBg, 0, 0.5f).setOnComplete(caughtAnimtationBegin);
+				LeanTween.alpha (RedBg, 0, 0.5f).setOnComplete(caughtAnimationBegin);
 			}
 			caughtAnimationCount++;
 		} else {
 			CaughtGO.SetActive (true);
 
-			LeanTween.textAlpha(ReplylayLevelText.GetComponent<RectTransform>(),1,0.5f).setDelay(0.5f);
+			LeanTween.textAlpha(ReplayLevelText.GetComponent<RectTransform>(),1,0.5f).setDelay(0.5f);
 			// The replay button gets its collider only now, so it cannot be tapped before the
 			// flashes end.
 			ReplayBtn.AddComponent<BoxCollider2D>();
 
 			LeanTween.moveLocalY (ReplayBtn.gameObject, screenResolver.resolverY (-0.86f), 0.5f);
-			LeanTween.moveLocalY (ReplylayLevelText, screenResolver.resolverY (-55), 0.5f).setDelay (0.5f);
+			LeanTween.moveLocalY (ReplayLevelText, screenResolver.resolverY (-55), 0.5f).setDelay (0.5f);
 
 
 		}
@@ -143,7 +143,7 @@ public class S10_NurseZoom : MonoBehaviour {
 
 			CaughtAnimation.SetActive(true);
 			GameController.controller.showHideAtCaughtAnim(true);
-			caughtAnimtationBegin();
+			caughtAnimationBegin();
 		
 			dragOver=true;
 		}

@@ -18,7 +18,7 @@ public class Scene2_Exit_Door_Click : MonoBehaviour {
 	GameObject CaughtAnimation;
 	GameObject RedBg;
 	GameObject CaughtGO;
-	GameObject ReplylayLevelText;
+	GameObject ReplayLevelText;
 	int caughtAnimationCount;
 	// Use this for initialization
 	void Start () {
@@ -33,12 +33,12 @@ public class Scene2_Exit_Door_Click : MonoBehaviour {
 		CaughtAnimation = transform.Search("CaughtAnimation").gameObject;
 		RedBg = transform.Search("RedBg").gameObject;
 		CaughtGO = transform.Search("CaughtGO").gameObject;
-		ReplylayLevelText = transform.Search("ReplayLevelText").gameObject;
+		ReplayLevelText = transform.Search("ReplayLevelText").gameObject;
 		this.ReplayBtn = transform.Search("ReplayBtn").gameObject;
 		CaughtGO.SetActive(false);
 
-		LeanTween.textAlpha (ReplylayLevelText.GetComponent<RectTransform>(), 0f, 0.1f);
-		LeanTween.moveLocalY (ReplylayLevelText, screenResolver.resolverY (-80f), 0.01f);
+		LeanTween.textAlpha (ReplayLevelText.GetComponent<RectTransform>(), 0f, 0.1f);
+		LeanTween.moveLocalY (ReplayLevelText, screenResolver.resolverY (-80f), 0.01f);
 		LeanTween.moveLocalY (ReplayBtn, screenResolver.resolverY (-2f), 0.01f);
 		CaughtAnimation.SetActive (false);
 	}
@@ -77,7 +77,7 @@ public class Scene2_Exit_Door_Click : MonoBehaviour {
 			// caught sequence.
 			screenResolver.RemoveAllCollider(go.transform);
 			GameController.controller.showHideAtCaughtAnim(true);
-			LeanTween.alpha (RedBg, 0f, 1f).setOnComplete (caughtAnimtationBegin);
+			LeanTween.alpha (RedBg, 0f, 1f).setOnComplete (caughtAnimationBegin);
 		}
 		// Runs after every tap, so taps past the third repeat the caught branch.
 		count++;
@@ -88,24 +88,24 @@ public class Scene2_Exit_Door_Click : MonoBehaviour {
 	/// Flashes the red background: counts 0 to 4 alternate fading in and out, five tweens at 0.5 s
 	/// each, then the replay prompt appears.
 	/// </summary>
-	void caughtAnimtationBegin(){
+	void caughtAnimationBegin(){
 		if (caughtAnimationCount < 5) {
 			if (caughtAnimationCount % 2 == 0) {
-				LeanTween.alpha (RedBg, 1f, 0.5f).setOnComplete (caughtAnimtationBegin);
+				LeanTween.alpha (RedBg, 1f, 0.5f).setOnComplete (caughtAnimationBegin);
 			} else {
-				LeanTween.alpha (RedBg, 0f, 0.5f).setOnComplete (caughtAnimtationBegin);
+				LeanTween.alpha (RedBg, 0f, 0.5f).setOnComplete (caughtAnimationBegin);
 				}
 				caughtAnimationCount++;
 			} else {
 				CaughtGO.SetActive (true);
 				CaughtGO.transform.Search ("Text").gameObject.GetComponent<Text> ().text = GameController.controller.LanguageColumn [46]+" !";
-				ReplylayLevelText.GetComponent<Text> ().text = GameController.controller.LanguageColumn [47];
+				ReplayLevelText.GetComponent<Text> ().text = GameController.controller.LanguageColumn [47];
 
-				LeanTween.textAlpha (ReplylayLevelText.GetComponent<RectTransform>(), 1f, 0.5f).setDelay (0.5f);
+				LeanTween.textAlpha (ReplayLevelText.GetComponent<RectTransform>(), 1f, 0.5f).setDelay (0.5f);
 				LeanTween.moveLocalY (ReplayBtn, screenResolver.resolverY (-0.86f), 0.5f);
 				// The replay button only becomes tappable once it is shown.
 				ReplayBtn.AddComponent<BoxCollider2D> ();
-				LeanTween.moveLocalY (ReplylayLevelText, screenResolver.resolverY (-55f), 0.5f).setDelay (0.5f);
+				LeanTween.moveLocalY (ReplayLevelText, screenResolver.resolverY (-55f), 0.5f).setDelay (0.5f);
 			}
 	}
 }

@@ -12,7 +12,7 @@ public class Scene4_All : MonoBehaviour {
     GameObject TVPic1, TVPic2, TVPic3, TVPic4, TVPic5, TVPic6, MonitorCode, Code1, Code2, Code3, Code4, Code5, Code6;
     GameObject CircutCover, CircuitWire, BlueWire1, RedWire1, YellowWire1, GreenWire1,ControlComputerIcons, CaughtSecurityGuard,SecurityConversationCanvas;
     GameObject Man, SecurityGuard, ConversationText,ControlRoom,SecurityGuardCaught, StripForText, ComputerScreenLines,ControlComputerCCTVIcon;
-    GameObject CaughtAnimation,CaughtGO, RedBg,CaughtCanvas,ReplayBtn,ReplylayLevelText;
+    GameObject CaughtAnimation,CaughtGO, RedBg,CaughtCanvas,ReplayBtn,ReplayLevelText;
     List<string> CodeNo;
     GameClass GC;
     List<GameObject> TvColliderGo = new List<GameObject>(),CodeGo=new List<GameObject>(), ScrewIn = new List<GameObject>(), ScrewOut = new List<GameObject>();
@@ -853,7 +853,7 @@ public class Scene4_All : MonoBehaviour {
         RedBg = CaughtAnimation.transform.Search("RedBg").gameObject;
         CaughtCanvas = CaughtAnimation.transform.Search("CaughtCanvas").gameObject;
         ReplayBtn = CaughtAnimation.transform.Search("ReplayBtn").gameObject;
-        ReplylayLevelText = CaughtAnimation.transform.Search("ReplayLevelText").gameObject;
+        ReplayLevelText = CaughtAnimation.transform.Search("ReplayLevelText").gameObject;
         AutoIncrementCounter.SetActive(false);
         CaughtAnimation.SetActive(false);
     }
@@ -926,12 +926,12 @@ public class Scene4_All : MonoBehaviour {
                 CaughtSecurityGuard.SetActive(true);
                 GC.showParent();
                 SecurityGuardCaught.SetActive(true);
-                LeanTween.textAlpha(ReplylayLevelText.GetComponent<RectTransform>(),0.0f, 0.01f).setDelay(0.5f);                
+                LeanTween.textAlpha(ReplayLevelText.GetComponent<RectTransform>(),0.0f, 0.01f).setDelay(0.5f);                
                 AutoIncrementCounter.SetActive(false);
                 // Removing every collider under this scene stops any further clicks once the
                 // player is caught.
                 EscapeGame.screenResolver.RemoveAllCollider(gameObject.transform);
-                caughtAnimtationBegin();
+                caughtAnimationBegin();
             }
         }
         else
@@ -939,7 +939,7 @@ public class Scene4_All : MonoBehaviour {
             AutoIncrementCounter.SetActive(false);
         }
     }
-    private void caughtAnimtationBegin()
+    private void caughtAnimationBegin()
     {
         CaughtGO.SetActive(false);
         // Alternates the red background on and off, five half-second steps, then shows the caught
@@ -948,11 +948,11 @@ public class Scene4_All : MonoBehaviour {
         {
             if (caughtAnimationCount % 2 == 0)
             {
-                LeanTween.alpha(RedBg, 1.0f, 0.5f).setOnComplete(caughtAnimtationBegin);
+                LeanTween.alpha(RedBg, 1.0f, 0.5f).setOnComplete(caughtAnimationBegin);
             }
             else
             {
-                LeanTween.alpha(RedBg, 0, 0.5f).setOnComplete(caughtAnimtationBegin);
+                LeanTween.alpha(RedBg, 0, 0.5f).setOnComplete(caughtAnimationBegin);
             }
             caughtAnimationCount++;
         }
@@ -960,13 +960,13 @@ public class Scene4_All : MonoBehaviour {
         {
             CaughtGO.SetActive(true);
             CaughtGO.transform.Search("Text").gameObject.GetComponent<Text>().text = GameController.controller.LanguageColumn[46] + " !";
-            ReplylayLevelText.GetComponent<Text>().text = GameController.controller.LanguageColumn[47];
-            LeanTween.textAlpha(ReplylayLevelText.GetComponent<RectTransform>(), 1.0f, 0.5f).setDelay(0.5f);
+            ReplayLevelText.GetComponent<Text>().text = GameController.controller.LanguageColumn[47];
+            LeanTween.textAlpha(ReplayLevelText.GetComponent<RectTransform>(), 1.0f, 0.5f).setDelay(0.5f);
             // The replay button gets its collider only here, after RemoveAllCollider, so it
             // becomes the only clickable object.
             ReplayBtn.AddComponent<BoxCollider2D>();
             LeanTween.moveLocalY(ReplayBtn, EscapeGame.screenResolver.resolverY(-0.86f), 0.5f);
-            LeanTween.moveLocalY(ReplylayLevelText, EscapeGame.screenResolver.resolverY(-55f), 0.5f).setDelay(0.5f);
+            LeanTween.moveLocalY(ReplayLevelText, EscapeGame.screenResolver.resolverY(-55f), 0.5f).setDelay(0.5f);
 
         }
     }
